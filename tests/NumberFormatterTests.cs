@@ -1,0 +1,20 @@
+using System.Globalization;
+using System.Threading;
+using Xunit;
+
+public class NumberFormatterTests
+{
+    [Theory]
+    [InlineData("0.25", "Percent", "25.00%")]
+    [InlineData("45000.5", "Short Date", "3/15/2023")]
+    [InlineData("45000.5", "Long Date", "Wednesday, March 15, 2023")]
+    [InlineData("-5", "$#,##0.00", "($5.00)")]
+    [InlineData("45000.75", "M/d/yyyy h:mm AM/PM", "3/15/2023 6:00 PM")]
+    [InlineData("1234.5678", "#,##0.00", "1,234.57")]
+    [InlineData("twelve", "0.00", "Invalid number format")]
+    public void FormatNumber_FollowsTheFormatKind(string number, string format, string expected)
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+        Assert.Equal(expected, new NumberFormatter.NumberFormatter(number, format).FormatNumber());
+    }
+}
