@@ -14,6 +14,8 @@ using LogicNP.CryptoLicensing;
 using Telerik.WinControls.UI;
 using System.ComponentModel;
 
+namespace AutoMacro;
+
 public partial class Connect : IDTExtensibility2
 {
     /// <summary>
@@ -29,7 +31,7 @@ public partial class Connect : IDTExtensibility2
     )
     {
         GetActiveCodePane();
-        if (comp != null)
+        if (comp != null && Marshal.IsComObject(comp))
         {
             // Release the component from the last call before reusing the field; otherwise its
             // runtime wrapper stays alive until finalization.
@@ -89,46 +91,46 @@ public partial class Connect : IDTExtensibility2
         btnCancel.Caption = "Cancel";
         btnCancel.Name = "btnCancel";
 
-        if (frm != null)
+        if (frm != null && Marshal.IsComObject(frm))
         {
             Marshal.ReleaseComObject(frm);
         }
 
-        if (ctrls != null)
+        if (ctrls != null && Marshal.IsComObject(ctrls))
         {
             Marshal.ReleaseComObject(ctrls);
         }
 
-        if (label_prompt != null)
+        if (label_prompt != null && Marshal.IsComObject(label_prompt))
         {
             Marshal.ReleaseComObject(label_prompt);
         }
 
-        if (lb != null)
+        if (lb != null && Marshal.IsComObject(lb))
         {
             Marshal.ReleaseComObject(lb);
         }
 
-        if (btn != null)
+        if (btn != null && Marshal.IsComObject(btn))
         {
             Marshal.ReleaseComObject(btn);
         }
 
-        if (btnCancel != null)
+        if (btnCancel != null && Marshal.IsComObject(btnCancel))
         {
             Marshal.ReleaseComObject(btnCancel);
         }
 
         // The form build never uses codeMod or pane. They are released and nulled here so the
         // fields from GetActiveCodePane do not keep stale references.
-        if (codeMod != null)
+        if (codeMod != null && Marshal.IsComObject(codeMod))
         {
             Marshal.ReleaseComObject(codeMod);
         }
 
         codeMod = null;
 
-        if (pane != null)
+        if (pane != null && Marshal.IsComObject(pane))
         {
             Marshal.ReleaseComObject(pane);
         }

@@ -8,9 +8,9 @@ using AutoMacro.Utils;
 using AutoMacro;
 using System.Threading;
 using AutoMacro.Forms;
-using static AutoMacro.Utils.Helpers;
-using static AutoMacro.Utils.Localization;
 using AutoMacro.Properties;
+
+namespace AutoMacro;
 
 public partial class Connect : MyCompany.Interop.Extensibility.IDTExtensibility2
 {
@@ -324,7 +324,7 @@ public partial class Connect : MyCompany.Interop.Extensibility.IDTExtensibility2
 
             // The COM reference taken out of _listControls is released straight after use, so the
             // list entry must not be used again after this loop without fetching it anew.
-            if (ctrl != null) Marshal.ReleaseComObject(ctrl);
+            if (ctrl != null && Marshal.IsComObject(ctrl)) Marshal.ReleaseComObject(ctrl);
         }
 
         // As with the toolbars, Standard users are given these submenus regardless of the per-item

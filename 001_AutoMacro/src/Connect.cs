@@ -272,14 +272,14 @@ namespace AutoMacro
                     Worksheet ws = null;
                     ws = (Worksheet)wb_Sheets.Item[i + 1];
                     Sheets.Add(ws.Name);
-                    if (ws != null)
+                    if (ws != null && Marshal.IsComObject(ws))
                         Marshal.ReleaseComObject(ws);
                 }
-                if (wb_Sheets != null)
+                if (wb_Sheets != null && Marshal.IsComObject(wb_Sheets))
                     Marshal.ReleaseComObject(wb_Sheets);
                 // wbAct is released here and is not used again in this branch. Any later use must
                 // fetch it again through GetActiveWorkbook.
-                if (wbAct != null)
+                if (wbAct != null && Marshal.IsComObject(wbAct))
                     Marshal.ReleaseComObject(wbAct);
 
                 // The loop dialog is created once and reused across calls. State from earlier

@@ -97,15 +97,15 @@ namespace AutoMacro.Forms
                             {
                                 if (bIsRow)
                                 {
-                                    // In one dimension LB2 picks the fixed row (or column when
-                                    // bIsRow is false) to read from, while i walks along it
+                                    // In one dimension LB2 plus its offset picks the fixed row (or
+                                    // column when bIsRow is false) to read from, while i walks along it
                                     // shifted by the offset; with LB1=1 and nColOffset=2 the first
                                     // value comes from column 3.
-                                    strRow = Convert.ToString(selection.Rows[rowStart].Columns[i + nColOffset].Value);
+                                    strRow = Convert.ToString(selection.Rows[rowStart + nRowOffset].Columns[i + nColOffset].Value);
                                 }
                                 else
                                 {
-                                    strRow = Convert.ToString(selection.Rows[i + nRowOffset].Columns[rowStart].Value);
+                                    strRow = Convert.ToString(selection.Rows[i + nRowOffset].Columns[rowStart + nColOffset].Value);
                                 }
 
                                 var valueCheck = strValueType.ToLower();

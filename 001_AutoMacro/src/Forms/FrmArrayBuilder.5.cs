@@ -452,10 +452,10 @@ namespace AutoMacro.Forms
                 txtUB2.Text = "1";
             }
 
-            // row and col have already been reduced by their offsets, so for any selection that
-            // does not start at A1 this writes a range based at A1. Setting txtRange.Text also
-            // fires TxtRange_TextChanged, which parses this text again and regenerates the code.
-            txtRange.Text = GetRangeMarkName(row, col, rowCount, colCount);
+            // row and col have already been reduced by their offsets, so the selection's own top-left
+            // cell is written. Setting txtRange.Text also fires TxtRange_TextChanged, which parses
+            // this text again and regenerates the code.
+            txtRange.Text = GetRangeMarkName(objSelect.Row, objSelect.Column, rowCount, colCount);
         }
 
         private void FrmArrayBuilder_Load(object sender, EventArgs e)
@@ -503,7 +503,7 @@ namespace AutoMacro.Forms
 
             // Reading from a range only makes sense when the host is Excel. Other hosts are forced
             // to leave the array unpopulated, and both read options are disabled.
-            if (connect.MainAppType != EAppType.EXCEL)
+            if (connect.MainAppType != ApplicationType.Excel)
             {
                 rbDoNotPopulate.Checked = true;
                 rbReadHardcode.Enabled = false;

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using AutoMacro.Enums;
 using AutoMacro.Utils;
-using static AutoMacro.AppInfo;
 
 namespace AutoMacro.Forms
 {

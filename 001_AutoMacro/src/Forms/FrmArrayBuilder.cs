@@ -21,7 +21,6 @@ namespace AutoMacro.Forms
         private int nRowOffset;
         private int nColOffset;
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.TabControl tabCtrl;
         private System.Windows.Forms.TabPage tabArray;
         private System.Windows.Forms.TabPage tabCollection;
@@ -105,7 +104,6 @@ namespace AutoMacro.Forms
             }
         }
 
-        private string strSpecialCode = "";
         public string GetSpecialCode
         {
             get
@@ -125,6 +123,7 @@ namespace AutoMacro.Forms
         }
 
         /// <summary>
+        /// Kind of collection variable the dialog generates declaration code for.
         /// The member order is tied to the tab order in tabCtrl, because
         /// TabCtrl_SelectedIndexChanged converts SelectedIndex directly to this enum.
         /// </summary>

@@ -306,12 +306,12 @@ namespace AutoMacro.Forms
 			this.groupBox1.Name = "groupBox1";
 			this.groupBox1.TabStop = false;
 
-			this.dgvFields.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 			this.dgvFields.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.dgvFields.Columns.AddRange(new DataGridViewColumn[] {
 				this.colName,
 				this.colDataType,
 				this.colRemove});
+			this.dgvFields.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 			this.dgvFields.EditMode = DataGridViewEditMode.EditOnEnter;
 			resources.ApplyResources(this.dgvFields, "dgvFields");
 			this.dgvFields.MultiSelect = false;

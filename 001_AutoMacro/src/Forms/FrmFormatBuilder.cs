@@ -7,7 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using MyCompany.Interop.VBAExtensibility;
 using AutoMacro.Utils;
-using AutoMacro.ProjectUtils;
 using AutoMacro.Properties;
 
 namespace AutoMacro.Forms

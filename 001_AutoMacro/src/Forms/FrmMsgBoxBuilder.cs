@@ -182,7 +182,7 @@ namespace AutoMacro.Forms
             fileDialogBoxPreview.SetIcon(connect.MainAppType);
 
             //Disable range type if active application is other than Excel
-            if (connect.MainAppType != Enum_MainAppType.Excel) {
+            if (connect.MainAppType != ApplicationType.Excel) {
                 optCommaSeparatedList.Checked = true;
                 optListWorksheets.Enabled = false;
                 optListNameRanges.Enabled = false;
@@ -271,7 +271,7 @@ namespace AutoMacro.Forms
             TabMain_SelectedIndexChanged(null, null);
 
             //Disable to select Range type which returns Range object if more than Excel.
-            if (connect.MainAppType != Enum_MainAppType.Excel) {
+            if (connect.MainAppType != ApplicationType.Excel) {
                 // Type 8 returns a Range object, which only Excel provides.
                 radRange.Checked = false;
                 radRange.Enabled = false;
@@ -846,7 +846,7 @@ namespace AutoMacro.Forms
 
             int nTab = 0;
 
-            strCode = StringUtils.AddCode(strCode, "Dim FilePath As String", nTab, 2);
+            strCode = StringUtils.AddCode(strCode, "Dim FilePath As String, i As Long", nTab, 2);
             strCode = StringUtils.AddCode(strCode, $"With Application.FileDialog({strFileDialogType})", nTab, 1);
             strCode = StringUtils.AddCode(strCode, $".Title = \"{strTitle}\"", nTab += 4, 1);
 
@@ -913,8 +913,8 @@ namespace AutoMacro.Forms
                 // not on whether it is checked.
                 if (chkAllowMultipleSelections2.Enabled) {
                     strCode = StringUtils.AddCode(strCode, "For i = 1 To .SelectedItems.Count", nTab += 4, 1);
-                    strCode = StringUtils.AddCode(strCode, "FilePath = .SelectedItems(i)", nTab += 6, 1);
-                    strCode = StringUtils.AddCode(strCode, "Next i", nTab += 4, 1);
+                    strCode = StringUtils.AddCode(strCode, "FilePath = .SelectedItems(i)", nTab += 4, 1);
+                    strCode = StringUtils.AddCode(strCode, "Next i", nTab -= 4, 1);
                 } else {
                     strCode = StringUtils.AddCode(strCode, "FilePath = .SelectedItems(1)", nTab += 4, 1);
                 }

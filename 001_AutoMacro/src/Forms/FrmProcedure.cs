@@ -120,7 +120,7 @@ namespace AutoMacro.Forms
             // Only Excel gets the screen update, calculation and events lines. Unchecking the
             // boxes here also keeps their lines out of the generated code, not just the controls
             // disabled. The alerts option stays available.
-            if (connect.MainAppType != MainAppEnum.Excel)
+            if (connect.MainAppType != ApplicationType.Excel)
             {
                 cb_screen_upd.Enabled = false; 
                 cb_screen_upd.Checked = false; 

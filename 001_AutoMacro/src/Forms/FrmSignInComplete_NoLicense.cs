@@ -53,7 +53,9 @@ namespace AutoMacro.Forms
 
         private void btnStartTrialLink_Click(object sender, EventArgs e)
         {
-            Helper.GotoURL(Helper.Link_StartTrial);
+            // The caller starts the trial (Connect.StartTrial) once the dialog has closed.
+            status = TrialOngoingStatus.StartTrial;
+            this.Close();
         }
     }
 }

@@ -408,7 +408,7 @@ namespace AutoMacro.UserCtrl
         #region OpenAI API  
         // YOUR API KEY CODE GOES HERE
 
-        OpenAIAPI api = new OpenAIAPI("YOUR API KEY CODE GOES HERE");
+        OpenAIAPI api = new OpenAIAPI("YOUR API KEY CODE GOES HERE") { ApiUrlFormat = Utils.RegEdit.GetAIServiceUrl() + "/{0}/{1}" };
         #endregion
         Conversation chat; //chatGPT Class Object
         public Connect connect;
@@ -684,7 +684,11 @@ namespace AutoMacro.UserCtrl
                             else if (bMsg2)
                             {
                                 if (message2.Message.Length < 1)
-                                    message2.Message = res.Replace("/n", "");
+                                {
+                                    message2.Message = res.Replace("\n", "");
+                                    if (message2.Message.Length > 0)
+                                        radChat1.AddMessage(message2);
+                                }
                                 else
                                     message2.Message = message2.Message + res;
                             }
@@ -878,8 +882,9 @@ namespace AutoMacro.UserCtrl
         }
 
         /// <summary>
-        /// The setting is a maximum number of file lines. Each call removes at most three lines:
-        /// with a limit of 20 and 24 lines, 21 remain. A setting that is not a number is caught and
+        /// The setting is a maximum number of file lines. Each call removes at most one exchange, the
+        /// four lines that ContinueChat_Telerik saves: with a limit of 20 and 24 lines, 20 remain.
+        /// A setting that is not a number is caught and
         /// logged.
         /// </summary>
         public static void RemoveOldChatHistory()
@@ -889,7 +894,7 @@ namespace AutoMacro.UserCtrl
                 int nHistory = System.Convert.ToInt32(RegEdit.GetChatHistory());
                 if (File.Exists(filePath) && CountLines(filePath) > nHistory)
                 {
-                    DeleteTopRows(filePath, 3);
+                    DeleteTopRows(filePath, 4);
                 }
             }
             catch (Exception ex)

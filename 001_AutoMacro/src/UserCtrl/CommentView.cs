@@ -23,7 +23,7 @@ namespace AutoMacro.UserCtrl
 {
     public partial class CommentView : UserControl
     {
-        private OpenAIAPI api = new("YOUR_OPENAI_API_KEY");
+        private OpenAIAPI api = new("YOUR_OPENAI_API_KEY") { ApiUrlFormat = Utils.RegEdit.GetAIServiceUrl() + "/{0}/{1}" };
 
         #region Private Fields
 
@@ -219,6 +219,8 @@ namespace AutoMacro.UserCtrl
 
             if (bSelection)
             {
+                if (connect.pane == null)
+                    connect.GetActiveCodePane();
                 connect.pane.GetSelection(out int startLine, out int startCol, out int endLine, out int endCol);
 
                 // Only the start and end lines are compared, so a different column range on the

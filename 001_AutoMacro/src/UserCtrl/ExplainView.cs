@@ -21,7 +21,7 @@ namespace AutoMacro.UserCtrl
         private Connect connect;
         private VisualBasicTagger vbtagger;
         private OpenAI_cs openAI;
-        private OpenAI_API.OpenAIAPI api = new OpenAI_API.OpenAIAPI("YOUR_OPENAI_API_KEY");
+        private OpenAI_API.OpenAIAPI api = new OpenAI_API.OpenAIAPI("YOUR_OPENAI_API_KEY") { ApiUrlFormat = Utils.RegEdit.GetAIServiceUrl() + "/{0}/{1}" };
 
         // Keep track of the user's prompts
         private List<string> promptsHistory_Exp = new List<string>();

@@ -12,8 +12,6 @@ using Telerik.WinForms.SyntaxEditor.Core;
 using Telerik.WinForms.SyntaxEditor.Core.Tagging;
 using OpenAI_API.Chat;
 using OpenAI_API;
-using AutoMacro.Utils.Managers;
-using static AutoMacro.Forms.FrmMacroRun;
 using AutoMacro.Forms;
 using AutoMacro.Utils;
 using MyCompany.Office;
@@ -33,7 +31,7 @@ namespace AutoMacro.UserCtrl
         /// </summary>
         private int collapsiblePanelLabelHeight = 25; // big to be behind description panel
 
-        OpenAIAPI api = new OpenAIAPI("YOUR_OPENAI_API_KEY");
+        OpenAIAPI api = new OpenAIAPI("YOUR_OPENAI_API_KEY") { ApiUrlFormat = Utils.RegEdit.GetAIServiceUrl() + "/{0}/{1}" };
 
         private bool bChatStarted_Gen;
         private string prompt_Gen = "";

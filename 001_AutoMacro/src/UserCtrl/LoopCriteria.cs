@@ -625,7 +625,7 @@ namespace AutoMacro.UserCtrl
             if ((LoopType == Enum_Loops.Cells && cbxCriteria.SelectedIndex == 10) | (LoopType == Enum_Loops.Workbooks && cbxCriteria.SelectedIndex == 0) |
                 (LoopType == Enum_Loops.Sheets && cbxCriteria.SelectedIndex == 0) | (LoopType == Enum_Loops.Shapes && cbxCriteria.SelectedIndex == 0) |
                 (LoopType == Enum_Loops.Charts && cbxCriteria.SelectedIndex == 0) | (LoopType == Enum_Loops.PivotTables && cbxCriteria.SelectedIndex == 0) |
-                (LoopType == Enum_Loops.NamedRanges) | (LoopType == Enum_Loops.Tables && cbxCriteria.SelectedIndex == 0))
+                (LoopType == Enum_Loops.NamedRanges) | (LoopType == Enum_Loops.ExternalLinks) | (LoopType == Enum_Loops.Tables && cbxCriteria.SelectedIndex == 0))
                 return true;
             else
                 return false;

@@ -12,7 +12,6 @@ using Microsoft.Vbe.Interop;
 using System.IO;
 using System.Runtime.InteropServices;
 using AutoMacro.Utils;
-using AutoMacro.Views;
 
 using Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Interop.Access;
@@ -143,7 +142,7 @@ namespace AutoMacro.UserCtrl
         string prompt = "";
         string prompt_Gen = "";
 
-        OpenAI_API.OpenAIAPI api = new OpenAIAPI("YOUR_OPENAI_API_KEY");
+        OpenAI_API.OpenAIAPI api = new OpenAIAPI("YOUR_OPENAI_API_KEY") { ApiUrlFormat = Utils.RegEdit.GetAIServiceUrl() + "/{0}/{1}" };
 
         List<string> promptsHistory = new List<string>();
         int currentPromptIndex = -1;
@@ -352,12 +351,12 @@ namespace AutoMacro.UserCtrl
         };
 
         /// <summary>
-        /// COM creation through the ProgId needs a public parameterless constructor. Here
-        /// bToolWindow stays false and connectAI is not assigned before InitForm runs.
+        /// COM creation through the ProgId needs a public parameterless constructor. The tool
+        /// window that creates it this way hands over the add-in with SetConnect, which builds the
+        /// pane.
         /// </summary>
         public OpenAI_cs()
         {
-            InitForm();
         }
         /// <summary>
         /// connectAI and bToolWindow must be set before InitForm, which reads both.
@@ -463,6 +462,8 @@ namespace AutoMacro.UserCtrl
         public void SetConnect(Connect connect)
         {
             connectAI = connect;
+            bToolWindow = true;
+            InitForm();
         }
         /// <summary>
         /// For WH_GETMESSAGE, wParam is 1 (PM_REMOVE) when a message is being taken off the queue,

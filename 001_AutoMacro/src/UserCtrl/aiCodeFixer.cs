@@ -27,7 +27,7 @@ namespace AutoMacro.UserCtrl
         Connect connect; // Comunicacion con Excel y VBE
         VisualBasicTagger vbtagger;
         private OpenAI_cs openAI;
-        private OpenAI_API.OpenAIAPI api = new OpenAI_API.OpenAIAPI("YOUR_OPENAI_API_KEY");
+        private OpenAI_API.OpenAIAPI api = new OpenAI_API.OpenAIAPI("YOUR_OPENAI_API_KEY") { ApiUrlFormat = Utils.RegEdit.GetAIServiceUrl() + "/{0}/{1}" };
 
         // CONSTRUCTORS
         public aiCodeFixer()

@@ -90,12 +90,12 @@ namespace AutoMacro.Utils {
                         // Row 1048576 is the last sheet row, and End(xlUp) from there finds the
                         // last filled cell in the start column. A start of "B2" gives the range
                         // "B2:B" & nLastRow.
-                        strCode = strCode.AddCode("nLastRow = Range(" + StringUtils.PutQuote(curStartRef + "1048576") + ").End(xlUp).Row", nSpace);
+                        strCode = strCode.AddCode((nActIndex == -1 ? "Dim nLastRow As Long: " : "") + "nLastRow = ws.Range(" + StringUtils.PutQuote(curStartRef + "1048576") + ").End(xlUp).Row", nSpace);
                         cellRange = StringUtils.PutQuote(curStartCell + ":" + curStartRef) + " & nLastRow";
                     } else if (curEndCell == Properties.Resources.Last_Column_in_Start_Cell_Row) { // Last Column in Start Cell Row
                         // XFD is the last sheet column, and End(xlToLeft) finds the last filled
                         // cell in the start row.
-                        strCode = strCode.AddCode("nLastCol = Range(" + StringUtils.PutQuote("XFD" + curStartRow) + ").End(xlToLeft).Column", nSpace);
+                        strCode = strCode.AddCode((nActIndex == -1 ? "Dim nLastCol As Long: " : "") + "nLastCol = ws.Range(" + StringUtils.PutQuote("XFD" + curStartRow) + ").End(xlToLeft).Column", nSpace);
                         strCode = strCode.AddCode("Dim colLetter as String", nSpace);
                         // An address such as "$AB$1" split on "$" gives "", "AB" and "1", so item
                         // 1 is the column letters.
@@ -143,7 +143,7 @@ namespace AutoMacro.Utils {
                         nSpace += 4;
                     }
                     // Step 4 - Check Criterias
-                    string strCrtCode = MakeCrtCodeForCell(criteria, nSpace);
+                    string strCrtCode = MakeCrtCodeForCell(criteria, nSpace).Replace("{myRange}", "ws.Range(" + cellRange + ")");
                     // Step 5 - Add the actions to the code 
                     DelegateAddCodeForAction AddCodeForAction = AddCodeForCellAction;
                     GenerateCrtCode(strCrtCode, through, action, nSpace, AddCodeForAction);
@@ -164,6 +164,40 @@ namespace AutoMacro.Utils {
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
                         // This closes the extra sheet loop opened only for the All Worksheets
                         // choice.
+                        strCode = strCode.AddCode("Next ws", nSpace -= 4);
+                    }
+                    break;
+                case Enum_Loops.Rows:
+                case Enum_Loops.Columns:
+                    // Rows and columns of the range, walked from the last to the first so that a
+                    // deleted or inserted one only shifts those already handled.
+                    bool bIsRow = (Enum_Loops)through.CbxLoopsSelectedIndex == Enum_Loops.Rows;
+                    string strItem = bIsRow ? "iRow" : "iCol";
+                    string strItems = bIsRow ? "Rows" : "Columns";
+                    strCode = strCode.AddCode("Dim " + strItem + " As Range, ws As Worksheet, rng As Range, i As Long", nSpace, 2);
+                    if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
+                        strCode = strCode.AddCode("For Each ws In Worksheets", nSpace);
+                        nSpace += 4;
+                    } else if (through.CbxSheetSelectedIndex == 0) { // Active Worksheet
+                        strCode = strCode.AddCode("Set ws = ActiveSheet", nSpace, 2);
+                    } else { // Specific Worksheet
+                        strCode = strCode.AddCode("Set ws = Sheets(" + StringUtils.PutQuote(through.CbxSheetText.Trim()) + ")", nSpace, 2);
+                    }
+                    // No range means the used range; "Last Used Cell in Sheet" runs from the start to it.
+                    string strRowColRange = "ws.UsedRange";
+                    if (through.TxtRangeText.Trim() != "") {
+                        strRowColRange = "ws.Range(" + StringUtils.PutQuote(through.TxtRangeText.Trim())
+                            + (through.CbxEndCellText.Trim() == Properties.Resources.Last_Used_Cell_in_Sheet ? ", ws.UsedRange.SpecialCells(xlCellTypeLastCell))" : ")");
+                    }
+                    strCode = strCode.AddCode("Set rng = " + strRowColRange, nSpace);
+                    strCode = strCode.AddCode("For i = rng." + strItems + ".Count To 1 Step -1", nSpace);
+                    nSpace += 4;
+                    strCode = strCode.AddCode("Set " + strItem + " = rng." + strItems + "(i)", nSpace);
+                    string strCrtCode02 = bIsRow ? MakeCrtCodeForRow(criteria, nSpace) : MakeCrtCodeForCol(criteria, nSpace);
+                    DelegateAddCodeForAction AddCodeForAction02 = bIsRow ? new DelegateAddCodeForAction(AddCodeForRowAction) : new DelegateAddCodeForAction(AddCodeForColumnAction);
+                    GenerateCrtCode(strCrtCode02, through, action, nSpace, AddCodeForAction02);
+                    strCode = strCode.AddCode("Next i", nSpace -= 4);
+                    if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
                         strCode = strCode.AddCode("Next ws", nSpace -= 4);
                     }
                     break;
@@ -318,12 +352,12 @@ namespace AutoMacro.Utils {
                     // The counter variable is declared and zeroed only when the chosen action is
                     // Count.
                     if (bCounter) {
-                        strCounter += ", m As Long";
+                        strCounter += ", m" + action.No + " As Long";
                     }
                     strCode = strCode.AddCode("Dim n As " + (nIsInteger ? "Long" : "Double") + strCounter, nSpace, 2);
 
                     if (bCounter) {
-                        strCode = strCode.AddCode("m = 0", nSpace);
+                        strCode = strCode.AddCode("m" + action.No + " = 0", nSpace);
                     }
                     strCode = strCode.AddCode("", nSpace);
                     
@@ -457,6 +491,7 @@ namespace AutoMacro.Utils {
                 case Enum_Actions_Cell.RowInsert: // Row Insert
                     strCode = strCode.AddCode("Cell.EntireRow.Insert", ns);
                     break;
+                case Enum_Actions_Cell.RowDelete_Loop:
                 case Enum_Actions_Cell.RowDelete:
                     strCode = strCode.AddCode("Cell.EntireRow.Delete", ns);
                     // Exit For leaves the current cell loop right after the delete, so no further
@@ -472,6 +507,7 @@ namespace AutoMacro.Utils {
                 case Enum_Actions_Cell.ColumnInsert: // Column Insert
                     strCode = strCode.AddCode("Cell.EntireColumn.Insert", ns);
                     break;
+                case Enum_Actions_Cell.ColumnDelete_Loop:
                 case Enum_Actions_Cell.ColumnDelete:
                     strCode = strCode.AddCode("Cell.EntireColumn.Delete", ns);
                     // As with row delete, the loop is left once the column is gone.
@@ -497,20 +533,54 @@ namespace AutoMacro.Utils {
                 case Enum_Actions_Row.DoNothing: // DoNothing
                     break;
                 case Enum_Actions_Row.Delete: // Delete
+                    strCode = strCode.AddCode("iRow.EntireRow.Delete", ns);
                     break;
                 case Enum_Actions_Row.Insert: // Insert
+                    strCode = strCode.AddCode("iRow.EntireRow.Insert", ns);
                     break;
                 case Enum_Actions_Row.Hide: // Hide
+                    strCode = strCode.AddCode("iRow.EntireRow.Hidden = True", ns);
                     break;
                 case Enum_Actions_Row.Unhide: // Unhide
+                    strCode = strCode.AddCode("iRow.EntireRow.Hidden = False", ns);
                     break;
                 case Enum_Actions_Row.Clear: // Clear
+                    strCode = strCode.AddCode("iRow.Clear", ns);
                     break;
                 case Enum_Actions_Row.Highlight: // Highlight
+                    strCode = strCode.AddCode("iRow.Interior.Color = " + action.ActColor, ns);
                     break;
                 case Enum_Actions_Row.AutoFit: // AutoFit
+                    strCode = strCode.AddCode("iRow.EntireRow.AutoFit", ns);
                     break;
                 case Enum_Actions_Row.Resize: // Resize
+                    strCode = strCode.AddCode("iRow.RowHeight = " + action.ActValue, ns);
+                    break;
+            }
+        }
+
+        private static void AddCodeForColumnAction(AutoMacro.UserCtrl.LoopAction action, int ns) {
+            if (!action.Enabled) {
+                return;
+            }
+            switch ((Enum_Actions_Column)action.ActIndex) {
+                case Enum_Actions_Column.Delete: // Delete
+                    strCode = strCode.AddCode("iCol.EntireColumn.Delete", ns);
+                    break;
+                case Enum_Actions_Column.Insert: // Insert
+                    strCode = strCode.AddCode("iCol.EntireColumn.Insert", ns);
+                    break;
+                case Enum_Actions_Column.Hide: // Hide
+                    strCode = strCode.AddCode("iCol.EntireColumn.Hidden = True", ns);
+                    break;
+                case Enum_Actions_Column.Unhide: // Unhide
+                    strCode = strCode.AddCode("iCol.EntireColumn.Hidden = False", ns);
+                    break;
+                case Enum_Actions_Column.Clear: // Clear
+                    strCode = strCode.AddCode("iCol.Clear", ns);
+                    break;
+                case Enum_Actions_Column.AutoFit: // AutoFit
+                    strCode = strCode.AddCode("iCol.EntireColumn.AutoFit", ns);
                     break;
             }
         }
@@ -611,6 +681,25 @@ namespace AutoMacro.Utils {
                 return;
             }
             switch ((Enum_Actions_Workbook)action.ActIndex) {
+                case Enum_Actions_Workbook.Save: // Save
+                    strCode = strCode.AddCode("wb.Save", ns);
+                    break;
+                case Enum_Actions_Workbook.SaveAndEmail: // Save and Email
+                    strCode = strCode.AddCode("wb.Save", ns);
+                    strCode = strCode.AddCode("wb.SendMail Recipients:=" + StringUtils.PutQuote(action.ActValue), ns);
+                    break;
+                case Enum_Actions_Workbook.SaveAsPDF: // Save As PDF (a helper procedure, as for sheets)
+                    strCode = strCode.AddCode("SaveAsPDF(wb)", ns);
+                    break;
+                case Enum_Actions_Workbook.SaveAsPDFandEmail: // Save As PDF and Email
+                    strCode = strCode.AddCode("SaveAsPDF_Email(wb)", ns);
+                    break;
+                case Enum_Actions_Workbook.MergeSheetsToThisWorkbook: // Merge Sheets to This Workbook
+                    strCode = strCode.AddCode("If wb.Name <> ThisWorkbook.Name Then wb.Worksheets.Copy After:=ThisWorkbook.Sheets(ThisWorkbook.Sheets.Count)", ns);
+                    break;
+                case Enum_Actions_Workbook.MergeSheetsToActiveWorkbook: // Merge Sheets to Active Workbook
+                    strCode = strCode.AddCode("If wb.Name <> ActiveWorkbook.Name Then wb.Worksheets.Copy After:=ActiveWorkbook.Sheets(ActiveWorkbook.Sheets.Count)", ns);
+                    break;
                 case Enum_Actions_Workbook.CloseWithSaving: // Close with saving
                     strCode = strCode.AddCode("wb.Close SaveChanges:=True", ns);
                     break;
@@ -898,6 +987,18 @@ namespace AutoMacro.Utils {
                 case Enum_Criteria_Item_Cell.Dups: // Duplicate Values
                     crtCode = "WorksheetFunction.CountIf({myRange}, Cell.Value) > 1";
                     break;
+                case Enum_Criteria_Item_Cell.Style: // Style, compared by name
+                    crtCode = MakeNameComparison("Cell.Style.Name", criteria.CmpIndex, crtValue);
+                    break;
+                case Enum_Criteria_Item_Cell.PositiveNumber: // Positive Numbers
+                    crtCode = "WorksheetFunction.CountIf(Cell, \">0\") = 1";
+                    break;
+                case Enum_Criteria_Item_Cell.NegativeNumber: // Negative Numbers
+                    crtCode = "WorksheetFunction.CountIf(Cell, \"<0\") = 1";
+                    break;
+                case Enum_Criteria_Item_Cell.MisspelledWords: // Misspelled Words
+                    crtCode = "Cell.Text <> \"\" And Not Application.CheckSpelling(Cell.Text)";
+                    break;
             }
             return crtCode;
         }
@@ -963,17 +1064,18 @@ namespace AutoMacro.Utils {
                     crtCode = "Application.WorksheetFunction.CountA(" + strCellObj + ") = 0";
                     break;
                 case Enum_Criteria_Item_RowsAndColumns.Odd: // Odd Number
-                    crtCode = strCellObj + ".Row Mod 2 = 1";
+                    crtCode = strCellObj + (bIsRow ? ".Row" : ".Column") + " Mod 2 = 1";
                     break;
                 case Enum_Criteria_Item_RowsAndColumns.Even: // Even Number
-                    crtCode = strCellObj + ".Row Mod 2 = 0";
+                    crtCode = strCellObj + (bIsRow ? ".Row" : ".Column") + " Mod 2 = 0";
                     break;
                 case Enum_Criteria_Item_RowsAndColumns.nth: // Input Number
                     // An empty or non-numeric nth falls back to 3. The value is written back to
                     // the criteria object, so the form shows the value actually used.
+                    crtValue = criteria.CrtNth;
                     if (crtValue.Trim() == "" || !StringUtils.IsNumeric(crtValue)) {
                         crtValue = "3";
-                        criteria.CrtValue = crtValue;
+                        criteria.CrtNth = crtValue;
                     }
                     if (bIsRow) {
                         crtCode = "iRow.Row Mod " + crtValue + " = 0";
@@ -982,10 +1084,10 @@ namespace AutoMacro.Utils {
                     }
                     break;
                 case Enum_Criteria_Item_RowsAndColumns.Hidden: // Hidden
-                    crtCode = bIsRow ? "iRow.RowHeight = 0" : "iRow.RowHeight > 0";
+                    crtCode = bIsRow ? "iRow.RowHeight = 0" : "iCol.ColumnWidth = 0";
                     break;
                 case Enum_Criteria_Item_RowsAndColumns.Visible: // Visible
-                    crtCode = bIsRow ? "iCol.ColumnWidth = 0" : "iCol.ColumnWidth > 0";
+                    crtCode = bIsRow ? "iRow.RowHeight > 0" : "iCol.ColumnWidth > 0";
                     break;
             }
             return crtCode;
@@ -1006,6 +1108,23 @@ namespace AutoMacro.Utils {
             string crtCode = "";
             string crtPartial = "ws.Name";
             string crtValue = criteria.CrtValue;
+            switch ((Enum_Criteria_Item_Sheet)criteria.CrtIndex) {
+                case Enum_Criteria_Item_Sheet.SheetByPosition: // position, compared as a number
+                    return "ws.Index " + criteria.GetComparisonName((Enum_Comparison_Value)criteria.CmpIndex) + " " + crtValue;
+                case Enum_Criteria_Item_Sheet.AllSheets: // every sheet: no test
+                    return "";
+                case Enum_Criteria_Item_Sheet.AllExceptActive:
+                    return "ws.Name <> ActiveSheet.Name";
+                case Enum_Criteria_Item_Sheet.EmptySheets:
+                    return "WorksheetFunction.CountA(ws.Cells) = 0";
+                case Enum_Criteria_Item_Sheet.NonEmptySheets:
+                    return "WorksheetFunction.CountA(ws.Cells) > 0";
+            }
+            // Names from the sheet picker ("Sheet1, Sheet3"): equal to one of them, or to none.
+            if (crtValue.Contains(",") && (criteria.CmpIndex == (int)Enum_Comparison_Name.Equals || criteria.CmpIndex == (int)Enum_Comparison_Name.DoesNotEqual)) {
+                string strList = string.Join(", ", crtValue.Split(',').Select(x => StringUtils.PutQuote(x.Trim())));
+                return (criteria.CmpIndex == (int)Enum_Comparison_Name.Equals ? "Not " : "") + "IsError(Application.Match(ws.Name, Array(" + strList + "), 0))";
+            }
             // Sheet names are always compared as quoted text, even when they look numeric.
             switch ((Enum_Comparison_Name)criteria.CmpIndex) {
                 case Enum_Comparison_Name.Equals: // Equals
@@ -1043,6 +1162,14 @@ namespace AutoMacro.Utils {
             string crtCode = "";
             string crtPartial = "wb.Name";
             string crtValue = criteria.CrtValue;
+            switch ((Enum_Criteria_Item_WorkBook)criteria.CrtIndex) {
+                case Enum_Criteria_Item_WorkBook.AllWorkbook: // every workbook: no test
+                    return "";
+                case Enum_Criteria_Item_WorkBook.AllExceptThisWorkbook:
+                    return "wb.Name <> ThisWorkbook.Name";
+                case Enum_Criteria_Item_WorkBook.AllExceptActiveWorkbook:
+                    return "wb.Name <> ActiveWorkbook.Name";
+            }
             switch ((Enum_Comparison_Name)criteria.CmpIndex) {
                 case Enum_Comparison_Name.Equals: // Equals
                     crtCode = crtPartial + " = " + StringUtils.PutQuote(crtValue);
@@ -1108,7 +1235,7 @@ namespace AutoMacro.Utils {
                         crtCode = "Not " + crtPartial + " Like " + StringUtils.PutQuote("*" + crtValue + "*");
                         break;
                 }
-            } else { // Type
+            } else if (criteria.CrtIndex == (int)Enum_Criteria_Item_Shape.Type) { // Type
                 crtPartial = "shp.Type";
                 switch ((Enum_Comparison_Type)criteria.CmpIndex) {
                     case Enum_Comparison_Type.AutoShape: // AutoShape
@@ -1469,11 +1596,26 @@ namespace AutoMacro.Utils {
             return crtCode;
         }
 
+        /// <summary>A name compared as the Enum_Comparison_Name lists it.</summary>
+        private static string MakeNameComparison(string crtPartial, int nCmpIndex, string crtValue) {
+            switch ((Enum_Comparison_Name)nCmpIndex) {
+                case Enum_Comparison_Name.Equals: return crtPartial + " = " + StringUtils.PutQuote(crtValue);
+                case Enum_Comparison_Name.DoesNotEqual: return crtPartial + " <> " + StringUtils.PutQuote(crtValue);
+                case Enum_Comparison_Name.BeginsWith: return crtPartial + " Like " + StringUtils.PutQuote(crtValue + "*");
+                case Enum_Comparison_Name.DoesNotBeginWith: return "Not " + crtPartial + " Like " + StringUtils.PutQuote(crtValue + "*");
+                case Enum_Comparison_Name.EndsWith: return crtPartial + " Like " + StringUtils.PutQuote("*" + crtValue);
+                case Enum_Comparison_Name.DoesNotEndWith: return "Not " + crtPartial + " Like " + StringUtils.PutQuote("*" + crtValue);
+                case Enum_Comparison_Name.Contains: return crtPartial + " Like " + StringUtils.PutQuote("*" + crtValue + "*");
+                case Enum_Comparison_Name.DoesNotContain: return "Not " + crtPartial + " Like " + StringUtils.PutQuote("*" + crtValue + "*");
+            }
+            return "";
+        }
+
         private static bool GenerateCrtCode(string strCrtCode, LoopThrough through, AutoMacro.UserCtrl.LoopAction action, int ns, DelegateAddCodeForAction AddCodeForAction) {
             string strOldCode = strCode;
             // Without criteria, the action is written at loop depth. With criteria, it is wrapped
             // in If ... End If one level deeper.
-            if (!through.ChkDefineCriteriaChecked) { // if "Define criterias" is not checked
+            if (!through.ChkDefineCriteriaChecked || strCrtCode == "") { // if "Define criterias" is not checked, or the criteria picks every item
                 AddCodeForAction.Invoke(action, ns);
             } else { // if "Define criterias" is checked
                 strCode = strCode.AddCode("If " + strCrtCode + " Then", ns);

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Diagnostics.Tracing;
 using System.Reflection;
 using System.Diagnostics.Eventing.Reader;
-using AutoMacro.UI;
 using Microsoft.Vbe.Interop;
 using System.Runtime.InteropServices;
 

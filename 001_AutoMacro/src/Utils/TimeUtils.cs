@@ -10,18 +10,30 @@ namespace AutoMacro.Utils
         public static DateTime Test_Date_Now = DateTime.Now;
 
         /// <summary>
-        /// Looks up each zone only once; the ids are Windows time zone ids, and the lookup throws
-        /// if the system does not have them.
+        /// Looks up each zone only once; the Windows time zone ids are tried first, then the IANA
+        /// ids that other systems use.
         /// </summary>
         public static void InitTimeZoneInfo()
         {
             if (easternZone == null)
             {
-                easternZone = TimeZoneInfo.FindSystemTimeZoneById("Eastern Standard Time");
+                easternZone = FindZone("Eastern Standard Time", "America/New_York");
             }
             if (pacificZone == null)
             {
-                pacificZone = TimeZoneInfo.FindSystemTimeZoneById("Pacific Standard Time");
+                pacificZone = FindZone("Pacific Standard Time", "America/Los_Angeles");
+            }
+        }
+
+        private static TimeZoneInfo FindZone(string windowsId, string ianaId)
+        {
+            try
+            {
+                return TimeZoneInfo.FindSystemTimeZoneById(windowsId);
+            }
+            catch (TimeZoneNotFoundException)
+            {
+                return TimeZoneInfo.FindSystemTimeZoneById(ianaId);
             }
         }
 

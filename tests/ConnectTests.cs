@@ -1,0 +1,102 @@
+using System.Globalization;
+using System.Linq;
+using AutoMacro.Properties;
+using AutoMacro.Utils;
+using Microsoft.Office.Core;
+using Xunit;
+
+[Collection("Host")]
+public class ConnectTests
+{
+    [Fact]
+    public void Start_CreatesCaptionedControls_AndShutdownRemovesThem()
+    {
+        RegEdit.SetCultureName("en-US");
+        var host = HostFixture.Start();
+        var connect = host.Connect;
+        Assert.Equal(Resources._Procedure, connect._buttonProcedure.Caption);
+        Assert.Equal(Resources.Procedure, connect._buttonProcedure.DescriptionText);
+        Assert.Equal("Language(EN)", connect._popupLanguage.Caption.Replace(Resources.Language, "Language"));
+        Assert.Contains(connect._buttonR_AI_Explain, host.Vbe.CommandBars["Code Window"].Controls.Cast<CommandBarControl>());
+        int nBars = host.Vbe.CommandBars.Count;
+
+        host.Dispose();
+
+        Assert.True(host.Vbe.CommandBars.Count < nBars);
+        Assert.DoesNotContain(host.Vbe.CommandBars.Cast<CommandBar>(), b => b.Name.StartsWith("AutoMacro"));
+        Assert.DoesNotContain(host.Vbe.CommandBars["Code Window"].Controls.Cast<CommandBarControl>(), c => c.Tag.StartsWith("AutoMacro."));
+    }
+
+    [Fact]
+    public void FlagButton_SwitchesCaptions_StoresCulture_AndRestartKeepsIt()
+    {
+        RegEdit.SetCultureName("en-US");
+        int nCount = RegEdit.GetCultureCount("de-DE");
+        var host = HostFixture.Start();
+        try
+        {
+            host.Connect._buttonGerman.Execute();
+
+            var de = new CultureInfo("de-DE");
+            Assert.Equal(Resources.ResourceManager.GetString("_Procedure", de), host.Connect._buttonProcedure.Caption);
+            Assert.NotEqual(Resources.ResourceManager.GetString("_Procedure", CultureInfo.InvariantCulture), host.Connect._buttonProcedure.Caption);
+            Assert.Equal(AutoMacro.Enum_Language.German, host.Connect.Language);
+            Assert.Equal("de-DE", RegEdit.GetCultureName());
+            Assert.Equal(nCount + 1, RegEdit.GetCultureCount("de-DE"));
+        }
+        finally
+        {
+            host.Dispose();
+        }
+
+        var again = HostFixture.Start();
+        try
+        {
+            Assert.Equal(Resources.ResourceManager.GetString("_Procedure", new CultureInfo("de-DE")), again.Connect._buttonProcedure.Caption);
+            again.Connect._buttonEnglish.Execute();
+            Assert.Equal("en-US", RegEdit.GetCultureName());
+        }
+        finally
+        {
+            again.Dispose();
+        }
+    }
+
+    [Fact]
+    public void RefreshButtons_ForTierNothing_HidesEveryGatedItem()
+    {
+        var host = HostFixture.Start();
+        try
+        {
+            var c = host.Connect;
+            Assert.Equal(Tiers.Nothing, LicenseInfo.CurrentTier);
+            Assert.True(c._buttonActivate.Visible);
+            Assert.True(c._buttonHelp.Visible && c._buttonSetting.Visible && c._buttonChat.Visible && c._buttonR_AI_Generate.Visible);
+            Assert.False(c._buttonProcedure.Visible || c._buttonLoops.Visible || c._buttonMessageBox.Visible || c._buttonArray.Visible);
+            Assert.False(c._subMenuIfs.Visible || c._subMenuForsLoops.Visible || c._subMenuObjects.Visible || c._subMenuObjectsB.Visible);
+            Assert.False(c._buttonComment.Visible || c._buttonRComment.Visible || c._menuUI.Visible);
+            Assert.False(c._toolbar2_CodeLibraryBasic_Developer.Visible || c._toolbar5_CustomCode.Visible
+                || c._toolbar6_ClipboardHistory.Visible || c._toolbar7_Loops.Visible || c._toolbar8_Github.Visible);
+            Assert.False(c._subMenuChecks.Visible);
+        }
+        finally
+        {
+            host.Dispose();
+        }
+    }
+
+    [Fact]
+    public void InWord_TheApplicationLibrariesAreShown()
+    {
+        var host = HostFixture.Start(app: "Word");
+        try
+        {
+            Assert.Equal(ApplicationType.Word, host.Connect.MainAppType);
+            Assert.True(host.Connect._subMenuChecks.Visible && host.Connect._subMenuParagraph.Visible);
+        }
+        finally
+        {
+            host.Dispose();
+        }
+    }
+}

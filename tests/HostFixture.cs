@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AutoMacro;
+using MyCompany.Interop.VBAExtensibility;
+using VbeHost;
+using Excel = Microsoft.Office.Interop.Excel;
+
+/// <summary>
+/// Starts the add-in as the VBE stand-in does: builds the host, loads AutoMacro.dll by its ProgId,
+/// calls OnConnection and OnStartupComplete; Dispose closes the host.
+/// </summary>
+public sealed class HostFixture : IDisposable
+{
+    public HostSession Session { get; private set; }
+    public Connect Connect => (Connect)Session.Connect;
+    public VBE Vbe => Session.VBE;
+    public Excel.Application Excel => Session.Excel;
+
+    public static string DataDir(string name) => Path.Combine(Path.GetDirectoryName(typeof(HostFixture).Assembly.Location), "data", name);
+
+    public static HostFixture Start(string workbook = null, string app = "Excel", params string[] modules)
+    {
+        var options = new HostOptions { App = app };
+        if (workbook != null) options.Workbooks.Add(workbook);
+        options.Modules.AddRange(modules);
+        var fixture = new HostFixture { Session = HostSession.Create(options) };
+        fixture.Session.LoadAddIn(typeof(Connect).Assembly.Location);
+        fixture.Session.StartupComplete();
+        return fixture;
+    }
+
+    /// <summary>The text of the active code module.</summary>
+    public string Code
+    {
+        get
+        {
+            CodeModule module = Vbe.ActiveCodePane.CodeModule;
+            return module.CountOfLines == 0 ? "" : module.get_Lines(1, module.CountOfLines);
+        }
+    }
+
+    /// <summary>
+    /// Runs the action; every modal dialog that opens meanwhile is handed to answer (which should
+    /// close it), so a test can go through a dialog as a user would.
+    /// </summary>
+    public static void WithDialogs(Action action, Action<Form> answer)
+    {
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+            {
+                answer(form);
+            }
+        };
+        timer.Start();
+        try
+        {
+            action();
+        }
+        finally
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+
+    public void Dispose()
+    {
+        Session.Shutdown();
+    }
+}

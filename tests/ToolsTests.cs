@@ -1,0 +1,290 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AutoMacro.Forms;
+using AutoMacro.Utils;
+using GithubServer;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.Excel;
+using Xunit;
+using Application = System.Windows.Forms.Application;
+using Button = System.Windows.Forms.Button;
+using TextBox = System.Windows.Forms.TextBox;
+
+/// <summary>
+/// The tool builders started from their command-bar buttons in the VBE stand-in: the array /
+/// collection / dictionary builder, the IE automation builder, the clipboard preview and the
+/// GitHub code search (against the local GitHub stand-in, stubs/GithubServer).
+/// </summary>
+[Collection("Host")]
+public class ToolsTests
+{
+    /// <summary>A workbook folder: sheet Data with a header row and three rows of two columns.</summary>
+    static string Workbook()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(dir);
+        File.WriteAllText(Path.Combine(dir, "Data.csv"), "Fruit,Qty\nApple,3\nPear,5\nPlum,7\n");
+        return dir;
+    }
+
+    static T Ctl<T>(Form form, string name) where T : Control
+    {
+        return (T)form.Controls.Find(name, true).Single();
+    }
+
+    static void Raise(Control control, string onEvent, EventArgs e)
+    {
+        control.GetType().GetMethod(onEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { e });
+    }
+
+    [Fact]
+    public void ArrayBuilder_HardCodesTheSelectedRange_AndInsertsItAndASnippet()
+    {
+        using var host = HostFixture.Start(Workbook());
+        ((Worksheet)host.Excel.ActiveWorkbook.Worksheets["Data"]).Range["A2:B4"].Select();
+        host.Connect._buttonArray.Execute();
+        FrmArrayBuilder form = host.Connect.dlgArrayBuilder;
+
+        Ctl<Button>(form, "btnRangeReset").PerformClick();
+        Ctl<RadioButton>(form, "rbReadHardcode").Checked = true;
+        Assert.Equal("A2:B4", Ctl<TextBox>(form, "txtRange").Text);
+        Ctl<Button>(form, "btnInsert").PerformClick();
+
+        string code = host.Code.Replace("\r\n", "\n");
+        Assert.Contains("Dim arr(1 To 3, 1 To 2) As Variant\narr(1, 1) = \"Apple\"\narr(1, 2) = \"3\"\n", code);
+        Assert.Contains("arr(3, 1) = \"Plum\"\narr(3, 2) = \"7\"", code);
+        Assert.False(form.Visible);
+
+        // A snippet of the collection tab: pointing at its button previews it, a click inserts it.
+        host.Connect._buttonArray.Execute();
+        Ctl<TabControl>(form, "tabCtrl").SelectedIndex = 1;
+        Button snippet = Ctl<Button>(form, "btnColleciton_AddAfter");
+        Raise(snippet, "OnMouseHover", EventArgs.Empty);
+        Assert.Equal("coll.Add \"Value\", After:=1", Ctl<TextBox>(form, "txtSpecialCode").Text);
+        snippet.PerformClick();
+        Assert.Contains("coll.Add \"Value\", After:=1", host.Code);
+        Assert.True(form.Visible);
+    }
+
+    [Fact]
+    public void ArrayBuilder_OutsideExcel_OnlyDeclares()
+    {
+        using var host = HostFixture.Start(app: "Word");
+        host.Connect._buttonArray.Execute();
+        FrmArrayBuilder form = host.Connect.dlgArrayBuilder;
+
+        Assert.True(Ctl<RadioButton>(form, "rbDoNotPopulate").Checked);
+        Assert.False(Ctl<RadioButton>(form, "rbRead").Enabled);
+        Assert.False(Ctl<RadioButton>(form, "rbReadHardcode").Enabled);
+        Assert.Equal("Dim arr(1 To 5) As Variant", form.GeneratedCode);
+    }
+
+    [Fact]
+    public void IEBuilder_GeneratesTheActionsInTheOrderTheyAreDraggedTo()
+    {
+        using var host = HostFixture.Start(Workbook());
+        host.Connect._buttonIE.Execute();
+        FrmIE form = host.Connect.dlgIE;
+        Ctl<TextBox>(form, "txtURL").Text = "https://example.com/login";
+
+        // The element a user picks from the page lands in the grid; Add Action queues it.
+        DataGridView element = Ctl<DataGridView>(form, "dgvSelectedElement");
+        void AddAction(string searchType, string searchValue, string action, string text)
+        {
+            element.Rows.Clear();
+            element.Rows.Add(searchType, searchValue, "1");
+            Ctl<ComboBox>(form, "cbxActionInteractive").SelectedItem = action;
+            Ctl<TextBox>(form, "txtActionText").Text = text;
+            Ctl<Button>(form, "btnAddAction").PerformClick();
+        }
+        AddAction("ID", "user", "Enter Value", "alice");
+        AddAction("Name", "login", "Click", "");
+
+        // Drag the second row onto the upper half of the first.
+        ListView actions = Ctl<ListView>(form, "lvActions");
+        actions.Items[1].Selected = true;
+        Rectangle first = actions.Items[0].GetBounds(ItemBoundsPortion.Entire);
+        var mouse = new MouseEventArgs(MouseButtons.Left, 1, 5, first.Top + 2, 0);
+        Raise(actions, "OnMouseDown", mouse);
+        Raise(actions, "OnMouseMove", mouse);
+        Assert.Equal(0, ((AutoMacro.UserCtrl.ListViewEx)actions).LineBefore);
+        Raise(actions, "OnMouseUp", mouse);
+
+        Ctl<Button>(form, "btnInsert").PerformClick();
+        string code = host.Code.Replace("\r\n", "\n");
+        Assert.Contains("Sub Automate_IE()", code);
+        Assert.Contains("URL = \"https://example.com/login\"", code);
+        Assert.Contains("Set objCollection = IE.Document.GetElementsByName(\"login\")\n    Set objElement = objCollection(1)\n    objElement.Click\n"
+            + "    Set objElement = IE.Document.GetElementById(\"user\")\n    objElement.Value = \"alice\"\n", code);
+        Assert.False(form.Visible);
+    }
+
+    [Fact]
+    public void ClipboardPreview_ShowsTheClipboardText_AndTheButtonTogglesIt()
+    {
+        using var host = HostFixture.Start(Workbook());
+        Clipboard.SetText("Range(\"A1\").Value = 1");
+        CommandBarButton button = host.Connect._buttonPreviewClipboard;
+
+        button.Execute();
+        FrmClipboardPreview preview = host.Connect.dlgClipboardPreview;
+        Assert.True(preview.Visible);
+        Assert.Equal("Range(\"A1\").Value = 1", Ctl<TextBox>(preview, "txtPreview").Text);
+        Assert.Equal(MsoButtonState.msoButtonDown, button.State);
+
+        button.Execute();
+        Assert.False(preview.Visible);
+        Assert.Equal(MsoButtonState.msoButtonUp, button.State);
+    }
+
+    [Fact]
+    public void Github_SearchOpenFolderShowFileAndInsert_AgainstTheLocalService()
+    {
+        string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(Path.Combine(root, "alice", "sheet-tools", "Modules"));
+        Directory.CreateDirectory(Path.Combine(root, "bob", "logger"));
+        File.WriteAllText(Path.Combine(root, "alice", "sheet-tools", "Modules", "SheetTools.bas"),
+            "Attribute VB_Name = \"SheetTools\"\nOption Explicit\n\nPublic Sub ClearSheet(ws As Worksheet)\n    ws.Cells.Clear\nEnd Sub\n");
+        File.WriteAllText(Path.Combine(root, "bob", "logger", "Logger.cls"),
+            "VERSION 1.0 CLASS\nBEGIN\n  MultiUse = -1  'True\nEND\nAttribute VB_Name = \"Logger\"\nPublic Sub Log(ws As Worksheet)\nEnd Sub\n");
+
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        string strOldUrl = RegEdit.GetGithubApiUrl();
+        SynchronizationContext oldContext = SynchronizationContext.Current;
+        using var server = new RepoServer(root);
+        server.Start(port);
+        RegEdit.SetValue("", "GithubApiUrl", server.BaseUrl, true);
+        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        using var host = HostFixture.Start(Workbook());
+        try
+        {
+            host.Connect._buttonGithub.Execute();
+            FrmGithub form = host.Connect.dlgGithub;
+            ListBox repos = Ctl<ListBox>(form, "lstGitName");
+            TreeView tree = Ctl<TreeView>(form, "tvContent");
+
+            Ctl<TextBox>(form, "txtKeyword").Text = "worksheet";
+            Ctl<Button>(form, "btnSearch").PerformClick();
+            WaitFor(() => repos.Items.Count == 2 && tree.Nodes.Count > 0);
+            Assert.Equal(new[] { "alice/sheet-tools", "bob/logger" }, repos.Items.Cast<ExListBoxItem>().Select(i => i.Title));
+            Assert.Equal("1", form.Controls.Find("tsNavigator", true).Cast<ToolStrip>().Single().Items["txtPosition"].Text);
+
+            TreeNode folder = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Modules");
+            Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(folder, MouseButtons.Left, 1, 0, 0));
+            WaitFor(() => folder.Nodes.Count == 1);
+            Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(folder.Nodes[0], MouseButtons.Left, 1, 0, 0));
+            RichTextBox file = Ctl<RichTextBox>(form, "txtFile");
+            WaitFor(() => file.Text != "");
+            Assert.StartsWith("Attribute VB_Name = \"SheetTools\"", file.Text);
+
+            Ctl<Button>(form, "btnInsert").PerformClick();
+            string code = host.Code.Replace("\r\n", "\n");
+            Assert.Contains("Option Explicit\n\nPublic Sub ClearSheet(ws As Worksheet)\n    ws.Cells.Clear\nEnd Sub", code);
+            Assert.DoesNotContain("Attribute", code);
+
+            Ctl<TextBox>(form, "txtKeyword").Text = "nothing-like-this";
+            Ctl<Button>(form, "btnSearch").PerformClick();
+            WaitFor(() => repos.Items.Count == 0);
+            form.Dispose();
+        }
+        finally
+        {
+            SynchronizationContext.SetSynchronizationContext(oldContext);
+            RegEdit.SetValue("", "GithubApiUrl", strOldUrl, true);
+            Directory.Delete(root, true);
+        }
+    }
+
+    /// <summary>Runs the window messages (and the form's awaited continuations) until done.</summary>
+    static void WaitFor(Func<bool> done)
+    {
+        var watch = Stopwatch.StartNew();
+        while (!done())
+        {
+            Assert.True(watch.ElapsedMilliseconds < 20000, "timed out");
+            Application.DoEvents();
+            Thread.Sleep(5);
+        }
+    }
+}
+
+/// <summary>
+/// The utility classes' rules: time zones and the next weekday, the price table, the Excel enum
+/// mapping, and the default colours of generated user-form controls by UI style.
+/// </summary>
+public class UtilityRulesTests
+{
+    [Fact]
+    public void TimeUtils_ConvertsToEasternAndPacificWithSummerTime_AndFindsTheNextWeekday()
+    {
+        Assert.Equal(new DateTime(2024, 1, 15, 7, 0, 0), TimeUtils.ConvertUTCToESTDate(new DateTime(2024, 1, 15, 12, 0, 0, DateTimeKind.Utc)));
+        Assert.Equal(new DateTime(2024, 7, 15, 8, 0, 0), TimeUtils.ConvertUTCToESTDate(new DateTime(2024, 7, 15, 12, 0, 0, DateTimeKind.Utc)));
+        Assert.Equal(new DateTime(2024, 7, 15, 5, 0, 0), TimeUtils.ConvertUTCToPSTDate(new DateTime(2024, 7, 15, 12, 0, 0, DateTimeKind.Utc)));
+        // Friday 2024-03-08: the next Wednesday is the 13th; a Friday is its own next Friday.
+        Assert.Equal(new DateTime(2024, 3, 13, 9, 30, 0), TimeUtils.GetNextWednesday(new DateTime(2024, 3, 8, 9, 30, 0)));
+        Assert.Equal(new DateTime(2024, 3, 8), TimeUtils.GetNextFriday(new DateTime(2024, 3, 8)));
+        Assert.Equal(new DateTime(2024, 3, 15), TimeUtils.GetNextFriday(new DateTime(2024, 3, 9)));
+    }
+
+    [Fact]
+    public void SalePrice_TakesTheCountrysRow_AndAnUnknownCountryThrows()
+    {
+        int nOld = SalePriceRelative.nCountryCode;
+        try
+        {
+            SalePriceRelative.nCountryCode = 44;
+            SalePriceRelative.Init();
+            Assert.Equal("£20 ", SalePriceRelative.SalePriceForDollar30);
+            Assert.Equal("£30 ", SalePriceRelative.SalePriceForDollar40);
+            Assert.Equal("GBP", SalePriceRelative.dicSalePrice[44].sCurrency);
+
+            SalePriceRelative.nCountryCode = 999;
+            Assert.Throws<System.Collections.Generic.KeyNotFoundException>(() => SalePriceRelative.Init());
+        }
+        finally
+        {
+            SalePriceRelative.nCountryCode = nOld;
+            SalePriceRelative.Init();
+        }
+    }
+
+    [Fact]
+    public void XLUtils_MapsNamesToExcelEnums_AndUnknownNamesToNone()
+    {
+        Assert.Equal(XlBordersIndex.xlEdgeTop, XLUtils.GetBorderIndex("Top"));
+        Assert.Equal(XlLineStyle.xlDashDot, XLUtils.GetLineStyle("DashDot"));
+        Assert.Equal(XlLineStyle.xlLineStyleNone, XLUtils.GetLineStyle("Wavy"));
+        Assert.Equal(XlBorderWeight.xlThick, XLUtils.GetBorderWeight("2"));
+        Assert.Equal(XlBorderWeight.xlHairline, XLUtils.GetBorderWeight("9"));
+        Assert.Equal(XlPattern.xlPatternNone, XLUtils.GetPattern("Gradient"));
+        Assert.Equal(0x0000FF, XLUtils.ColorStringToOle("#FF0000"));
+    }
+
+    [Fact]
+    public void ControlDefaultColors_DependOnTheUIStyle()
+    {
+        ColorsOfControl online = ControlDefaultColors.GetControlColors(VBACtrlNames.CommandButton, UserFormUIStyle.ExcelOnlineUI);
+        ColorsOfControl office = ControlDefaultColors.GetControlColors(VBACtrlNames.CommandButton, UserFormUIStyle.ExcelOfficeUI);
+        Assert.True(online.bCheckedHoverColor);
+        Assert.Equal(Color.FromArgb(211, 240, 224), online.hovercolor);
+        Assert.False(office.bCheckedHoverColor);
+        Assert.Equal(Color.FromArgb(240, 240, 240), office.backcolor);
+
+        ColorsOfControl image = ControlDefaultColors.GetDefaultColors(VBACtrlNames.Image);
+        Assert.True(image.bAvailableBorderColor);
+        Assert.False(image.bAvailableForeColor);
+        Assert.True(ControlDefaultColors.GetDefaultColors("Frame").bAvailableForeColor);
+        Assert.Equal(15790320, ColorUtils.ColorToInt(office.backcolor));
+    }
+}
