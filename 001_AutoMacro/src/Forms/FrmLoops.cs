@@ -620,8 +620,8 @@ namespace AutoMacro.Forms
             loopCriteria3.Enabled = chkCriteria3.Checked;
             loopAction2.Enabled = bCriteria && bMatch && chkCriteria2.Checked;
             loopAction3.Enabled = bCriteria && bMatch && chkCriteria3.Checked;
-            textBox2.Text = chkCriteria2.Checked ? (bMatch ? "runs Action 2" : "and Rule 1: Action 1") : "";
-            textBox3.Text = chkCriteria3.Checked ? (bMatch ? "runs Action 3" : "and Rule 1: Action 1") : "";
+            textBox2.Text = chkCriteria2.Checked ? (bMatch ? "runs Action 2" : "also required for Action 1") : "";
+            textBox3.Text = chkCriteria3.Checked ? (bMatch ? "runs Action 3" : "also required for Action 1") : "";
         }
 
         /// <summary>Rebuilds the preview; a note shows what the code still needs.</summary>

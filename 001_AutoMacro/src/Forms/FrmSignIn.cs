@@ -1,3 +1,4 @@
+// Stand-in for the sign-in service: a plain check of what the user typed (well-formed e-mail, non-empty password).
 using System;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;

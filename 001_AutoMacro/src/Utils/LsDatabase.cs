@@ -1,3 +1,4 @@
+// Stand-in for the licence server: there is no licence server here, so it always refuses.
 namespace AutoMacro.Utils
 {
     /// <summary>
