@@ -18,23 +18,11 @@ public class BuilderTests
     /// <summary>
     /// A workbook folder: sheets Data (A1:A3 filled) and Home.
     /// </summary>
-    static string Workbook()
-    {
-        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        Directory.CreateDirectory(dir);
-        File.WriteAllText(Path.Combine(dir, "Data.csv"), "1\n2\n3\n");
-        File.WriteAllText(Path.Combine(dir, "Home.csv"), "\n");
-        return dir;
-    }
-
-    static T Ctl<T>(Form form, string name) where T : Control
-    {
-        return (T)form.Controls.Find(name, true).Single();
-    }
+    static string Workbook() => HostFixture.Workbook("Data=1\n2\n3\n", "Home=\n");
 
     static void Click(Form form, string name)
     {
-        Ctl<Button>(form, name).PerformClick();
+        HostFixture.Find<Button>(form, name).PerformClick();
     }
 
     static string Text(CodeModule module)
@@ -49,13 +37,13 @@ public class BuilderTests
         host.Connect._buttonProcedure.Execute();
         FrmProcedure form = host.Connect.dlgProcedure;
 
-        Ctl<TextBox>(form, "tb_name").Text = "Monthly Report";
-        Ctl<RadioButton>(form, "rb_sub").Checked = true;
-        Ctl<CheckBox>(form, "cb_hidden").Checked = false;
-        Ctl<RadioButton>(form, "rb_err_handle").Checked = true;
-        Ctl<CheckBox>(form, "cb_screen_upd").Checked = true;
-        Ctl<CheckBox>(form, "cb_complete").Checked = true;
-        Ctl<TextBox>(form, "tb_complete").Text = "Done";
+        HostFixture.Find<TextBox>(form, "tb_name").Text = "Monthly Report";
+        HostFixture.Find<RadioButton>(form, "rb_sub").Checked = true;
+        HostFixture.Find<CheckBox>(form, "cb_hidden").Checked = false;
+        HostFixture.Find<RadioButton>(form, "rb_err_handle").Checked = true;
+        HostFixture.Find<CheckBox>(form, "cb_screen_upd").Checked = true;
+        HostFixture.Find<CheckBox>(form, "cb_complete").Checked = true;
+        HostFixture.Find<TextBox>(form, "tb_complete").Text = "Done";
         Click(form, "btn_Ok");
 
         string code = host.Code.Replace("\r\n", "\n");
@@ -79,15 +67,15 @@ public class BuilderTests
             {
                 host.Connect._buttonProcedure.Execute();
                 FrmProcedure form = host.Connect.dlgProcedure;
-                Ctl<TextBox>(form, "tb_descr").Text = "Nightly import";
-                Ctl<RadioButton>(form, "rb_func").Checked = true;
+                HostFixture.Find<TextBox>(form, "tb_descr").Text = "Nightly import";
+                HostFixture.Find<RadioButton>(form, "rb_func").Checked = true;
                 HostFixture.WithDialogs(() => Click(form, "btn_saveDefault"), dlg => dlg.Close());
             }
 
             using var again = HostFixture.Start(Workbook());
             again.Connect._buttonProcedure.Execute();
-            Assert.Equal("Nightly import", Ctl<TextBox>(again.Connect.dlgProcedure, "tb_descr").Text);
-            Assert.True(Ctl<RadioButton>(again.Connect.dlgProcedure, "rb_func").Checked);
+            Assert.Equal("Nightly import", HostFixture.Find<TextBox>(again.Connect.dlgProcedure, "tb_descr").Text);
+            Assert.True(HostFixture.Find<RadioButton>(again.Connect.dlgProcedure, "rb_func").Checked);
         }
         finally
         {
@@ -103,8 +91,8 @@ public class BuilderTests
         host.Connect._buttonClassBuilder.Execute();
         FrmClassBuilder form = host.Connect.dlgClassBuilder;
 
-        Ctl<TextBox>(form, "txtClassName").Text = "Shape Info";
-        var grid = Ctl<DataGridView>(form, "dgvFields");
+        HostFixture.Find<TextBox>(form, "txtClassName").Text = "Shape Info";
+        var grid = HostFixture.Find<DataGridView>(form, "dgvFields");
         // Mono commits the empty row that the grid starts editing when the form opens.
         grid.Rows.Clear();
         grid.Rows.Add("Width", "Double");
@@ -133,9 +121,9 @@ public class BuilderTests
         host.Connect._buttonFormat.Execute();
         FrmFormatBuilder form = host.Connect.dlgFormat;
 
-        Ctl<TextBox>(form, "txtValue").Text = "0.25";
-        var formats = Ctl<ComboBox>(form, "cbxNamedFormats");
-        var preview = Ctl<Label>(form, "lblFormattedValue");
+        HostFixture.Find<TextBox>(form, "txtValue").Text = "0.25";
+        var formats = HostFixture.Find<ComboBox>(form, "cbxNamedFormats");
+        var preview = HostFixture.Find<Label>(form, "lblFormattedValue");
         formats.SelectedIndex = 4;   // Percent
         string strPercent = preview.Text;
         formats.SelectedIndex = 2;   // Fixed
@@ -159,15 +147,15 @@ public class BuilderTests
         host.Connect._buttonCopyAndPaste.Execute();
         FrmCopyPasteBuilder form = host.Connect.dlgCopyAndPaste;
 
-        Ctl<RadioButton>(form, bCut ? "radCut" : "radCopy").Checked = true;
-        Ctl<ComboBox>(form, "cbxCopyWorksheet").SelectedItem = "Data";
-        Ctl<TextBox>(form, "txtCopyRange").Text = "A1:A3";
-        Ctl<ComboBox>(form, "cbxPasteWorksheet").SelectedItem = "Home";
-        Ctl<TextBox>(form, "txtPasteRange").Text = "C1";
-        Ctl<CheckBox>(form, "chkPasteSpecial").Checked = bSpecial;
-        Ctl<ComboBox>(form, "cbxPasteSpecial").SelectedItem = "xlPasteValues";
-        Ctl<CheckBox>(form, "chkSkipBlanks").Checked = bSkipBlanks;
-        Ctl<CheckBox>(form, "chkTranspose").Checked = bTranspose;
+        HostFixture.Find<RadioButton>(form, bCut ? "radCut" : "radCopy").Checked = true;
+        HostFixture.Find<ComboBox>(form, "cbxCopyWorksheet").SelectedItem = "Data";
+        HostFixture.Find<TextBox>(form, "txtCopyRange").Text = "A1:A3";
+        HostFixture.Find<ComboBox>(form, "cbxPasteWorksheet").SelectedItem = "Home";
+        HostFixture.Find<TextBox>(form, "txtPasteRange").Text = "C1";
+        HostFixture.Find<CheckBox>(form, "chkPasteSpecial").Checked = bSpecial;
+        HostFixture.Find<ComboBox>(form, "cbxPasteSpecial").SelectedItem = "xlPasteValues";
+        HostFixture.Find<CheckBox>(form, "chkSkipBlanks").Checked = bSkipBlanks;
+        HostFixture.Find<CheckBox>(form, "chkTranspose").Checked = bTranspose;
         Click(form, "btnInsert");
 
         string code = host.Code;
@@ -185,14 +173,14 @@ public class BuilderTests
         host.Connect._buttonFileWzd.Execute();
         FrmFileProcessWizard wizard = host.Connect.dlgFile;
 
-        Ctl<TextBox>(wizard, "txtFolder").Text = @"C:\Data";
-        Ctl<TextBox>(wizard, "txtPattern").Text = "Sales*.xlsx";
-        Ctl<TextBox>(wizard, "txtMacroName").Text = "ImportSales";
+        HostFixture.Find<TextBox>(wizard, "txtFolder").Text = @"C:\Data";
+        HostFixture.Find<TextBox>(wizard, "txtPattern").Text = "Sales*.xlsx";
+        HostFixture.Find<TextBox>(wizard, "txtMacroName").Text = "ImportSales";
         Click(wizard, "btnInsertAsMacro");
 
         FrmCustomProc dlg = host.Connect.dlgCustomProc;
-        Assert.Equal("ImportSales", Ctl<TextBox>(dlg, "txtMacroName").Text);
-        Assert.Equal("ImportSales", Ctl<TextBox>(dlg, "txtButtonName").Text);
+        Assert.Equal("ImportSales", HostFixture.Find<TextBox>(dlg, "txtMacroName").Text);
+        Assert.Equal("ImportSales", HostFixture.Find<TextBox>(dlg, "txtButtonName").Text);
         HostFixture.WithDialogs(() => Click(dlg, "btnOK"), f => f.Close());
 
         string code = host.Code.Replace("\r\n", "\n");
@@ -216,21 +204,21 @@ public class BuilderTests
         using var host = HostFixture.Start(Workbook(), "Excel", bas);
         host.Connect._buttonCopyAndPaste.Execute();
         FrmCopyPasteBuilder form = host.Connect.dlgCopyAndPaste;
-        Ctl<TextBox>(form, "txtCopyRange").Text = "A1:A3";
-        Ctl<TextBox>(form, "txtPasteRange").Text = "C1";
+        HostFixture.Find<TextBox>(form, "txtCopyRange").Text = "A1:A3";
+        HostFixture.Find<TextBox>(form, "txtPasteRange").Text = "C1";
         Click(form, "btnInsertAsMacro");
 
         FrmCustomProc dlg = host.Connect.dlgCustomProc;
-        var name = Ctl<TextBox>(dlg, "txtMacroName");
-        var ok = Ctl<Button>(dlg, "btnOK");
+        var name = HostFixture.Find<TextBox>(dlg, "txtMacroName");
+        var ok = HostFixture.Find<Button>(dlg, "btnOK");
         Assert.Equal("CopyAndPaste1", name.Text);
-        Assert.Contains("Copy from: ActiveWorkbook, ActiveSheet, A1:A3", Ctl<TextBox>(dlg, "txtDescription").Text);
+        Assert.Contains("Copy from: ActiveWorkbook, ActiveSheet, A1:A3", HostFixture.Find<TextBox>(dlg, "txtDescription").Text);
         name.Text = "42";
         Assert.Equal("", name.Text);
         Assert.False(ok.Enabled);
 
         name.Text = "CopyAndPaste";
-        Ctl<TextBox>(dlg, "txtButtonName").Text = "";
+        HostFixture.Find<TextBox>(dlg, "txtButtonName").Text = "";
         Click(dlg, "btnOK");
 
         string[] subs = Regex.Matches(host.Code, @"^Sub (\w+)\(\)", RegexOptions.Multiline).Cast<Match>().Select(m => m.Groups[1].Value).ToArray();

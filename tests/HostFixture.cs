@@ -31,6 +31,25 @@ public sealed class HostFixture : IDisposable
         return fixture;
     }
 
+    /// <summary>A new workbook folder, one CSV file a sheet, each given as "Name=csv text".</summary>
+    public static string Workbook(params string[] sheets)
+    {
+        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(dir);
+        foreach (string sheet in sheets)
+        {
+            int i = sheet.IndexOf('=');
+            File.WriteAllText(Path.Combine(dir, sheet.Substring(0, i) + ".csv"), sheet.Substring(i + 1));
+        }
+        return dir;
+    }
+
+    /// <summary>The control of that name anywhere on the form or control.</summary>
+    public static T Find<T>(Control parent, string name) where T : Control
+    {
+        return (T)parent.Controls.Find(name, true).First();
+    }
+
     /// <summary>The text of the active code module.</summary>
     public string Code
     {

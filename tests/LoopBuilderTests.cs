@@ -16,19 +16,7 @@ using Xunit;
 public class LoopBuilderTests
 {
     /// <summary>A workbook folder: sheets Data (A1:A3 filled) and Home.</summary>
-    static string Workbook()
-    {
-        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        Directory.CreateDirectory(dir);
-        File.WriteAllText(Path.Combine(dir, "Data.csv"), "1\n2\n3\n");
-        File.WriteAllText(Path.Combine(dir, "Home.csv"), "\n");
-        return dir;
-    }
-
-    static T Ctl<T>(Control parent, string name) where T : Control
-    {
-        return (T)parent.Controls.Find(name, true).First();
-    }
+    static string Workbook() => HostFixture.Workbook("Data=1\n2\n3\n", "Home=\n");
 
     static void Preset(HostFixture host, string strId)
     {
@@ -44,20 +32,20 @@ public class LoopBuilderTests
     static FrmLoops Builder(Enum_Loops loop, int nAction, bool bCriteria)
     {
         var form = new FrmLoops();
-        Ctl<ComboBox>(form, "cbxLoops").SelectedIndex = (int)loop;
-        Ctl<LoopAction>(form, "loopAction1").ActIndex = nAction;
-        Ctl<CheckBox>(form, "chkDefineCriteria").Checked = bCriteria;
+        HostFixture.Find<ComboBox>(form, "cbxLoops").SelectedIndex = (int)loop;
+        HostFixture.Find<LoopAction>(form, "loopAction1").ActIndex = nAction;
+        HostFixture.Find<CheckBox>(form, "chkDefineCriteria").Checked = bCriteria;
         return form;
     }
 
     static void SetRule(FrmLoops form, int nRule, int nCriteria, int nComparison = -1, string strValue = null)
     {
-        var criteria = Ctl<LoopCriteria>(form, "loopCriteria" + nRule);
+        var criteria = HostFixture.Find<LoopCriteria>(form, "loopCriteria" + nRule);
         if (nRule > 1)
-            Ctl<CheckBox>(form, "chkCriteria" + nRule).Checked = true;
+            HostFixture.Find<CheckBox>(form, "chkCriteria" + nRule).Checked = true;
         criteria.CrtIndex = nCriteria;
         if (nComparison >= 0)
-            Ctl<ComboBox>(criteria, "cbxComparison").SelectedIndex = nComparison;
+            HostFixture.Find<ComboBox>(criteria, "cbxComparison").SelectedIndex = nComparison;
         if (strValue != null)
             criteria.CrtValue = strValue;
     }
@@ -70,12 +58,12 @@ public class LoopBuilderTests
         FrmLoops form = host.Connect.dlgLoop;
         Assert.True(form.Visible);
 
-        Ctl<ComboBox>(form, "cbxLoops").SelectedIndex = (int)Enum_Loops.Rows;
-        Ctl<ComboBox>(form, "cbxSheet").SelectedItem = "Data";
-        Ctl<LoopAction>(form, "loopAction1").ActIndex = (int)Enum_Actions_Row.Delete;
-        Ctl<CheckBox>(form, "chkDefineCriteria").Checked = true;
+        HostFixture.Find<ComboBox>(form, "cbxLoops").SelectedIndex = (int)Enum_Loops.Rows;
+        HostFixture.Find<ComboBox>(form, "cbxSheet").SelectedItem = "Data";
+        HostFixture.Find<LoopAction>(form, "loopAction1").ActIndex = (int)Enum_Actions_Row.Delete;
+        HostFixture.Find<CheckBox>(form, "chkDefineCriteria").Checked = true;
         SetRule(form, 1, (int)Enum_Criteria_Item_RowsAndColumns.Blank);
-        Ctl<Button>(form, "btnInsert2").PerformClick();
+        HostFixture.Find<Button>(form, "btnInsert2").PerformClick();
 
         Assert.Equal(
             "  Dim iRow As Range, ws As Worksheet, rng As Range, i As Long\n\n" +
@@ -99,8 +87,8 @@ public class LoopBuilderTests
 
         Assert.False(host.Connect.dlgLoop.Visible);
         FrmCustomProc dlg = host.Connect.dlgCustomProc;
-        Assert.Equal("Unhide - All Sheets", Ctl<TextBox>(dlg, "txtButtonName").Text);
-        Assert.Equal("UnhideAllSheets", Ctl<TextBox>(dlg, "txtMacroName").Text);
+        Assert.Equal("Unhide - All Sheets", HostFixture.Find<TextBox>(dlg, "txtButtonName").Text);
+        Assert.Equal("UnhideAllSheets", HostFixture.Find<TextBox>(dlg, "txtMacroName").Text);
         Assert.Contains("  For Each ws In Worksheets\n      ws.Visible = True\n  Next ws", dlg.Code.Replace("\r\n", "\n"));
     }
 
@@ -110,10 +98,10 @@ public class LoopBuilderTests
         using var host = HostFixture.Start(Workbook());
         HostFixture.WithDialogs(() => Preset(host, "lp-sheets-hide-selectonce"), f =>
         {
-            var sheets = Ctl<CheckedListBox>(f, "clbSheets");
+            var sheets = HostFixture.Find<CheckedListBox>(f, "clbSheets");
             sheets.SetItemChecked(sheets.Items.IndexOf("Data"), true);
             sheets.SetItemChecked(sheets.Items.IndexOf("Home"), true);
-            Ctl<Button>(f, "btnOK").PerformClick();
+            HostFixture.Find<Button>(f, "btnOK").PerformClick();
         });
 
         FrmLoops form = host.Connect.dlgLoop;
@@ -170,10 +158,10 @@ public class LoopBuilderTests
     {
         using (FrmLoops form = Builder(Enum_Loops.Numbers, (int)Enum_Actions_Number.Count, true))
         {
-            Ctl<CheckBox>(form, "chkMatchAction").Checked = true;
+            HostFixture.Find<CheckBox>(form, "chkMatchAction").Checked = true;
             SetRule(form, 1, 0, 4, "3");
             SetRule(form, 2, 0, 2, "7");
-            Ctl<LoopAction>(form, "loopAction2").ActIndex = (int)Enum_Actions_Number.Count;
+            HostFixture.Find<LoopAction>(form, "loopAction2").ActIndex = (int)Enum_Actions_Number.Count;
 
             Assert.Equal(
                 "  Dim n As Long, m1 As Long, m2 As Long\n\n" +

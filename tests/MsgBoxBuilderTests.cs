@@ -17,20 +17,7 @@ public class MsgBoxBuilderTests
     /// <summary>
     /// A workbook folder: sheets Data (a list in A1:A3), Home and Jan.
     /// </summary>
-    static string Workbook()
-    {
-        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        Directory.CreateDirectory(dir);
-        File.WriteAllText(Path.Combine(dir, "Data.csv"), "apple\npear\npeach\n");
-        File.WriteAllText(Path.Combine(dir, "Home.csv"), "\n");
-        File.WriteAllText(Path.Combine(dir, "Jan.csv"), "\n");
-        return dir;
-    }
-
-    static T Ctl<T>(Form form, string name) where T : Control
-    {
-        return (T)form.Controls.Find(name, true).Single();
-    }
+    static string Workbook() => HostFixture.Workbook("Data=apple\npear\npeach\n", "Home=\n", "Jan=\n");
 
     static void Click(Form form, string name)
     {
@@ -52,9 +39,9 @@ public class MsgBoxBuilderTests
         FrmMsgBoxBuilder form = host.Connect.dlgMsgboxBuilder;
         Assert.Equal(0, form.TabControlIndex);
 
-        Ctl<TextBox>(form, "txtMsgBoxTitle").Text = "Confirm";
-        Ctl<TextBox>(form, "txtMsgBoxText").Text = "Save \"Book1\"?\r\n\r\nAll sheets";
-        Ctl<TextBox>(form, "txtMessageBoxReturnValue").Text = "nAnswer";
+        HostFixture.Find<TextBox>(form, "txtMsgBoxTitle").Text = "Confirm";
+        HostFixture.Find<TextBox>(form, "txtMsgBoxText").Text = "Save \"Book1\"?\r\n\r\nAll sheets";
+        HostFixture.Find<TextBox>(form, "txtMessageBoxReturnValue").Text = "nAnswer";
         Click(form, "btnExclamation");
         Click(form, "radYesNoCancel");
         Click(form, "btnNoAtYesNoCancel");
@@ -101,9 +88,9 @@ public class MsgBoxBuilderTests
         FrmMsgBoxBuilder form = host.Connect.dlgMsgboxBuilder;
         Assert.Equal(1, form.TabControlIndex);
 
-        Ctl<TextBox>(form, "txtInputBoxTitle").Text = "Year";
-        Ctl<TextBox>(form, "txtInputBoxText").Text = "Enter the year";
-        Ctl<TextBox>(form, "txtDefaultValue").Text = "2024";
+        HostFixture.Find<TextBox>(form, "txtInputBoxTitle").Text = "Year";
+        HostFixture.Find<TextBox>(form, "txtInputBoxText").Text = "Enter the year";
+        HostFixture.Find<TextBox>(form, "txtDefaultValue").Text = "2024";
         Click(form, "radNumber");
         Click(form, "btnInsert");
 
@@ -142,13 +129,13 @@ public class MsgBoxBuilderTests
         Assert.Equal(3, form.TabControlIndex);
         Assert.Equal((int)Enum_FileDialogBox_Type.OpenFiles, form.FileDlgTypeIndex);
 
-        Ctl<TextBox>(form, "txtFileDialogBoxTitle").Text = "Open reports";
-        Ctl<CheckBox>(form, "chkAddFilter").Checked = true;
-        Ctl<TextBox>(form, "txtFilterName").Text = "CSV";
-        Ctl<TextBox>(form, "txtFilterCriteria").Text = "*.csv";
+        HostFixture.Find<TextBox>(form, "txtFileDialogBoxTitle").Text = "Open reports";
+        HostFixture.Find<CheckBox>(form, "chkAddFilter").Checked = true;
+        HostFixture.Find<TextBox>(form, "txtFilterName").Text = "CSV";
+        HostFixture.Find<TextBox>(form, "txtFilterCriteria").Text = "*.csv";
         Click(form, "btnAddFilter");
-        Ctl<TextBox>(form, "txtFilterName").Text = "";
-        Ctl<TextBox>(form, "txtFilterCriteria").Text = "*.txt";
+        HostFixture.Find<TextBox>(form, "txtFilterName").Text = "";
+        HostFixture.Find<TextBox>(form, "txtFilterCriteria").Text = "*.txt";
         Click(form, "btnAddFilter");
         Click(form, "btnInsert");
 
@@ -183,12 +170,12 @@ public class MsgBoxBuilderTests
         FrmMsgBoxBuilder form = host.Connect.dlgMsgboxBuilder;
         Assert.Equal(2, form.TabControlIndex);
 
-        Ctl<TextBox>(form, "txtSelectBoxTitle").Text = "Hide sheets";
-        Ctl<TextBox>(form, "txtSelectBoxText").Text = "Pick the sheets to hide";
+        HostFixture.Find<TextBox>(form, "txtSelectBoxTitle").Text = "Hide sheets";
+        HostFixture.Find<TextBox>(form, "txtSelectBoxText").Text = "Pick the sheets to hide";
         form.AllowMultiSelection1 = true;
-        Ctl<ComboBox>(form, "cbxActionForWorksheet").SelectedIndex = (int)Enum_Actions_Sheet_ForSelectBox.Visible_xlSheetHidden;
-        Ctl<CheckBox>(form, "chkExcludeList").Checked = true;
-        ListBox candidates = Ctl<ListBox>(form, "lstSelectBox");
+        HostFixture.Find<ComboBox>(form, "cbxActionForWorksheet").SelectedIndex = (int)Enum_Actions_Sheet_ForSelectBox.Visible_xlSheetHidden;
+        HostFixture.Find<CheckBox>(form, "chkExcludeList").Checked = true;
+        ListBox candidates = HostFixture.Find<ListBox>(form, "lstSelectBox");
         candidates.SelectedItems.Add("Home");
         Click(form, "btnDown");
         Assert.DoesNotContain("Home", candidates.Items.Cast<string>());
@@ -215,9 +202,9 @@ public class MsgBoxBuilderTests
         host.Connect._buttonSelectBox.Execute();
         FrmMsgBoxBuilder form = host.Connect.dlgMsgboxBuilder;
 
-        Ctl<RadioButton>(form, "optCommaSeparatedList").Checked = true;
-        Ctl<TextBox>(form, "txtCommaSeparatedList").Text = "red, \"dark\" blue,,green";
-        Ctl<ComboBox>(form, "cbxDefault1").SelectedItem = "green";
+        HostFixture.Find<RadioButton>(form, "optCommaSeparatedList").Checked = true;
+        HostFixture.Find<TextBox>(form, "txtCommaSeparatedList").Text = "red, \"dark\" blue,,green";
+        HostFixture.Find<ComboBox>(form, "cbxDefault1").SelectedItem = "green";
         Click(form, "btnInsert");
         string listCode = ModuleText(host.Vbe.ActiveVBProject.VBComponents.Item("UserForm1").CodeModule);
         Assert.Contains("For Each vItem In Array(\"red\", \"\"\"dark\"\" blue\", \"green\")", listCode);
@@ -225,13 +212,13 @@ public class MsgBoxBuilderTests
 
         // The form name box refuses what is not a VBA name.
         host.Connect._buttonSelectBox.Execute();
-        Ctl<TextBox>(form, "txtUserFormName").Text = "2nd pick-form";
-        Assert.Equal("ndpickform", Ctl<TextBox>(form, "txtUserFormName").Text);
+        HostFixture.Find<TextBox>(form, "txtUserFormName").Text = "2nd pick-form";
+        Assert.Equal("ndpickform", HostFixture.Find<TextBox>(form, "txtUserFormName").Text);
 
-        Ctl<RadioButton>(form, "optFromRange").Checked = true;
-        Ctl<ComboBox>(form, "cbxWorksheet0").SelectedItem = "Data";
-        Ctl<TextBox>(form, "txtRange").Text = "A1:A3";
-        Assert.Equal(new[] { "apple", "pear", "peach" }, Ctl<ComboBox>(form, "cbxDefault0").Items.Cast<string>());
+        HostFixture.Find<RadioButton>(form, "optFromRange").Checked = true;
+        HostFixture.Find<ComboBox>(form, "cbxWorksheet0").SelectedItem = "Data";
+        HostFixture.Find<TextBox>(form, "txtRange").Text = "A1:A3";
+        Assert.Equal(new[] { "apple", "pear", "peach" }, HostFixture.Find<ComboBox>(form, "cbxDefault0").Items.Cast<string>());
         Click(form, "btnInsert");
         string rangeCode = ModuleText(host.Vbe.ActiveVBProject.VBComponents.Item("ndpickform").CodeModule);
         Assert.Contains("For Each cell In Worksheets(\"Data\").Range(\"A1:A3\").Cells", rangeCode);
@@ -244,9 +231,9 @@ public class MsgBoxBuilderTests
         host.Connect.SheetSelectBox((int)Enum_Actions_Sheet_ForSelectBox.Visible_xlSheetVeryHidden);
         FrmMsgBoxBuilder form = host.Connect.dlgMsgboxBuilder;
         Assert.Equal(2, form.TabControlIndex);
-        Assert.True(Ctl<RadioButton>(form, "optListWorksheets").Checked);
+        Assert.True(HostFixture.Find<RadioButton>(form, "optListWorksheets").Checked);
         Assert.Equal((int)Enum_Actions_Sheet_ForSelectBox.Visible_xlSheetVeryHidden,
-            Ctl<ComboBox>(form, "cbxActionForWorksheet").SelectedIndex);
+            HostFixture.Find<ComboBox>(form, "cbxActionForWorksheet").SelectedIndex);
         Assert.Equal("ws.Visible = xlSheetVeryHidden\r\n",
             host.Connect.GetCodeForSheetAction(Enum_Actions_Sheet_ForSelectBox.Visible_xlSheetVeryHidden, 0));
     }

@@ -27,18 +27,7 @@ using TextBox = System.Windows.Forms.TextBox;
 public class ToolsTests
 {
     /// <summary>A workbook folder: sheet Data with a header row and three rows of two columns.</summary>
-    static string Workbook()
-    {
-        string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        Directory.CreateDirectory(dir);
-        File.WriteAllText(Path.Combine(dir, "Data.csv"), "Fruit,Qty\nApple,3\nPear,5\nPlum,7\n");
-        return dir;
-    }
-
-    static T Ctl<T>(Form form, string name) where T : Control
-    {
-        return (T)form.Controls.Find(name, true).Single();
-    }
+    static string Workbook() => HostFixture.Workbook("Data=Fruit,Qty\nApple,3\nPear,5\nPlum,7\n");
 
     static void Raise(Control control, string onEvent, EventArgs e)
     {
@@ -53,10 +42,10 @@ public class ToolsTests
         host.Connect._buttonArray.Execute();
         FrmArrayBuilder form = host.Connect.dlgArrayBuilder;
 
-        Ctl<Button>(form, "btnRangeReset").PerformClick();
-        Ctl<RadioButton>(form, "rbReadHardcode").Checked = true;
-        Assert.Equal("A2:B4", Ctl<TextBox>(form, "txtRange").Text);
-        Ctl<Button>(form, "btnInsert").PerformClick();
+        HostFixture.Find<Button>(form, "btnRangeReset").PerformClick();
+        HostFixture.Find<RadioButton>(form, "rbReadHardcode").Checked = true;
+        Assert.Equal("A2:B4", HostFixture.Find<TextBox>(form, "txtRange").Text);
+        HostFixture.Find<Button>(form, "btnInsert").PerformClick();
 
         string code = host.Code.Replace("\r\n", "\n");
         Assert.Contains("Dim arr(1 To 3, 1 To 2) As Variant\narr(1, 1) = \"Apple\"\narr(1, 2) = \"3\"\n", code);
@@ -65,10 +54,10 @@ public class ToolsTests
 
         // A snippet of the collection tab: pointing at its button previews it, a click inserts it.
         host.Connect._buttonArray.Execute();
-        Ctl<TabControl>(form, "tabCtrl").SelectedIndex = 1;
-        Button snippet = Ctl<Button>(form, "btnColleciton_AddAfter");
+        HostFixture.Find<TabControl>(form, "tabCtrl").SelectedIndex = 1;
+        Button snippet = HostFixture.Find<Button>(form, "btnColleciton_AddAfter");
         Raise(snippet, "OnMouseHover", EventArgs.Empty);
-        Assert.Equal("coll.Add \"Value\", After:=1", Ctl<TextBox>(form, "txtSpecialCode").Text);
+        Assert.Equal("coll.Add \"Value\", After:=1", HostFixture.Find<TextBox>(form, "txtSpecialCode").Text);
         snippet.PerformClick();
         Assert.Contains("coll.Add \"Value\", After:=1", host.Code);
         Assert.True(form.Visible);
@@ -81,9 +70,9 @@ public class ToolsTests
         host.Connect._buttonArray.Execute();
         FrmArrayBuilder form = host.Connect.dlgArrayBuilder;
 
-        Assert.True(Ctl<RadioButton>(form, "rbDoNotPopulate").Checked);
-        Assert.False(Ctl<RadioButton>(form, "rbRead").Enabled);
-        Assert.False(Ctl<RadioButton>(form, "rbReadHardcode").Enabled);
+        Assert.True(HostFixture.Find<RadioButton>(form, "rbDoNotPopulate").Checked);
+        Assert.False(HostFixture.Find<RadioButton>(form, "rbRead").Enabled);
+        Assert.False(HostFixture.Find<RadioButton>(form, "rbReadHardcode").Enabled);
         Assert.Equal("Dim arr(1 To 5) As Variant", form.GeneratedCode);
     }
 
@@ -93,23 +82,23 @@ public class ToolsTests
         using var host = HostFixture.Start(Workbook());
         host.Connect._buttonIE.Execute();
         FrmIE form = host.Connect.dlgIE;
-        Ctl<TextBox>(form, "txtURL").Text = "https://example.com/login";
+        HostFixture.Find<TextBox>(form, "txtURL").Text = "https://example.com/login";
 
         // The element a user picks from the page lands in the grid; Add Action queues it.
-        DataGridView element = Ctl<DataGridView>(form, "dgvSelectedElement");
+        DataGridView element = HostFixture.Find<DataGridView>(form, "dgvSelectedElement");
         void AddAction(string searchType, string searchValue, string action, string text)
         {
             element.Rows.Clear();
             element.Rows.Add(searchType, searchValue, "1");
-            Ctl<ComboBox>(form, "cbxActionInteractive").SelectedItem = action;
-            Ctl<TextBox>(form, "txtActionText").Text = text;
-            Ctl<Button>(form, "btnAddAction").PerformClick();
+            HostFixture.Find<ComboBox>(form, "cbxActionInteractive").SelectedItem = action;
+            HostFixture.Find<TextBox>(form, "txtActionText").Text = text;
+            HostFixture.Find<Button>(form, "btnAddAction").PerformClick();
         }
         AddAction("ID", "user", "Enter Value", "alice");
         AddAction("Name", "login", "Click", "");
 
         // Drag the second row onto the upper half of the first.
-        ListView actions = Ctl<ListView>(form, "lvActions");
+        ListView actions = HostFixture.Find<ListView>(form, "lvActions");
         actions.Items[1].Selected = true;
         Rectangle first = actions.Items[0].GetBounds(ItemBoundsPortion.Entire);
         var mouse = new MouseEventArgs(MouseButtons.Left, 1, 5, first.Top + 2, 0);
@@ -118,7 +107,7 @@ public class ToolsTests
         Assert.Equal(0, ((AutoMacro.UserCtrl.ListViewEx)actions).LineBefore);
         Raise(actions, "OnMouseUp", mouse);
 
-        Ctl<Button>(form, "btnInsert").PerformClick();
+        HostFixture.Find<Button>(form, "btnInsert").PerformClick();
         string code = host.Code.Replace("\r\n", "\n");
         Assert.Contains("Sub Automate_IE()", code);
         Assert.Contains("URL = \"https://example.com/login\"", code);
@@ -137,7 +126,7 @@ public class ToolsTests
         button.Execute();
         FrmClipboardPreview preview = host.Connect.dlgClipboardPreview;
         Assert.True(preview.Visible);
-        Assert.Equal("Range(\"A1\").Value = 1", Ctl<TextBox>(preview, "txtPreview").Text);
+        Assert.Equal("Range(\"A1\").Value = 1", HostFixture.Find<TextBox>(preview, "txtPreview").Text);
         Assert.Equal(MsoButtonState.msoButtonDown, button.State);
 
         button.Execute();
@@ -171,11 +160,11 @@ public class ToolsTests
         {
             host.Connect._buttonGithub.Execute();
             FrmGithub form = host.Connect.dlgGithub;
-            ListBox repos = Ctl<ListBox>(form, "lstGitName");
-            TreeView tree = Ctl<TreeView>(form, "tvContent");
+            ListBox repos = HostFixture.Find<ListBox>(form, "lstGitName");
+            TreeView tree = HostFixture.Find<TreeView>(form, "tvContent");
 
-            Ctl<TextBox>(form, "txtKeyword").Text = "worksheet";
-            Ctl<Button>(form, "btnSearch").PerformClick();
+            HostFixture.Find<TextBox>(form, "txtKeyword").Text = "worksheet";
+            HostFixture.Find<Button>(form, "btnSearch").PerformClick();
             WaitFor(() => repos.Items.Count == 2 && tree.Nodes.Count > 0);
             Assert.Equal(new[] { "alice/sheet-tools", "bob/logger" }, repos.Items.Cast<ExListBoxItem>().Select(i => i.Title));
             Assert.Equal("1", form.Controls.Find("tsNavigator", true).Cast<ToolStrip>().Single().Items["txtPosition"].Text);
@@ -184,17 +173,17 @@ public class ToolsTests
             Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(folder, MouseButtons.Left, 1, 0, 0));
             WaitFor(() => folder.Nodes.Count == 1);
             Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(folder.Nodes[0], MouseButtons.Left, 1, 0, 0));
-            RichTextBox file = Ctl<RichTextBox>(form, "txtFile");
+            RichTextBox file = HostFixture.Find<RichTextBox>(form, "txtFile");
             WaitFor(() => file.Text != "");
             Assert.StartsWith("Attribute VB_Name = \"SheetTools\"", file.Text);
 
-            Ctl<Button>(form, "btnInsert").PerformClick();
+            HostFixture.Find<Button>(form, "btnInsert").PerformClick();
             string code = host.Code.Replace("\r\n", "\n");
             Assert.Contains("Option Explicit\n\nPublic Sub ClearSheet(ws As Worksheet)\n    ws.Cells.Clear\nEnd Sub", code);
             Assert.DoesNotContain("Attribute", code);
 
-            Ctl<TextBox>(form, "txtKeyword").Text = "nothing-like-this";
-            Ctl<Button>(form, "btnSearch").PerformClick();
+            HostFixture.Find<TextBox>(form, "txtKeyword").Text = "nothing-like-this";
+            HostFixture.Find<Button>(form, "btnSearch").PerformClick();
             WaitFor(() => repos.Items.Count == 0);
             form.Dispose();
         }
