@@ -2,6 +2,7 @@ using System.Globalization;
 using System.Linq;
 using AutoMacro.Properties;
 using AutoMacro.Utils;
+using System.Windows.Forms;
 using Microsoft.Office.Core;
 using Xunit;
 
@@ -96,6 +97,35 @@ public class ConnectTests
         }
         finally
         {
+            host.Dispose();
+        }
+    }
+
+    [Fact]
+    public void Settings_StoreTheChatOptions_AndHideAMenuItem()
+    {
+        string strDock = RegEdit.GetChatDock(), strFont = RegEdit.GetChatFontSize();
+        var host = HostFixture.Start();
+        try
+        {
+            Assert.True(host.Connect._toolbar3_CodeBuilders.Visible);
+            HostFixture.WithDialogs(() => host.Connect._buttonSetting.Execute(), form =>
+            {
+                HostFixture.Find<ComboBox>(form, "cbxChatDock").SelectedItem = "left";
+                HostFixture.Find<TextBox>(form, "txtChatFontSize").Text = "13";
+                HostFixture.Find<CheckedListBox>(form, "lstMenuItems").SetItemChecked((int)SH_MenuItem.Builders, false);
+                HostFixture.Find<Button>(form, "btnOK").PerformClick();
+            });
+
+            Assert.Equal("left", RegEdit.GetChatDock());
+            Assert.Equal("13", RegEdit.GetChatFontSize());
+            Assert.False(host.Connect.GetMenuVisible(SH_MenuItem.Builders));
+            Assert.False(host.Connect._toolbar3_CodeBuilders.Visible);
+        }
+        finally
+        {
+            RegEdit.SetChatDock(strDock);
+            RegEdit.SetChatFontSize(strFont);
             host.Dispose();
         }
     }

@@ -131,6 +131,10 @@ namespace AutoMacro
             _listControls.Clear();
             ReleaseVBE_COMs();
             DisposeToolForms();
+            foreach (Form form in new Form[] { dlgCustomProc, dlgCopyAndPaste, dlgFile, dlgProcedure, dlgClassBuilder, dlgFormat, dlgLoop, dlgMsgboxBuilder })
+            {
+                form?.Dispose();
+            }
             uiInvoker.Dispose();
             GC_Collect();
         }
@@ -466,38 +470,20 @@ namespace AutoMacro
         }
 
         /// <summary>
-        /// The code-library submenus, the folder menus and the custom-code menus carry the items of
-        /// the lists below; their captions follow the language.
+        /// Recaption the menus generated from the code library, its folders and the user's custom
+        /// code. This build generates none (the library's snippets are not part of it): the fixed
+        /// submenus and the _list* items are recaptioned by ResetCommandBarControls.
         /// </summary>
         private void ResetSubMenus()
         {
-            foreach (CommandBarControl ctrl in _listControls)
-            {
-                if (ctrl is CommandBarPopup popup && popup.Controls.Count == 0)
-                {
-                    popup.TooltipText = popup.DescriptionText;
-                }
-            }
         }
 
         private void ResetRecurceMenus()
         {
-            foreach (CommandBarControl ctrl in _listAddFolder)
-            {
-                ctrl.TooltipText = Properties.Resources.Add_Folder;
-            }
         }
 
         private void ResetNewCustomMenus()
         {
-            foreach (CommandBarControl ctrl in _listAddCode)
-            {
-                ctrl.TooltipText = Properties.Resources._Add_Code;
-            }
-            foreach (CommandBarControl ctrl in _listDeleteCode)
-            {
-                ctrl.TooltipText = Properties.Resources._Delete_Code;
-            }
         }
 
         #endregion Command bar helpers
