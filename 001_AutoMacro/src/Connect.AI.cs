@@ -87,26 +87,13 @@ namespace AutoMacro
             return strCode;
         }
 
-        /// <summary>Opens the settings on the given tab (3: the AI views) and applies them.</summary>
+        /// <summary>Opens the settings on the given tab (3: the AI views); each view reads them when it next uses them.</summary>
         public void SettingShow(int tabIndex)
         {
             using (Forms.FrmSetting dlg = new Forms.FrmSetting(this))
             {
                 dlg.ShowDlg(tabIndex);
-                if (dlg.DialogResult == DialogResult.OK)
-                {
-                    RefreshToolbarsFromSettings();
-                }
             }
-        }
-
-        /// <summary>The clipboard history toolbar and the AI pane's side follow the stored settings.</summary>
-        private void RefreshToolbarsFromSettings()
-        {
-            bool bShowClipboardHistory = !RegEdit.GetHideClipboardHistory() && (int)LicenseInfo.CurrentTier >= (int)Tiers.Developer;
-            _toolbar6_ClipboardHistory.Enabled = bShowClipboardHistory;
-            _toolbar6_ClipboardHistory.Visible = bShowClipboardHistory;
-            AIView?.RefreshForm();
         }
 
         private void _buttonSetting_Click(CommandBarButton Ctrl, ref bool CancelDefault)
@@ -131,7 +118,7 @@ namespace AutoMacro
         /// <summary>Saves AI-generated code as a new file in the custom-code folder.</summary>
         public void SaveCustomCode_AI(string code)
         {
-            Setting setting = XmlServices.DeSerialize<Setting>(Setting.Path) ?? new Setting();
+            Setting setting = LoadSetting();
             string folder = string.IsNullOrEmpty(setting.CustomCodeFolder)
                 ? Path.Combine(Path.GetDirectoryName(Setting.Path), "CustomCode")
                 : setting.CustomCodeFolder;

@@ -24,10 +24,7 @@ namespace AutoMacro
                 dlgProcedure = new FrmProcedure();
 
             // The saved defaults, or a fresh Setting when none were saved yet.
-            Setting setting = null;
-            if (File.Exists(Setting.Path))
-                setting = XmlServices.DeSerialize<Setting>(Setting.Path);
-            dlgProcedure.Init(setting ?? new Setting());
+            dlgProcedure.Init(LoadSetting());
             dlgProcedure.ShowModeless(this);
         }
 
@@ -66,8 +63,7 @@ namespace AutoMacro
             if (dlgFormat == null || !dlgFormat.bInsert) return;
             dlgFormat.bInsert = false;
 
-            InsertLine(dlgFormat.GeneratedCode, 0, true);
-            dlgFormat.Hide();
+            InsertBuilderCode(dlgFormat.GeneratedCode, dlgFormat);
         }
 
         private void _buttonCopyAndPaste_Click(CommandBarButton Ctrl, ref bool CancelDefault)

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using AutoMacro.Utils;
 using Microsoft.Office.Interop.Excel;
@@ -57,6 +59,20 @@ namespace AutoMacro
                 int next = line + text.Split('\n').Length;
                 pane.SetSelection(next, 1, next, 1);
             }
+        }
+
+        /// <summary>A builder's Insert: its code goes in at the cursor and the builder is hidden.</summary>
+        private void InsertBuilderCode(string strCode, Form dlgBuilder)
+        {
+            if (strCode.Trim() == "") return;
+            InsertLine(strCode, 0, true);
+            if (dlgBuilder != null) dlgBuilder.Visible = false;
+        }
+
+        /// <summary>The stored settings, or the defaults when none were saved.</summary>
+        private static Setting LoadSetting()
+        {
+            return (File.Exists(Setting.Path) ? XmlServices.DeSerialize<Setting>(Setting.Path) : null) ?? new Setting();
         }
 
         /// <summary>The whole lines that the selection of the active pane touches; "" with no code pane.</summary>

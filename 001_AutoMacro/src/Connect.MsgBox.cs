@@ -96,13 +96,7 @@ namespace AutoMacro
                 return;
             }
             dlgMsgboxBuilder.bInsert = false;
-            string strCode = dlgMsgboxBuilder.GeneratedCode;
-            if (strCode.Trim() == "")
-            {
-                return;
-            }
-            InsertLine(strCode, 0, true);
-            dlgMsgboxBuilder.Visible = false;
+            InsertBuilderCode(dlgMsgboxBuilder.GeneratedCode, dlgMsgboxBuilder);
         }
 
         /// <summary>

@@ -147,8 +147,8 @@ namespace AutoMacro
             uiInvoker = new Control();
             uiInvoker.CreateControl();
 
-            SetCultureName(RegEdit.GetCultureName());
             CreateCommandBars();
+            SetCultureName(RegEdit.GetCultureName());
 
             timerdu = new System.Windows.Forms.Timer { Interval = 1000 };
             timerdu.Tick += Timerdu_Tick;
@@ -185,7 +185,7 @@ namespace AutoMacro
         private void CreateCommandBars()
         {
             CommandBar menuBar = HostBar("Menu Bar");
-            _menuAutoMacro = AddPopup(menuBar.Controls, "AutoMacro", null, true);
+            _menuAutoMacro = AddPopup(menuBar.Controls, "AutoMacro", true, true);
             _menuAutoMacro.Caption = "Auto&Macro";
             _buttonActivate = AddButton(_menuAutoMacro.Controls, "Activate");
             _popupLanguage = AddPopup(_menuAutoMacro.Controls, "Language");
@@ -196,7 +196,6 @@ namespace AutoMacro
             _buttonPortuguese = AddFlag("Português", _buttonLangPortuguese_Click);
             _buttonJapanese = AddFlag("日本語", _buttonLangJapanese_Click);
             _buttonKorean = AddFlag("한국어", _buttonLangKorean_Click);
-            SetCultureName(CultureName);
             _buttonChat = AddButton(_menuAutoMacro.Controls, "Chat", true);
             _buttonChat.Caption = "AI Chat";
             _menuUI = AddPopup(_menuAutoMacro.Controls, "UI");
@@ -413,10 +412,10 @@ namespace AutoMacro
             return btn;
         }
 
-        private CommandBarPopup AddPopup(CommandBarControls ctrls, string strTag, bool? bVisible = true, bool bBeginGroup = false)
+        private CommandBarPopup AddPopup(CommandBarControls ctrls, string strTag, bool bVisible = true, bool bBeginGroup = false)
         {
             CommandBarPopup popup = (CommandBarPopup)AddControl(ctrls, MsoControlType.msoControlPopup, strTag, bBeginGroup);
-            popup.Visible = bVisible != false;
+            popup.Visible = bVisible;
             return popup;
         }
 

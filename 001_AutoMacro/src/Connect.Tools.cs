@@ -59,13 +59,7 @@ namespace AutoMacro
                 return;
             }
             dlgArrayBuilder.bInsert = false;
-            string strCode = dlgArrayBuilder.GeneratedCode;
-            if (strCode.Trim() == "")
-            {
-                return;
-            }
-            InsertLine(strCode, 0, true);
-            dlgArrayBuilder.Visible = false;
+            InsertBuilderCode(dlgArrayBuilder.GeneratedCode, dlgArrayBuilder);
         }
 
         /// <summary>
@@ -79,12 +73,7 @@ namespace AutoMacro
                 return;
             }
             dlgArrayBuilder.bInsert = false;
-            string strCode = dlgArrayBuilder.GetSpecialCode;
-            if (strCode.Trim() == "")
-            {
-                return;
-            }
-            InsertLine(strCode, 0, true);
+            InsertBuilderCode(dlgArrayBuilder.GetSpecialCode, null);
         }
 
         private void _buttonIE_Click(CommandBarButton Ctrl, ref bool CancelDefault)
@@ -107,13 +96,7 @@ namespace AutoMacro
                 return;
             }
             dlgIE.bInsert = false;
-            string strCode = dlgIE.GeneratedCode;
-            if (strCode.Trim() == "")
-            {
-                return;
-            }
-            InsertLine(strCode, 0, true);
-            dlgIE.Visible = false;
+            InsertBuilderCode(dlgIE.GeneratedCode, dlgIE);
         }
 
         /// <summary>
