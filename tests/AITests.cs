@@ -237,14 +237,15 @@ public sealed class AITests : IDisposable
         Assert.Equal("", Field<RichTextBox>(view, "richTextBoxExplain").Text);
         Assert.Equal("", Field<RadSyntaxEditor>(view, "radSyntaxEditorVBACode").Document.CurrentSnapshot.GetText());
 
-        // The procedure's comment is the request; the reply is the body, inserted at the cursor.
+        // A caret on the procedure's comment selects nothing: the procedure is the request, and
+        // the reply is the body, inserted at the cursor.
         RegEdit.SetAIAutoInsert(true);
-        host.Vbe.ActiveCodePane.SetSelection(18, 1, 18, 1);
+        host.Vbe.ActiveCodePane.SetSelection(17, 5, 17, 5);
         host.Connect._buttonR_AI_Generate.Execute();
         WaitFor(() => !Field<bool>(view, "bChatStarted_Gen"));
         Assert.StartsWith("Here is the code to add to your procedure; it loops through every worksheet", Field<RichTextBox>(view, "richTextBoxExplain").Text);
-        Assert.EndsWith("Sub ListSheets()\r\n    ' loop through all sheets and show each name in a message box\r\n\r\n" +
-            "    Dim ws As Worksheet\r\n\r\n    For Each ws In ThisWorkbook.Worksheets\r\n        MsgBox ws.Name\r\n    Next ws\r\n\r\nEnd Sub", host.Code);
+        Assert.EndsWith("Sub ListSheets()\r\n\r\n    Dim ws As Worksheet\r\n\r\n    For Each ws In ThisWorkbook.Worksheets\r\n        MsgBox ws.Name\r\n    Next ws\r\n" +
+            "    ' loop through all sheets and show each name in a message box\r\n\r\nEnd Sub", host.Code);
     }
 
     // ---------------------------------------------------------------- helpers

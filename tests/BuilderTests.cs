@@ -130,9 +130,12 @@ public class BuilderTests
         Assert.NotEqual(strPercent, preview.Text);
         Assert.EndsWith("%", strPercent);
 
+        // The expression goes in at the cursor, after "s = " on its line.
+        host.Vbe.ActiveCodePane.CodeModule.InsertLines(1, "Sub T()\r\n    s = \r\nEnd Sub");
+        host.Vbe.ActiveCodePane.SetSelection(2, 9, 2, 9);
         Click(form, "btnInsert");
 
-        Assert.Contains("Format(\"0.25\", \"Fixed\")", host.Code);
+        Assert.Contains("\r\n    s = Format(\"0.25\", \"Fixed\")\r\nEnd Sub", host.Code);
         Assert.False(form.Visible);
     }
 

@@ -86,13 +86,16 @@ public class ConnectTests
         }
     }
 
-    [Fact]
-    public void InWord_TheApplicationLibrariesAreShown()
+    [Theory]
+    [InlineData(ApplicationType.Word)]
+    [InlineData(ApplicationType.Access)]
+    [InlineData(ApplicationType.PowerPoint)]
+    public void OutsideExcel_TheHostIsKnown_AndTheApplicationLibrariesAreShown(ApplicationType app)
     {
-        var host = HostFixture.Start(app: "Word");
+        var host = HostFixture.Start(app: app.ToString());
         try
         {
-            Assert.Equal(ApplicationType.Word, host.Connect.MainAppType);
+            Assert.Equal(app, host.Connect.MainAppType);
             Assert.True(host.Connect._subMenuChecks.Visible && host.Connect._subMenuParagraph.Visible);
         }
         finally

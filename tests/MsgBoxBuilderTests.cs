@@ -155,6 +155,10 @@ public class MsgBoxBuilderTests
         host.Connect._buttonSelectFileBox.Execute();
         Assert.Contains("msoFileDialogFilePicker", form.GeneratedCode);
         Assert.Contains(".Filters.Add \"CSV\", \"*.csv\"", form.GeneratedCode);
+        HostFixture.Find<CheckBox>(form, "chkAddFilter").Checked = false;
+        Assert.DoesNotContain(".Filters", form.GeneratedCode);
+        HostFixture.Find<CheckBox>(form, "chkAddFilter").Checked = true;
+        Assert.Contains(".Filters.Add \"CSV\", \"*.csv\"", form.GeneratedCode);
 
         host.Connect._buttonSaveAsDialogBox.Execute();
         Assert.Contains("msoFileDialogSaveAs", form.GeneratedCode);
@@ -222,6 +226,14 @@ public class MsgBoxBuilderTests
         Click(form, "btnInsert");
         string rangeCode = ModuleText(host.Vbe.ActiveVBProject.VBComponents.Item("ndpickform").CodeModule);
         Assert.Contains("For Each cell In Worksheets(\"Data\").Range(\"A1:A3\").Cells", rangeCode);
+
+        // Insert as Macro: OK makes the UserForm from the stored choices and the macro shows it.
+        host.Connect._buttonSelectBox.Execute();
+        Click(form, "btnInsertAsMacro");
+        HostFixture.WithDialogs(() => Click(host.Connect.dlgCustomProc, "btnOK"), f => f.Close());
+        Assert.Contains("For Each cell In Worksheets(\"Data\").Range(\"A1:A3\").Cells",
+            ModuleText(host.Vbe.ActiveVBProject.VBComponents.Item("UserForm2").CodeModule));
+        Assert.Matches(@"Sub ShowSelectBox_FromRange\(\)\n(.*\n)*    UserForm2\.Show\n    For Each vSelected In UserForm2\.SelectedItems\n", host.Code.Replace("\r\n", "\n"));
     }
 
     [Fact]

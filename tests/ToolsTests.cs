@@ -52,14 +52,23 @@ public class ToolsTests
         Assert.Contains("arr(3, 1) = \"Plum\"\narr(3, 2) = \"7\"", code);
         Assert.False(form.Visible);
 
-        // A snippet of the collection tab: pointing at its button previews it, a click inserts it.
+        // The dictionary tab hard-codes the same cells, each value with its counting key.
         host.Connect._buttonArray.Execute();
+        HostFixture.Find<TabControl>(form, "tabCtrl").SelectedIndex = 2;
+        HostFixture.Find<Button>(form, "btnRangeReset").PerformClick();
+        HostFixture.Find<RadioButton>(form, "rbReadHardcode").Checked = true;
+        Assert.StartsWith("Dim dict As New Scripting.Dictionary\ndict.Add 1, \"Apple\"\ndict.Add 2, \"3\"\ndict.Add 3, \"Pear\"\n", form.GeneratedCode.Replace("\r\n", "\n"));
+
+        // A snippet of the collection tab: pointing at its button previews it, a click inserts it;
+        // a click on another button inserts that button's own snippet.
         HostFixture.Find<TabControl>(form, "tabCtrl").SelectedIndex = 1;
         Button snippet = HostFixture.Find<Button>(form, "btnColleciton_AddAfter");
         Raise(snippet, "OnMouseHover", EventArgs.Empty);
         Assert.Equal("coll.Add \"Value\", After:=1", HostFixture.Find<TextBox>(form, "txtSpecialCode").Text);
         snippet.PerformClick();
         Assert.Contains("coll.Add \"Value\", After:=1", host.Code);
+        HostFixture.Find<Button>(form, "btnColleciton_GetNumberOfItems").PerformClick();
+        Assert.Contains("coll.Count", host.Code);
         Assert.True(form.Visible);
     }
 
@@ -106,10 +115,12 @@ public class ToolsTests
         Raise(actions, "OnMouseMove", mouse);
         Assert.Equal(0, ((AutoMacro.UserCtrl.ListViewEx)actions).LineBefore);
         Raise(actions, "OnMouseUp", mouse);
+        Assert.Matches("(?s)GetElementsByName.*GetElementById", HostFixture.Find<TextBox>(form, "txtCode").Text);
 
         HostFixture.Find<Button>(form, "btnInsert").PerformClick();
         string code = host.Code.Replace("\r\n", "\n");
-        Assert.Contains("Sub Automate_IE()", code);
+        Assert.Matches("^Private Declare PtrSafe Function SetForegroundWindow Lib \"user32\" .*\n(.*\n)*Sub Automate_IE\\(\\)\n", code);
+        Assert.Contains("Dim URL As String", code);
         Assert.Contains("URL = \"https://example.com/login\"", code);
         Assert.Contains("Set objCollection = IE.Document.GetElementsByName(\"login\")\n    Set objElement = objCollection(1)\n    objElement.Click\n"
             + "    Set objElement = IE.Document.GetElementById(\"user\")\n    objElement.Value = \"alice\"\n", code);
@@ -172,9 +183,14 @@ public class ToolsTests
             TreeNode folder = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Modules");
             Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(folder, MouseButtons.Left, 1, 0, 0));
             WaitFor(() => folder.Nodes.Count == 1);
-            Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(folder.Nodes[0], MouseButtons.Left, 1, 0, 0));
+            // More file views than the connections a host may hold: each lets its connection go.
             RichTextBox file = HostFixture.Find<RichTextBox>(form, "txtFile");
-            WaitFor(() => file.Text != "");
+            for (int i = 0; i < 3; i++)
+            {
+                file.Text = "";
+                Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(folder.Nodes[0], MouseButtons.Left, 1, 0, 0));
+                WaitFor(() => file.Text != "");
+            }
             Assert.StartsWith("Attribute VB_Name = \"SheetTools\"", file.Text);
 
             HostFixture.Find<Button>(form, "btnInsert").PerformClick();

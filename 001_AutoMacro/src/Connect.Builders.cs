@@ -1,3 +1,4 @@
+using System;
 using AutoMacro.Forms;
 using AutoMacro.Utils;
 using Microsoft.Office.Core;
@@ -63,7 +64,14 @@ namespace AutoMacro
             if (dlgFormat == null || !dlgFormat.bInsert) return;
             dlgFormat.bInsert = false;
 
-            InsertBuilderCode(dlgFormat.GeneratedCode, dlgFormat);
+            GetActiveCodePane();
+            if (codeMod == null || dlgFormat.GeneratedCode.Trim() == "") return;
+            pane.GetSelection(out int nLine, out int nCol, out _, out _);
+            string strLine = codeMod.get_Lines(nLine, 1);
+            if (nLine > codeMod.CountOfLines) codeMod.InsertLines(nLine, "");
+            codeMod.ReplaceLine(nLine, strLine.Insert(Math.Min(nCol - 1, strLine.Length), dlgFormat.GeneratedCode));
+            pane.SetSelection(nLine, nCol + dlgFormat.GeneratedCode.Length, nLine, nCol + dlgFormat.GeneratedCode.Length);
+            dlgFormat.Visible = false;
         }
 
         private void _buttonCopyAndPaste_Click(CommandBarButton Ctrl, ref bool CancelDefault)

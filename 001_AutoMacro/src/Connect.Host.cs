@@ -75,12 +75,13 @@ namespace AutoMacro
             return (File.Exists(Setting.Path) ? XmlServices.DeSerialize<Setting>(Setting.Path) : null) ?? new Setting();
         }
 
-        /// <summary>The whole lines that the selection of the active pane touches; "" with no code pane.</summary>
+        /// <summary>The whole lines that the selection of the active pane touches; "" with no code pane or only a caret.</summary>
         public string GetSelection()
         {
             GetActiveCodePane();
             if (codeMod == null) return "";
-            pane.GetSelection(out int startLine, out _, out int endLine, out _);
+            pane.GetSelection(out int startLine, out int startCol, out int endLine, out int endCol);
+            if (startLine == endLine && startCol == endCol) return "";
             return codeMod.get_Lines(startLine, endLine - startLine + 1);
         }
 

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Microsoft.Office.Core;
 using MyCompany.Interop.VBAExtensibility;
@@ -225,8 +227,56 @@ namespace AutoMacro
         }
 
         /// <summary>
-        /// Builds the UserForm through CreateUserFormForSelectBox, gives it its code, and inserts
-        /// the code that shows it at the cursor. strInit fills lstItem in UserForm_Initialize;
+        /// "Insert as Macro" on the select box tab: makes the UserForm from the values the builder
+        /// stored under RibtoAM\SelectBox, as its Insert does, and returns the code that shows it.
+        /// </summary>
+        public string CreateSelectBoxFromRegValues()
+        {
+            string strFormName = GetNewUserFormName(RegEdit.GetSelectBoxValue("strUserFormName"));
+            string strTitle = RegEdit.GetSelectBoxValue("strTitle");
+            string strPrompt = RegEdit.GetSelectBoxValue("strPrompt");
+            string strDefault = RegEdit.GetSelectBoxValue("strDefault");
+            bool bMultiSelection = RegEdit.GetSelectBoxValue("bIsMultipleSelection") == true.ToString();
+            List<string> lstExclude = new List<string>(RegEdit.GetSelectBoxValue("exclude").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries));
+            switch (RegEdit.GetSelectBoxValue("opt"))
+            {
+                case "optFromRange":
+                    CreateUserFormForSelectBoxFromRange(strFormName, strTitle, strPrompt, bMultiSelection,
+                        RegEdit.GetSelectBoxValue("strSheet"), RegEdit.GetSelectBoxValue("strRange"), strDefault, lstExclude);
+                    break;
+                case "optCommaSeparatedList":
+                    CreateUserFormForSelectBoxFromCommaSeparatedList(strFormName, strTitle, strPrompt, bMultiSelection,
+                        RegEdit.GetSelectBoxValue("strValues"), strDefault);
+                    break;
+                case "optListWorksheets":
+                    Enum_Actions_Sheet_ForSelectBox action = (Enum_Actions_Sheet_ForSelectBox)int.Parse(RegEdit.GetSelectBoxValue("action"));
+                    CreateUserFormForSelectBoxFromWorksheets(strFormName, strTitle, strPrompt, bMultiSelection,
+                        action, GetCodeForSheetAction(action, 12), strDefault, lstExclude);
+                    break;
+                case "optListNameRanges":
+                    CreateUserFormForSelectBoxFromNamedRanges(strFormName, strTitle, strPrompt, bMultiSelection,
+                        int.Parse(RegEdit.GetSelectBoxValue("nAction")), strDefault, lstExclude);
+                    break;
+            }
+            return GetCodeToShowSelectBox(strFormName);
+        }
+
+        /// <summary>
+        /// The form name as the builder's Insert makes it: without the characters a VBA name cannot
+        /// hold, and UserForm1, UserForm2... when it is empty or taken in the active project.
+        /// </summary>
+        public string GetNewUserFormName(string strName)
+        {
+            strName = StringUtils.RemoveInvalidChars(strName);
+            if (strName == "") strName = "UserForm1";
+            List<string> lst = GetComponentsOnActiveProject();
+            for (int i = 1; lst.Contains(strName); i++) strName = string.Format("UserForm{0}", i);
+            return strName;
+        }
+
+        /// <summary>
+        /// Builds the UserForm through CreateUserFormForSelectBox, gives it its code, and goes back
+        /// to the pane the user was in (the caller writes the code that shows it). strInit fills lstItem in UserForm_Initialize;
         /// strAction runs on each picked item (index i) in btnOK_Click, after strActionDim.
         /// </summary>
         private void CreateSelectBox(string strFormName, string strTitle, string strPrompt, bool bMultiSelection,
@@ -317,7 +367,6 @@ namespace AutoMacro
             {
                 VBE.ActiveCodePane = paneUser;
             }
-            InsertLine(GetCodeToShowSelectBox(strFormName), 0, true);
             if (paneUser != null && Marshal.IsComObject(paneUser))
             {
                 Marshal.ReleaseComObject(paneUser);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -176,6 +177,13 @@ namespace AutoMacro
             }
             ExcelApp = app as Excel.Application;
             string strName = app == null ? "" : (string)((dynamic)app).Name;
+            // Access and PowerPoint projects have no document module: their project's file tells.
+            if (app == null)
+            {
+                string strExt = Path.GetExtension(VBE.ActiveVBProject.FileName).ToLower();
+                if (strExt == ".accdb" || strExt == ".accda" || strExt == ".mdb") strName = "Access";
+                else if (strExt.StartsWith(".pp") || strExt.StartsWith(".pot")) strName = "PowerPoint";
+            }
             if (strName.Contains("Word")) MainAppType = ApplicationType.Word;
             else if (strName.Contains("Access")) MainAppType = ApplicationType.Access;
             else if (strName.Contains("PowerPoint")) MainAppType = ApplicationType.PowerPoint;

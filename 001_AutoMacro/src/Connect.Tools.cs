@@ -97,6 +97,11 @@ namespace AutoMacro
             }
             dlgIE.bInsert = false;
             InsertBuilderCode(dlgIE.GeneratedCode, dlgIE);
+
+            // The macro calls SetForegroundWindow, which the module declares once.
+            if (codeMod != null && !codeMod.get_Lines(1, codeMod.CountOfLines).Contains("Function SetForegroundWindow Lib"))
+                codeMod.InsertLines(codeMod.CountOfDeclarationLines + 1,
+                    "Private Declare PtrSafe Function SetForegroundWindow Lib \"user32\" (ByVal hWnd As LongPtr) As Long");
         }
 
         /// <summary>

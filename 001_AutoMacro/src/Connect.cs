@@ -805,9 +805,9 @@ namespace AutoMacro
 
             dlgCustomProc.FormType = FormType;
 
-            // The select box dialog starts with empty code. The code is expected to be produced
-            // inside the dialog from the chosen input type.
-            dlgCustomProc.Code = "";
+            // The code shows the UserForm that OK makes from the values the builder stored
+            // (CreateSelectBoxFromRegValues).
+            dlgCustomProc.Code = GetCodeToShowSelectBox(GetNewUserFormName(RegEdit.GetSelectBoxValue("strUserFormName")));
 
             // For example, an input type of "Range" gives "Show SelectBox - Range" and
             // "ShowSelectBox_Range".

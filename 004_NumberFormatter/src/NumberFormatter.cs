@@ -1,5 +1,6 @@
 using Microsoft.VisualBasic;
 using System;
+using System.Text.RegularExpressions;
 
 namespace NumberFormatter
 {
@@ -76,7 +77,13 @@ namespace NumberFormatter
                                 _format.Contains("yy") || _format.Contains("h:m") ||
                                 _format.Contains("m:s"))
                             {
-                                return DateTime.FromOADate(result).ToString(_format);
+                                // VBA's m is the month (.NET's M), but the minute where it follows h
+                                // or comes before s, as in hh:mm and mm:ss.
+                                string strFormat = _format;
+                                strFormat = Regex.Replace(strFormat, "m+", m =>
+                                    Regex.IsMatch(strFormat.Substring(0, m.Index), "h[^a-zA-Z]*$", RegexOptions.IgnoreCase) ||
+                                    Regex.IsMatch(strFormat.Substring(m.Index + m.Length), "^[^a-zA-Z]*s") ? m.Value : m.Value.ToUpper());
+                                return DateTime.FromOADate(result).ToString(strFormat);
                             }
                             else
                             {

@@ -103,6 +103,8 @@ namespace MyCompany.Interop.VBAExtensibility
 
         internal VBE VBE { get; }
         public string Name { get; set; }
+        /// <summary>The path of the document that holds the project (the host sets it).</summary>
+        public string FileName { get; set; } = "";
         public VBComponents VBComponents { get; }
         public IReferences References { get; } = new ReferenceList();
 

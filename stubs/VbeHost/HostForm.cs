@@ -153,7 +153,8 @@ namespace VbeHost
             BeginInvoke((Action)(() =>
             {
                 lock (_pending) _pending.Remove(redraw);
-                redraw();
+                // Closing removes the add-in's bars after the window began to go: nothing to draw then.
+                if (!IsDisposed && !Disposing) redraw();
             }));
         }
 

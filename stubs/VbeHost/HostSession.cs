@@ -48,6 +48,7 @@ namespace VbeHost
                         // Each workbook has its own project; the first one is the project built above.
                         var proj = bFirst ? project : new VBProject(s.VBE, "VBAProject");
                         if (!bFirst) s.VBE.VBProjects.Add(proj);
+                        proj.FileName = wb.FullName;
                         proj.VBComponents.AddDocument("ThisWorkbook", wb, app);
                         foreach (Excel.Worksheet ws in wb.Worksheets)
                             proj.VBComponents.AddDocument("Sheet" + ws.Index, ws, app);
@@ -58,12 +59,15 @@ namespace VbeHost
                 case "Word":
                     s.Application = new Microsoft.Office.Interop.Word.Application();
                     comps.AddDocument("ThisDocument", null, s.Application);
+                    project.FileName = Path.GetFullPath("Document1.docm");
                     break;
                 case "Access":
                     s.Application = new Microsoft.Office.Interop.Access.Application();
+                    project.FileName = Path.GetFullPath("Database1.accdb");
                     break;
                 default:
                     s.Application = new Microsoft.Office.Interop.PowerPoint.Application();
+                    project.FileName = Path.GetFullPath("Presentation1.pptm");
                     break;
             }
             if (s.VBE.MainWindow.Caption == "Microsoft Visual Basic for Applications")

@@ -58,9 +58,11 @@ namespace AutoMacro.Forms
                     if (wb != null)
                     {
                         dynamic myrange = wb.ActiveSheet;
-                        // The block runs only when the active sheet object is itself a Range; when
-                        // it is not, no entries are written and only the Dim line is produced.
-                        if (myrange != null && myrange is Microsoft.Office.Interop.Excel.Range)
+                        // The block runs only when the active sheet is a worksheet; when it is not,
+                        // no entries are written and only the Dim line is produced. Each value gets
+                        // a counting key from 1, as the run-time branch gives it.
+                        int nKey = 0;
+                        if (myrange != null && myrange is Worksheet)
                         {
                             // Only the first character of the dimension choice is checked; an
                             // empty selection makes Substring throw.
@@ -84,9 +86,9 @@ namespace AutoMacro.Forms
                                     // including an empty one, is wrapped in quotes without
                                     // escaping embedded quotes.
                                     string strItemTemplate = (strInitializeLowwerCase == "integer" || strInitializeLowwerCase == "byte" || strInitializeLowwerCase == "long" || strInitializeLowwerCase == "longlong" || strInitializeLowwerCase == "single" || strInitializeLowwerCase == "double")
-                                        ? "{0}.Add {1}"
-                                        : "{0}.Add \"{1}\"";
-                                    strCode = StringUtils.AddCode(strCode, string.Format(strItemTemplate, strDictionaryName, strInitialize), nDictionaryIndentation, 1);
+                                        ? "{0}.Add {1}, {2}"
+                                        : "{0}.Add {1}, \"{2}\"";
+                                    strCode = StringUtils.AddCode(strCode, string.Format(strItemTemplate, strDictionaryName, ++nKey, strInitialize), nDictionaryIndentation, 1);
                                 } // for
                             }
                             else
@@ -99,9 +101,9 @@ namespace AutoMacro.Forms
 
                                         string strInitializeLowwerCase = strValueType.ToLower();
                                         string strItemTemplate = (strInitializeLowwerCase == "integer" || strInitializeLowwerCase == "byte" || strInitializeLowwerCase == "long" || strInitializeLowwerCase == "longlong" || strInitializeLowwerCase == "single" || strInitializeLowwerCase == "double")
-                                            ? "{0}.Add {1}"
-                                            : "{0}.Add \"{1}\"";
-                                        strCode = StringUtils.AddCode(strCode, string.Format(strItemTemplate, strDictionaryName, strInitialize), nDictionaryIndentation, 1);
+                                            ? "{0}.Add {1}, {2}"
+                                            : "{0}.Add {1}, \"{2}\"";
+                                        strCode = StringUtils.AddCode(strCode, string.Format(strItemTemplate, strDictionaryName, ++nKey, strInitialize), nDictionaryIndentation, 1);
                                     }// for
                                 } // for
                             }

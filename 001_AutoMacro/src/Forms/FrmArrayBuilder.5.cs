@@ -628,6 +628,8 @@ namespace AutoMacro.Forms
 
         private void BtnSpecialCode_Click(object sender, EventArgs e)
         {
+            // The clicked button's own snippet, whether or not a hover built it first.
+            GenerateSpecialCode(sender);
             bInsert = true;
             InsertSpecialCode();
         }

@@ -194,6 +194,10 @@ namespace AutoMacro.Forms
             strName = StringUtils.GetNewMacroName(strName, connect);
             txtMacroName.Text = strName;
 
+            // The select box's UserForm is made now, from the values its builder stored.
+            if (FormType == Enum_Form_Type.FrmSelectBoxBuilder)
+                Code = connect.CreateSelectBoxFromRegValues();
+
             // The procedure goes after the last line, with a blank line before it.
             int nLast = codeModule.CountOfLines;
             string strCode = GetMacroCode(strName);

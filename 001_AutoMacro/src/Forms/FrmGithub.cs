@@ -303,9 +303,8 @@ namespace AutoMacro.Forms
 
                     // The file body is fetched from download_url rather than the contents API url
                     // used for folders.
-                    System.Net.HttpWebResponse res = await Github.GetResponse(content.download_url);
-                    StreamReader reader = new StreamReader(res.GetResponseStream());
-                    string strText = reader.ReadToEnd();
+                    // GetResponseString disposes the response and its reader, so no connection is held.
+                    string strText = await Github.GetResponseString(content.download_url);
 
                     // Every LF becomes CRLF, including an LF that already follows a CR.
                     strText = strText.Replace("\n", "\r\n");

@@ -695,6 +695,7 @@ namespace AutoMacro.Forms
                 }
 
                 MoveItems(dropIndex);
+                GenerateCode();
                 this.lvActions.LineAfter = this.lvActions.LineBefore = -1;
                 this.lvActions.Invalidate();
             }
@@ -769,6 +770,7 @@ namespace AutoMacro.Forms
             strCode = StringUtils.AddCode(strCode, "Dim IE As Object", nSpace += 4, 1);
             strCode = StringUtils.AddCode(strCode, "Dim objCollection As Object", nSpace, 1);
             strCode = StringUtils.AddCode(strCode, "Dim objElement As Object", nSpace, 1);
+            strCode = StringUtils.AddCode(strCode, "Dim URL As String", nSpace, 1);
             strCode = StringUtils.AddCode(strCode, "Dim HWNDSrc As Long", nSpace, 2);
             strCode = StringUtils.AddCode(strCode, "Set IE = CreateObject(\"InternetExplorer.Application\")", nSpace, 1);
             strCode = StringUtils.AddCode(strCode, "IE.Visible = " + (chkMakeIEInvisible.Checked ? "False" : "True"), nSpace, 2);
@@ -859,8 +861,8 @@ namespace AutoMacro.Forms
 
         private void BtnCopy_Click(object sender, EventArgs e)
         {
-            // Copies the code from the last generation. Actions, removals and the checkbox already
-            // regenerate it.
+            // Copies the code from the last generation. Actions, removals, reordering and the
+            // checkbox already regenerate it.
             Clipboard.SetText(strCode);
             bInsert = false;
         }

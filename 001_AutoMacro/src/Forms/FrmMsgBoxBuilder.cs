@@ -1059,6 +1059,8 @@ namespace AutoMacro.Forms
                         nAction, strDefault, lstExcludeNamedRange);
                 }
 
+                connect.InsertLine(connect.GetCodeToShowSelectBox(strUserFormName), 0, true);
+
                 //FrmMsgBoxBuilderを隠す
                 Visible = false;
             }
@@ -1505,6 +1507,7 @@ namespace AutoMacro.Forms
         private void ChkAddFilter_CheckedChanged(object sender, EventArgs e)
         {
             gbxFilter.Enabled = (chkAddFilter.Enabled && chkAddFilter.Checked);
+            GenerateFileDialogBoxCode();
         }
 
         /// <summary>

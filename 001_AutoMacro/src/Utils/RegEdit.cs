@@ -37,6 +37,7 @@ namespace AutoMacro.Utils
         private static void SetValue(string name, string value) => SetValue("", name, value, true);
         private static bool GetBool(string name, bool defaultValue) => GetValue(name, defaultValue.ToString()) == true.ToString();
 
+        public static string GetSelectBoxValue(string name) => GetValue(name, "", RegPathName_RibtoAM_SelectBox);
         public static string GetCultureName() => GetValue("CultureName", DefaultCultureName);
         public static void SetCultureName(string cultureName) => SetValue("CultureName", cultureName);
         public static int GetCultureCount(string cultureName) => int.TryParse(GetValue("CultureCount_" + cultureName, "0"), out int n) ? n : 0;
