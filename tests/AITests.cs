@@ -19,7 +19,9 @@ using Xunit;
 /// The AI pane and its views against the local AI service (stubs/AIServer), which the tests start
 /// and point the add-in's AIServiceUrl setting at. The licence stand-in refuses the AI licence, so
 /// each test opens the pane as a user does and then sets the pane's activation the way a valid
-/// licence would (OpenAI_cs.bActivated), which the views receive through CheckActivation.
+/// licence would (OpenAI_cs.bActivated), which the views receive through CheckActivation. Each test
+/// checks the request the add-in sends (the service keeps it) and where the add-in puts the reply,
+/// read from the service's own answer to that request.
 /// </summary>
 [Collection("Host")]
 public sealed class AITests : IDisposable
@@ -58,7 +60,7 @@ public sealed class AITests : IDisposable
     }
 
     [Fact]
-    public void Chat_RefusedWithoutLicence_ThenStreamsAnswerIntoBubbles_SavesAndReloadsIt()
+    public void Chat_RefusedWithoutLicence_ThenSendsThePrompt_AndShowsSavesAndReloadsTheReply()
     {
         var host = Start();
         var dialogs = new List<Form>();
@@ -72,24 +74,24 @@ public sealed class AITests : IDisposable
         pane.bActivated = true;
         Click(pane, "cmdChatBtn");
         Assert.True(chat.Enabled);
-        chat.ChatElement.InputTextBox.TextBoxItem.TextBoxControl.Text = "Loop through all sheets and show each name in a message box";
+        chat.ChatElement.InputTextBox.TextBoxItem.TextBoxControl.Text = "List the sheets";
         Descendants(chat).OfType<Button>().Single(b => b.Text == "Send").PerformClick();
         WaitFor(() => File.Exists("ChatHistory.txt") && File.ReadAllLines("ChatHistory.txt").Length == 4);
 
-        // Prose, the code between the fences and the text after them are three messages.
+        Assert.Equal("List the sheets", Sent()[1]);
+        // The text before the code, the code and the text after it are three bubbles, a line each
+        // in the history, and the code comes back when the history is loaded.
+        string[] parts = Parts(Reply());
         string[] saved = File.ReadAllLines("ChatHistory.txt");
-        Assert.Equal("User: Loop through all sheets and show each name in a message box", saved[0]);
-        Assert.StartsWith("Telerik.WinControls.UI.Author: Here is a macro that loops through every worksheet", saved[1]);
-        Assert.StartsWith("VBA: /zyd@Sub LoopThroughSheets()/zyd@", saved[2]);
-        Assert.Contains("For Each ws In ThisWorkbook.Worksheets/zyd@        MsgBox ws.Name/zyd@    Next ws/zyd@End Sub", saved[2]);
-        Assert.EndsWith(": Run it with F5 in the editor, or from the Macros dialog (Alt+F8) as `LoopThroughSheets`.", saved[3]);
-        Assert.DoesNotContain(saved, l => l.Contains("```"));
-        Assert.Contains(Descendants(chat).OfType<RadSyntaxEditor>(), e => e.Text.Contains("Sub LoopThroughSheets()"));
+        Assert.Equal("User: List the sheets", saved[0]);
+        Assert.EndsWith(": " + parts[0].TrimEnd('\n').Replace("\n", "/zyd@"), saved[1]);
+        Assert.Equal("VBA: " + parts[1].TrimEnd('\n').Replace("\n", "/zyd@"), saved[2]);
+        Assert.EndsWith(": " + parts[2].Replace("\n", ""), saved[3]);
+        Assert.Contains(Descendants(chat).OfType<RadSyntaxEditor>(), e => e.Text.Trim() == parts[1].Trim());
 
         var again = new ChatView(pane);
         toDispose.Add(again);
-        RadSyntaxEditor reloaded = Descendants(Field<RadChat>(again, "radChat1")).OfType<RadSyntaxEditor>().Single();
-        Assert.Contains("For Each ws In ThisWorkbook.Worksheets", reloaded.Text);
+        Assert.Equal(parts[1].Trim(), Descendants(Field<RadChat>(again, "radChat1")).OfType<RadSyntaxEditor>().Single().Text.Trim());
     }
 
     [Fact]
@@ -118,53 +120,65 @@ public sealed class AITests : IDisposable
     }
 
     [Fact]
-    public void Generate_TypedDescription_ShowsCodeAndExplanation_AndInsertPutsItAtTheCursor()
+    public void Generate_EmptyDescriptionSendsNothing_ADescriptionShowsCodeAndText_InsertAndSaveWriteTheCode()
     {
         var host = Start();
         OpenAI_cs pane = OpenPane(host);
         Click(pane, "cmdGenerateCodeBtn");
         GenerateCodeView view = Field<GenerateCodeView>(pane, "generateCodeView");
+        Click(view, "btnSend");
+        WaitFor(() => !Field<bool>(view, "bChatStarted_Gen"));
+        Assert.Empty(server.Requests);
+
         Field<RichTextBox>(view, "richTextBoxDescribeCode").Text = "Copy A1:B5 from Sheet1 to Sheet2";
         Click(view, "btnSend");
         WaitFor(() => !Field<bool>(view, "bChatStarted_Gen"));
+        Assert.Equal("Copy A1:B5 from Sheet1 to Sheet2", Sent()[1]);
+        Assert.DoesNotContain("inserted into a procedure", Sent()[0]);
 
+        // The code goes to the code box, the text around it to the explanation.
+        string[] parts = Parts(Reply());
         string code = Field<RadSyntaxEditor>(view, "radSyntaxEditorVBACode").Document.CurrentSnapshot.GetText();
-        Assert.Equal("\nSub CopyRange()\n    ThisWorkbook.Worksheets(\"Sheet1\").Range(\"A1:B5\").Copy Destination:=ThisWorkbook.Worksheets(\"Sheet2\").Range(\"A1\")\nEnd Sub\n", code);
-        string explain = Field<RichTextBox>(view, "richTextBoxExplain").Text;
-        Assert.StartsWith("Here is a macro that copies A1:B5 of Sheet1 to A1 of Sheet2:", explain);
-        Assert.EndsWith("as `CopyRange`.", explain);
+        Assert.Equal(parts[1], code);
+        Assert.Equal(parts[0].TrimEnd('\n') + parts[2], Field<RichTextBox>(view, "richTextBoxExplain").Text);
 
+        string before = host.Code;
         host.Vbe.ActiveCodePane.SetSelection(15, 1, 15, 1);
         Click(view, "btnInsert");
-        Assert.Contains("End Sub\r\n\r\nSub CopyRange()\r\n    ThisWorkbook.Worksheets(\"Sheet1\")", host.Code);
+        string[] lines = before.Split(new[] { "\r\n" }, StringSplitOptions.None);
+        Assert.Equal(string.Join("\r\n", lines.Take(14).Concat(code.TrimEnd('\n').Split('\n')).Concat(lines.Skip(14))), host.Code);
+
+        // Save writes the code to a new file of the custom-code folder.
+        Setting setting = File.Exists(Setting.Path) ? XmlServices.DeSerialize<Setting>(Setting.Path) : null;
+        string folder = string.IsNullOrEmpty(setting?.CustomCodeFolder) ? Path.Combine(Path.GetDirectoryName(Setting.Path), "CustomCode") : setting.CustomCodeFolder;
+        string[] old = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
+        HostFixture.WithDialogs(() => Click(view, "btnSave"), f => f.Close());
+        string file = Directory.GetFiles(folder).Except(old).Single();
+        toDispose.Add(new Restore(() => File.Delete(file)));
+        Assert.Equal(code, File.ReadAllText(file));
     }
 
     [Fact]
-    public void Explain_RightClickOnSelection_ExplainsTheSelectedCode()
+    public void Explain_RightClickWithACaret_SendsTheProcedureAtTheCursor_AndShowsTheReply()
     {
         var host = Start();
         OpenAI_cs pane = OpenPane(host);
-        host.Vbe.ActiveCodePane.SetSelection(5, 1, 14, 8);
+        // The procedure with the blank line above it, which is its first line in the module.
+        string procedure = host.Vbe.ActiveCodePane.CodeModule.get_Lines(4, 11);
+        host.Vbe.ActiveCodePane.SetSelection(8, 9, 8, 9);
         host.Connect._buttonR_AI_Explain.Execute();
         ExplainView view = Field<ExplainView>(pane, "explainView");
-        RichTextBox explain = Field<RichTextBox>(view, "richTextBoxExplain");
         WaitFor(() => !Field<bool>(view, "bChatStarted_Exp"));
 
-        Assert.StartsWith("This code holds one procedure: Sub ShowTotals.", explain.Text);
-        Assert.Contains("Sub ShowTotals takes one parameter, ByVal nMax As Long.", explain.Text);
-        Assert.Contains("- It loops over each cell in Worksheets(\"Sheet1\").Range(\"A1:A10\").", explain.Text);
-        Assert.Contains("- It checks whether cell.Value > nMax", explain.Text);
-        Assert.Contains("- It shows a message box with \"Total: \" & total.", explain.Text);
-        Assert.StartsWith("Sub ShowTotals(ByVal nMax As Long)", Field<RadSyntaxEditor>(view, "radSyntaxEditorVBACode").Document.CurrentSnapshot.GetText());
+        Assert.StartsWith("\r\nSub ShowTotals", procedure);
+        Assert.Equal(procedure, Sent()[1]);
+        Assert.Equal(Reply(), Field<RichTextBox>(view, "richTextBoxExplain").Text);
+        Assert.Equal(procedure, Field<RadSyntaxEditor>(view, "radSyntaxEditorVBACode").Document.CurrentSnapshot.GetText());
     }
 
     [Fact]
     public void Comment_Selection_InsertReplacesExactlyThoseLines_AndRefusesWhenTheSelectionMoved()
     {
-        string strOldFrequency = RegEdit.GetCommentFrequency(), strOldDetail = RegEdit.GetCommentDetail();
-        RegEdit.SetCommentFrequency("5");
-        RegEdit.SetCommentDetail("5");
-        toDispose.Add(new Restore(() => { RegEdit.SetCommentFrequency(strOldFrequency); RegEdit.SetCommentDetail(strOldDetail); }));
         var host = Start();
         OpenAI_cs pane = OpenPane(host);
         Click(pane, "cmdCommentCodeBtn");
@@ -174,16 +188,11 @@ public sealed class AITests : IDisposable
         Click(view, "btnCommentHighlightCode");
         WaitFor(() => Field<RadButton>(view, "btnInsert").Enabled);
 
-        string commented = "    ' Go through each cell in Worksheets(\"Sheet1\").Range(\"A1:A10\").\n" +
-            "    For Each cell In Worksheets(\"Sheet1\").Range(\"A1:A10\")\n" +
-            "        ' Check whether cell.Value > nMax.\n" +
-            "        If cell.Value > nMax Then\n" +
-            "            total = total + cell.Value\n" +
-            "        End If\n" +
-            "    Next cell";
+        string[] lines = before.Split(new[] { "\r\n" }, StringSplitOptions.None);
+        Assert.Equal(CommentView.FormatForChatGPT(string.Join("\r\n", lines.Skip(7).Take(5))), Sent()[1]);
+        string commented = Reply();
         Assert.Equal(commented, Field<RadSyntaxEditor>(view, "radSyntaxEditorAddCommentToCode").Document.CurrentSnapshot.GetText());
         Click(view, "btnInsert");
-        string[] lines = before.Split(new[] { "\r\n" }, StringSplitOptions.None);
         string expected = string.Join("\r\n", lines.Take(7).Concat(commented.Split('\n')).Concat(lines.Skip(12)));
         Assert.Equal(expected, host.Code);
 
@@ -195,35 +204,24 @@ public sealed class AITests : IDisposable
     }
 
     [Fact]
-    public void Fix_CodeAndDescribedIssue_GiveImprovedCode()
+    public void Fix_SendsTheCodeAndTheDescribedIssue_AndShowsTheResult()
     {
         var host = Start();
         OpenAI_cs pane = OpenPane(host);
         Click(pane, "cmdbtnFixer");
         aiCodeFixer view = Field<aiCodeFixer>(pane, "fixView");
         RadSyntaxEditor editor = Field<RadSyntaxEditor>(view, "radSyntaxEditorVBACode");
-        editor.Document.Insert(0, "Sub Fill()\nFor i = 1 To 3\nCells(i, 1).Value = i\nEnd Sub");
-        Field<RichTextBox>(view, "richTextBoxDescribeCode").Text = "It stops with an error sometimes, add error handling";
+        editor.Document.Insert(0, "Sub Fill()\nFor i = 1 To 3\nCells(i, 1).Value = i\nNext i\nEnd Sub");
+        Field<RichTextBox>(view, "richTextBoxDescribeCode").Text = "It stops with an error sometimes";
         Click(view, "btnSend");
         WaitFor(() => !Field<bool>(view, "bChatStarted_Gen"));
 
-        Assert.Equal("' Improved: added Option Explicit; closed blocks that were left open; declared i; added error handling; indented the blocks; described each procedure in a comment.\n" +
-            "Option Explicit\n\n" +
-            "' Fill: Counts i from 1 to 3 and writes Cells(i, 1).Value.\n" +
-            "Sub Fill()\n" +
-            "    Dim i As Long\n" +
-            "    On Error GoTo ErrHandler\n" +
-            "    For i = 1 To 3\n" +
-            "        Cells(i, 1).Value = i\n" +
-            "    Next i\n" +
-            "    Exit Sub\n" +
-            "ErrHandler:\n" +
-            "    MsgBox \"Error \" & Err.Number & \": \" & Err.Description, vbExclamation, \"Fill\"\n" +
-            "End Sub", editor.Document.CurrentSnapshot.GetText());
+        Assert.Equal("Sub Fill()\nFor i = 1 To 3\nCells(i, 1).Value = i\nNext i\nEnd Sub\n\nIt stops with an error sometimes", Sent()[1]);
+        Assert.Equal(Reply(), editor.Document.CurrentSnapshot.GetText());
     }
 
     [Fact]
-    public void GenerateRightClick_OutsideAnyProcedure_SendsNothing_AndInAProcedure_InsertsTheBody()
+    public void GenerateRightClick_OutsideAnyProcedure_SendsNothing_AndWithACaretInAProcedure_InsertsTheBody()
     {
         bool bOldAutoInsert = RegEdit.GetAIAutoInsert();
         RegEdit.SetAIAutoInsert(false);
@@ -234,21 +232,41 @@ public sealed class AITests : IDisposable
         host.Connect._buttonR_AI_Generate.Execute();
         GenerateCodeView view = Field<GenerateCodeView>(pane, "generateCodeView");
         WaitFor(() => !Field<bool>(view, "bChatStarted_Gen"));
-        Assert.Equal("", Field<RichTextBox>(view, "richTextBoxExplain").Text);
+        Assert.Empty(server.Requests);
         Assert.Equal("", Field<RadSyntaxEditor>(view, "radSyntaxEditorVBACode").Document.CurrentSnapshot.GetText());
 
         // A caret on the procedure's comment selects nothing: the procedure is the request, and
-        // the reply is the body, inserted at the cursor.
+        // the body the reply brings goes in at the cursor.
         RegEdit.SetAIAutoInsert(true);
+        string before = host.Code;
         host.Vbe.ActiveCodePane.SetSelection(17, 5, 17, 5);
         host.Connect._buttonR_AI_Generate.Execute();
         WaitFor(() => !Field<bool>(view, "bChatStarted_Gen"));
-        Assert.StartsWith("Here is the code to add to your procedure; it loops through every worksheet", Field<RichTextBox>(view, "richTextBoxExplain").Text);
-        Assert.EndsWith("Sub ListSheets()\r\n\r\n    Dim ws As Worksheet\r\n\r\n    For Each ws In ThisWorkbook.Worksheets\r\n        MsgBox ws.Name\r\n    Next ws\r\n" +
-            "    ' loop through all sheets and show each name in a message box\r\n\r\nEnd Sub", host.Code);
+        string[] lines = before.Split(new[] { "\r\n" }, StringSplitOptions.None);
+        Assert.Equal(string.Join("\r\n", lines.Skip(14).Take(5)), Sent()[1]);
+        Assert.Contains("inserted into a procedure", Sent()[0]);
+        string body = Parts(Reply())[1];
+        Assert.Equal(string.Join("\r\n", lines.Take(16).Concat(body.TrimEnd('\n').Split('\n')).Concat(lines.Skip(16))), host.Code);
     }
 
     // ---------------------------------------------------------------- helpers
+
+    /// <summary>The system prompt and the last user message of the last request the service got.</summary>
+    private string[] Sent()
+    {
+        List<KeyValuePair<string, string>> messages = server.Requests.Last();
+        return new[] { messages.First(m => m.Key == "system").Value, messages.Last(m => m.Key == "user").Value };
+    }
+
+    /// <summary>The service's reply to the last request, as one text.</summary>
+    private string Reply() => string.Concat(Replies.Answer(server.Requests.Last()));
+
+    /// <summary>A fenced reply's text before the ```vba fence, its code and the text after the closing fence.</summary>
+    private static string[] Parts(string reply)
+    {
+        int a = reply.IndexOf("```vba"), b = reply.IndexOf("```", a + 6);
+        return new[] { reply.Substring(0, a), reply.Substring(a + 6, b - a - 6), reply.Substring(b + 3) };
+    }
 
     private HostFixture Start()
     {

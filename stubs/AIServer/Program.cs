@@ -1,10 +1,10 @@
-// Stand-in for the OpenAI chat-completions service (POST https://api.openai.com/v1/chat/completions)
-// as the add-in's AI views call it through the OpenAI 1.11.0 package (OkGoDoIt OpenAI_API) with
-// stream: true. It answers on http://127.0.0.1:<port>/v1/chat/completions with text/event-stream
-// lines "data: {chat.completion.chunk}" and a closing "data: [DONE]"; the reply itself is computed
-// from the request's messages (Replies.cs).
+// Plain stand-in for the OpenAI chat-completions service (POST /v1/chat/completions) as the add-in's
+// AI views call it through the OpenAI 1.11.0 package with stream: true. It answers on
+// http://127.0.0.1:<port>/v1/chat/completions with text/event-stream lines
+// "data: {chat.completion.chunk}" and a closing "data: [DONE]"; the reply comes from Replies.cs.
 //   mono AIServer.exe [port]        (port 5123 unless given)
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -25,6 +25,9 @@ namespace AIServer
 
         /// <summary>The base address the add-in's AIServiceUrl setting takes, e.g. http://127.0.0.1:5123.</summary>
         public string Url { get; }
+
+        /// <summary>The messages (role, text) of each request served, in order.</summary>
+        public ConcurrentQueue<List<KeyValuePair<string, string>>> Requests { get; } = new ConcurrentQueue<List<KeyValuePair<string, string>>>();
 
         public ChatServer(int port)
         {
@@ -47,104 +50,50 @@ namespace AIServer
                 {
                     return;
                 }
-                catch (HttpListenerException)
-                {
-                    continue;
-                }
                 _ = Task.Run(() => Handle(context));
             }
         }
 
-        private static void Handle(HttpListenerContext context)
+        private void Handle(HttpListenerContext context)
         {
             HttpListenerResponse response = context.Response;
-            try
+            if (context.Request.HttpMethod != "POST" || context.Request.Url.AbsolutePath.TrimEnd('/') != "/v1/chat/completions")
             {
-                HttpListenerRequest request = context.Request;
-                if (request.HttpMethod != "POST" || request.Url.AbsolutePath.TrimEnd('/') != "/v1/chat/completions")
-                {
-                    Error(response, 404, "Unknown request " + request.HttpMethod + " " + request.Url.AbsolutePath, "invalid_request_error");
-                    return;
-                }
-                JObject body;
-                using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
-                {
-                    body = JObject.Parse(reader.ReadToEnd());
-                }
-                if (body.Value<bool?>("stream") != true)
-                {
-                    Error(response, 400, "Only streamed replies (\"stream\": true) are served here.", "invalid_request_error");
-                    return;
-                }
-                var messages = new List<KeyValuePair<string, string>>();
-                foreach (JObject m in body["messages"] ?? new JArray())
-                {
-                    messages.Add(new KeyValuePair<string, string>(m.Value<string>("role") ?? "", ContentText(m["content"])));
-                }
-                string model = body.Value<string>("model") ?? "gpt-4o";
-                Stream(response, model, Replies.Answer(messages));
+                response.StatusCode = 404;
+                response.Close();
+                return;
             }
-            catch (JsonException ex)
+            JObject body;
+            using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
             {
-                Error(response, 400, "The body is no valid JSON: " + ex.Message, "invalid_request_error");
+                body = JObject.Parse(reader.ReadToEnd());
             }
-            catch (Exception ex)
-            {
-                Console.Error.WriteLine(ex);
-                try { Error(response, 500, ex.Message, "server_error"); } catch (Exception) { }
-            }
-        }
+            // A message's content is a string, or parts [{"type":"text","text":...}] (as the package sends it).
+            var messages = (body["messages"] ?? new JArray()).Select(m => new KeyValuePair<string, string>((string)m["role"] ?? "",
+                m["content"] is JArray parts ? string.Concat(parts.Select(p => (string)p["text"])) : (string)m["content"] ?? "")).ToList();
+            Requests.Enqueue(messages);
 
-        /// <summary>A message's content: a plain string, or the parts [{"type":"text","text":...}] joined.</summary>
-        private static string ContentText(JToken content)
-        {
-            if (content == null || content.Type == JTokenType.Null) return "";
-            if (content.Type == JTokenType.String) return (string)content;
-            return string.Concat(content.OfType<JObject>().Where(p => (string)p["type"] == "text").Select(p => (string)p["text"]));
-        }
-
-        /// <summary>The role first with empty content, each chunk as its own event, then finish_reason and [DONE].</summary>
-        private static void Stream(HttpListenerResponse response, string model, IEnumerable<string> chunks)
-        {
-            response.StatusCode = 200;
+            // The role first with empty content, each chunk as its own event, then finish_reason and [DONE].
             response.ContentType = "text/event-stream";
             response.SendChunked = true;
+            string model = (string)body["model"] ?? "gpt-4o";
             response.Headers["Openai-Model"] = model;
-            string id = "chatcmpl-" + Guid.NewGuid().ToString("N").Substring(0, 24);
-            long created = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds;
             using (var writer = new StreamWriter(response.OutputStream, new UTF8Encoding(false)))
             {
                 void Send(object delta, string finish)
                 {
-                    var chunk = new
-                    {
-                        id,
-                        @object = "chat.completion.chunk",
-                        created,
-                        model,
-                        choices = new[] { new { index = 0, delta, finish_reason = finish } },
-                    };
+                    var chunk = new { id = "chatcmpl-1", @object = "chat.completion.chunk", created = 0, model, choices = new[] { new { index = 0, delta, finish_reason = finish } } };
                     writer.Write("data: " + JsonConvert.SerializeObject(chunk) + "\n\n");
                     writer.Flush();
                 }
                 Send(new { role = "assistant", content = "" }, null);
-                foreach (string chunk in chunks)
+                foreach (string chunk in Replies.Answer(messages))
                 {
                     Send(new { content = chunk }, null);
                 }
                 Send(new { }, "stop");
                 writer.Write("data: [DONE]\n\n");
             }
-        }
-
-        private static void Error(HttpListenerResponse response, int status, string message, string type)
-        {
-            byte[] bytes = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new { error = new { message, type, param = (string)null, code = (string)null } }));
-            response.StatusCode = status;
-            response.ContentType = "application/json";
-            response.ContentLength64 = bytes.Length;
-            response.OutputStream.Write(bytes, 0, bytes.Length);
-            response.Close();
         }
 
         public void Dispose()
@@ -166,7 +115,6 @@ namespace AIServer
             using (var server = new ChatServer(port))
             {
                 Console.WriteLine("AI service stand-in on " + server.Url + "/v1/chat/completions; AutoMacro's AIServiceUrl setting: " + server.Url);
-                Console.WriteLine("Ctrl+C stops it.");
                 var stop = new ManualResetEvent(false);
                 Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
                 stop.WaitOne();
