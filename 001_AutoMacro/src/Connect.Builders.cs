@@ -64,13 +64,15 @@ namespace AutoMacro
             if (dlgFormat == null || !dlgFormat.bInsert) return;
             dlgFormat.bInsert = false;
 
+            string strCode = dlgFormat.GeneratedCode;
             GetActiveCodePane();
-            if (codeMod == null || dlgFormat.GeneratedCode.Trim() == "") return;
+            if (codeMod == null || strCode.Trim() == "") return;
             pane.GetSelection(out int nLine, out int nCol, out _, out _);
-            string strLine = codeMod.get_Lines(nLine, 1);
+            // Past the last line (an empty module) the line is made first.
             if (nLine > codeMod.CountOfLines) codeMod.InsertLines(nLine, "");
-            codeMod.ReplaceLine(nLine, strLine.Insert(Math.Min(nCol - 1, strLine.Length), dlgFormat.GeneratedCode));
-            pane.SetSelection(nLine, nCol + dlgFormat.GeneratedCode.Length, nLine, nCol + dlgFormat.GeneratedCode.Length);
+            string strLine = codeMod.get_Lines(nLine, 1);
+            codeMod.ReplaceLine(nLine, strLine.Insert(Math.Min(nCol - 1, strLine.Length), strCode));
+            pane.SetSelection(nLine, nCol + strCode.Length, nLine, nCol + strCode.Length);
             dlgFormat.Visible = false;
         }
 

@@ -262,8 +262,9 @@ namespace AutoMacro
         }
 
         /// <summary>
-        /// The form name as the builder's Insert makes it: without the characters a VBA name cannot
-        /// hold, and UserForm1, UserForm2... when it is empty or taken in the active project.
+        /// The name a new select-box UserForm gets (Insert and Insert as Macro): without the
+        /// characters a VBA name cannot hold, and UserForm1, UserForm2... when it is empty or taken
+        /// in the active project.
         /// </summary>
         public string GetNewUserFormName(string strName)
         {

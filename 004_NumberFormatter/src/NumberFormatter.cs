@@ -79,10 +79,9 @@ namespace NumberFormatter
                             {
                                 // VBA's m is the month (.NET's M), but the minute where it follows h
                                 // or comes before s, as in hh:mm and mm:ss.
-                                string strFormat = _format;
-                                strFormat = Regex.Replace(strFormat, "m+", m =>
-                                    Regex.IsMatch(strFormat.Substring(0, m.Index), "h[^a-zA-Z]*$", RegexOptions.IgnoreCase) ||
-                                    Regex.IsMatch(strFormat.Substring(m.Index + m.Length), "^[^a-zA-Z]*s") ? m.Value : m.Value.ToUpper());
+                                string strFormat = Regex.Replace(_format, "m+", m =>
+                                    Regex.IsMatch(_format.Substring(0, m.Index), "h[^a-zA-Z]*$", RegexOptions.IgnoreCase) ||
+                                    Regex.IsMatch(_format.Substring(m.Index + m.Length), "^[^a-zA-Z]*s") ? m.Value : m.Value.ToUpper());
                                 return DateTime.FromOADate(result).ToString(strFormat);
                             }
                             else

@@ -1003,25 +1003,9 @@ namespace AutoMacro.Forms
                 string strUserFormName      = txtUserFormName.Text;
                 bool bMultiSelection        = chkAllowMultipleSelections1.Checked;
                 string strDefault           = "";
-                strUserFormName             = StringUtils.RemoveInvalidChars(strUserFormName);
-                // A name that becomes empty after stripping falls back to UserForm1 before the
-                // uniqueness check.
-                if (strUserFormName == "") strUserFormName = "UserForm1";
-
-                //List済みのPrjCompを取得する
-                int i;
-                List<string> lst = new List<string>();
-                List<string> lst2 = connect.GetComponentsOnActiveProject();
-                lst.Clear();
-                lst.AddRange(lst2.ToArray());
-
-                //UserForm名が他と重複している場合は再設定する（GH Issue #4）
-                for (i = 0; ; )
-                {
-                    if (i != 0) strUserFormName = string.Format("UserForm{0}", i);
-                    if (!lst.Contains(strUserFormName)) break;
-                    i++;
-                }
+                // Without the characters a VBA name cannot hold, and UserFormN when empty or taken
+                // (GH Issue #4).
+                strUserFormName             = connect.GetNewUserFormName(strUserFormName);
 
                 if (optFromRange.Checked) 
                 {
