@@ -177,7 +177,7 @@ public sealed class AITests : IDisposable
     }
 
     [Fact]
-    public void Comment_Selection_InsertReplacesExactlyThoseLines_AndRefusesWhenTheSelectionMoved()
+    public void Comment_SelectionOrRightClick_InsertReplacesExactlyThoseLines_AndRefusesWhenTheSelectionMoved()
     {
         var host = Start();
         OpenAI_cs pane = OpenPane(host);
@@ -201,6 +201,17 @@ public sealed class AITests : IDisposable
         HostFixture.WithDialogs(() => Click(view, "btnInsert"), f => { dialogs.Add(f); f.Close(); });
         Assert.Single(dialogs);
         Assert.Equal(expected, host.Code);
+
+        // The right-click keeps the range it sends, so Insert with the same selection replaces it.
+        lines = expected.Split(new[] { "\r\n" }, StringSplitOptions.None);
+        int start = Array.IndexOf(lines, "Sub ListSheets()") + 1;
+        host.Vbe.ActiveCodePane.SetSelection(start, 1, start + 3, 8);
+        host.Connect._buttonR_AI_Comment.Execute();
+        WaitFor(() => Field<RadButton>(view, "btnInsert").Enabled);
+        Assert.Equal(CommentView.FormatForChatGPT(string.Join("\r\n", lines.Skip(start - 1).Take(4))), Sent()[1]);
+        HostFixture.WithDialogs(() => Click(view, "btnInsert"), f => { dialogs.Add(f); f.Close(); });
+        Assert.Single(dialogs);
+        Assert.Equal(string.Join("\r\n", lines.Take(start - 1).Concat(Reply().Split('\n')).Concat(lines.Skip(start + 3))), host.Code);
     }
 
     [Fact]

@@ -183,13 +183,20 @@ namespace AutoMacro.UserCtrl
         /// <param name="strInput">The string input.</param>
         public void GenRightClick(string strInput)
         {
-            // This path leaves the stored line range and bSelection as they are, so a later Insert
-            // checks against whatever range the last button press saved.
             if (!bActivated)
             {
                 new FrmActivationFailed_Login().ShowDialog();
                 return;
             }
+
+            // Connect sends the selection, or the procedure at the cursor when nothing is selected.
+            // The range is kept as the buttons keep it, so BtnInsertCode replaces those lines.
+            bSelection = connect.GetSelection().Trim() != "";
+            connect.pane.GetSelection(out int startLine, out _, out int endLine, out _);
+            if (!bSelection)
+                connect.GetProcedureByName(connect.GetCurrentProcedure(), out _, out startLine, out endLine);
+            intStartLine = startLine;
+            intEndLine = endLine;
 
             // generate AI...
             CommentCode_New(strInput);
