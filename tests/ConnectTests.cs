@@ -32,7 +32,7 @@ public class ConnectTests
     public void FlagButton_SwitchesCaptions_StoresCulture_AndRestartKeepsIt()
     {
         RegEdit.SetCultureName("en-US");
-        int nCount = RegEdit.GetCultureCount("de-DE");
+        int nCount = RegEdit.GetCultureCount("de");
         var host = HostFixture.Start();
         try
         {
@@ -43,7 +43,7 @@ public class ConnectTests
             Assert.NotEqual(Resources.ResourceManager.GetString("_Procedure", CultureInfo.InvariantCulture), host.Connect._buttonProcedure.Caption);
             Assert.Equal(AutoMacro.Enum_Language.German, host.Connect.Language);
             Assert.Equal("de-DE", RegEdit.GetCultureName());
-            Assert.Equal(nCount + 1, RegEdit.GetCultureCount("de-DE"));
+            Assert.Equal(nCount + 1, RegEdit.GetCultureCount("de"));
         }
         finally
         {

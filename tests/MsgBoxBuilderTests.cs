@@ -234,6 +234,19 @@ public class MsgBoxBuilderTests
         Assert.Contains("For Each cell In Worksheets(\"Data\").Range(\"A1:A3\").Cells",
             ModuleText(host.Vbe.ActiveVBProject.VBComponents.Item("UserForm2").CodeModule));
         Assert.Matches(@"Sub ShowSelectBox_FromRange\(\)\n(.*\n)*    UserForm2\.Show\n    For Each vSelected In UserForm2\.SelectedItems\n", host.Code.Replace("\r\n", "\n"));
+
+        // A name taken in other case gets a free one; a name VBA refuses leaves no form behind.
+        VBComponents comps = host.Vbe.ActiveVBProject.VBComponents;
+        int nCount = comps.Count;
+        host.Connect._buttonSelectBox.Execute();
+        HostFixture.Find<TextBox>(form, "txtUserFormName").Text = "NDPICKFORM";
+        Click(form, "btnInsert");
+        Assert.Equal(nCount + 1, comps.Count);
+        Assert.Contains("UserForm3.Show", host.Code);
+        host.Connect._buttonSelectBox.Execute();
+        HostFixture.Find<TextBox>(form, "txtUserFormName").Text = new string('x', 40);
+        Assert.ThrowsAny<Exception>(() => Click(form, "btnInsert"));
+        Assert.Equal(nCount + 1, comps.Count);
     }
 
     [Fact]

@@ -49,4 +49,13 @@ public class StringUtilsTests
         Assert.Equal("Report1", StringUtils.GetNewMacroName("Report", host.Connect));
         Assert.Equal("NewMacro", StringUtils.GetNewMacroName("New Macro", host.Connect));
     }
+
+    [Fact]
+    public void XmlServices_DeSerializeString_ReadsBackADocumentLongerThanTheReadBuffer()
+    {
+        var setting = new Setting { CodeFolder = new string('a', 10000), CustomCodeFolder = "custom" };
+        Setting back = XmlServices.DeSerializeString<Setting>(XmlServices.SerializeString(setting));
+        Assert.Equal(setting.CodeFolder, back.CodeFolder);
+        Assert.Equal("custom", back.CustomCodeFolder);
+    }
 }

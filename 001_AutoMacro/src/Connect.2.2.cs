@@ -40,10 +40,18 @@ public partial class Connect : IDTExtensibility2
 
         comp = null;
         // The component is added before its name is set, so a formname that is invalid or already
-        // taken makes this assignment throw. When that happens the new form is left in the
-        // project.
+        // taken makes this assignment throw. When that happens the new form is removed again.
         comp = comps.Add(vbext_ComponentType.vbext_ct_MSForm);
-        comp.Name = formname;
+        try
+        {
+            comp.Name = formname;
+        }
+        catch
+        {
+            comps.Remove(comp);
+            comp = null;
+            throw;
+        }
         try
         {
             // Property writes on the designer can fail, so the caption is best effort and an error

@@ -234,9 +234,9 @@ namespace AutoMacro
             // must have at least two characters.
             this.CultureName2 = this.CultureName.Substring(0, 2).ToLower();
             Utils.RegEdit.SetCultureName(this.CultureName);
-            // Adds one to the stored use count for this exact culture name. For example, a count
-            // of 3 for "fr" becomes 4.
-            Utils.RegEdit.SetCultureCount(this.CultureName, Utils.RegEdit.GetCultureCount(this.CultureName) + 1);
+            // Adds one to the stored use count for the two-letter name, the key ResetCultureCounts
+            // clears. For example, a count of 3 for "fr" becomes 4.
+            Utils.RegEdit.SetCultureCount(this.CultureName2, Utils.RegEdit.GetCultureCount(this.CultureName2) + 1);
             // Resource lookups on this thread follow the UI culture, so this must happen before
             // ResetStrings reads any captions.
             System.Threading.Thread.CurrentThread.CurrentUICulture = new CultureInfo(this.CultureName);

@@ -43,7 +43,7 @@ public partial class Connect : MyCompany.Interop.Extensibility.IDTExtensibility2
                 ShowCommandBarControl(_subMenuFiles, item);
                 break;
             case SH_MenuItem.Fxs:
-                ShowCommandBarControl(_subMenuUtility, item);
+                ShowCommandBarControl(_subMenuFunctions, item);
                 break;
             case SH_MenuItem.Events:
                 ShowCommandBarControl(_subMenuEvents, item);
@@ -321,10 +321,6 @@ public partial class Connect : MyCompany.Interop.Extensibility.IDTExtensibility2
         {
             CommandBarControl ctrl = _listControls[i];
             ctrl.Visible = bBonusUnlocked;
-
-            // The COM reference taken out of _listControls is released straight after use, so the
-            // list entry must not be used again after this loop without fetching it anew.
-            if (ctrl != null && Marshal.IsComObject(ctrl)) Marshal.ReleaseComObject(ctrl);
         }
 
         // As with the toolbars, Standard users are given these submenus regardless of the per-item

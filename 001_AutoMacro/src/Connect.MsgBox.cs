@@ -264,14 +264,14 @@ namespace AutoMacro
         /// <summary>
         /// The name a new select-box UserForm gets (Insert and Insert as Macro): without the
         /// characters a VBA name cannot hold, and UserForm1, UserForm2... when it is empty or taken
-        /// in the active project.
+        /// in the active project (names are compared without case, as VBA does).
         /// </summary>
         public string GetNewUserFormName(string strName)
         {
             strName = StringUtils.RemoveInvalidChars(strName);
             if (strName == "") strName = "UserForm1";
             List<string> lst = GetComponentsOnActiveProject();
-            for (int i = 1; lst.Contains(strName); i++) strName = string.Format("UserForm{0}", i);
+            for (int i = 1; lst.Exists(s => s.Equals(strName, StringComparison.OrdinalIgnoreCase)); i++) strName = string.Format("UserForm{0}", i);
             return strName;
         }
 

@@ -98,15 +98,17 @@ namespace AutoMacro.Deploy
         private static void CreateRegistryKeys(RegistryKey cuKey, ComInfo comInfo, ApplicationInfo applicationInfo = null)
         {
             // Just lots of confusing rules for registration.
-            var ciKey = cuKey.CreateSubKey($@"Software\Classes\{comInfo.ProgId}").CreateSubKey("CLSID");
+            var pKey = cuKey.CreateSubKey($@"Software\Classes\{comInfo.ProgId}");
+            var ciKey = pKey.CreateSubKey("CLSID");
             ciKey.SetValue("", comInfo.UUID, RegistryValueKind.String);
             ciKey.Close();
+            pKey.Close();
 
             var tKey = cuKey.CreateSubKey($@"Software\Classes\CLSID\{comInfo.UUID}");
             tKey.SetValue("", "CoreCLR COMHost Server", RegistryValueKind.String);
 
             var iKey = tKey.CreateSubKey("Implemented Categories");
-            iKey.CreateSubKey("{218922DE-C9F6-44B7-9F7E-5D80F9DE6937}").Close();
+            iKey.CreateSubKey("{62C8FE65-4EBB-45E7-B440-6E39B2CDBF29}").Close();
             iKey.Close();
 
             var iscKey = tKey.CreateSubKey("InProcServer32");
@@ -117,6 +119,7 @@ namespace AutoMacro.Deploy
             var ipKey = tKey.CreateSubKey("ProgID");
             ipKey.SetValue("", comInfo.ProgId);
             ipKey.Close();
+            tKey.Close();
 
             if (applicationInfo != null)
             {
@@ -139,6 +142,7 @@ namespace AutoMacro.Deploy
                 aiKey.SetValue("FriendlyName", applicationInfo.ProductName);
                 aiKey.SetValue("Description", applicationInfo.Description);
                 aiKey.Close();
+                aKey.Close();
 
                 path = @"Software\Microsoft\VBA\VBE\6.0\Addins64";
                 aKey = cuKey.OpenSubKey(path, true);
@@ -155,6 +159,7 @@ namespace AutoMacro.Deploy
                 aiKey.SetValue("FriendlyName", applicationInfo.ProductName);
                 aiKey.SetValue("Description", applicationInfo.Description);
                 aiKey.Close();
+                aKey.Close();
             }
         }
 

@@ -70,9 +70,8 @@ namespace AutoMacro.Utils
             {
                 ctrlColors.backcolor = Color.White;
                 ctrlColors.bordercolor = Color.White;
-                // In the online look the fore colour is the same light grey the desktop look uses
-                // as its background.
-                ctrlColors.forecolor = Color.FromArgb(240, 240, 240);
+                // In the online look the fore colour is the dark grey its controls use.
+                ctrlColors.forecolor = SystemColors.WindowFrame;
             }
             return ctrlColors;
         }

@@ -9,7 +9,7 @@ namespace AutoMacro.Utils
     }
     public class ToolbarPosition
     {
-        public static int MaxRowIndex;
+        public static int MaxRowIndex = RegEdit.GetMaxRowIndex();
 
         public static TBPos GetTBPos(Toolbar tb)
         {
@@ -19,8 +19,8 @@ namespace AutoMacro.Utils
         public static void SetTBPosition(Toolbar tb, int RowIndex, int Left)
         {
             RegEdit.SetTBPosition(tb, RowIndex, Left);
-            // Keeps the highest row index seen so far and saves it after every move, so it can
-            // only grow within a session.
+            // Keeps the highest row index seen so far, starting from the stored one, and saves it
+            // after every move, so it can only grow.
             MaxRowIndex = MaxRowIndex < RowIndex ? RowIndex : MaxRowIndex;
             RegEdit.SetMaxRowIndex(MaxRowIndex);
 

@@ -109,9 +109,9 @@ namespace AutoMacro.Utils
                 Xml += "  ";
 
                 MemoryStream memStm = new MemoryStream(Encoding.UTF8.GetBytes(Xml));
+                memStm.Position = 0;
 
                 XmlReader reader = XmlReader.Create(memStm);
-                memStm.Position = 0;
                 // Returns null for an empty or wrong root as well as after a logged exception.
                 var ret = serializer.Deserialize(reader) as T;
                 reader = null;
