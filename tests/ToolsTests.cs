@@ -70,6 +70,49 @@ public class ToolsTests
         HostFixture.Find<Button>(form, "btnColleciton_GetNumberOfItems").PerformClick();
         Assert.Contains("coll.Count", host.Code);
         Assert.True(form.Visible);
+
+        // A quote inside a hard-coded text is doubled; an empty cell of a numeric type is Empty,
+        // in the array of either shape, the collection and the dictionary alike.
+        Worksheet sheet = (Worksheet)host.Excel.ActiveWorkbook.Worksheets["Data"];
+        sheet.Range["A3"].Value = "Pear \"Comice\"";
+        sheet.Range["B3"].Value = null;
+        TabControl tabs = HostFixture.Find<TabControl>(form, "tabCtrl");
+        ComboBox valueType = HostFixture.Find<ComboBox>(form, "cbxValueType");
+        tabs.SelectedIndex = 0;
+        HostFixture.Find<Button>(form, "btnRangeReset").PerformClick();
+        Assert.Contains("arr(2, 1) = \"Pear \"\"Comice\"\"\"\n", form.GeneratedCode.Replace("\r\n", "\n"));
+        valueType.SelectedItem = "Integer";
+        Assert.Contains("arr(2, 2) = Empty\n", form.GeneratedCode.Replace("\r\n", "\n"));
+        sheet.Range["B2:B4"].Select();
+        HostFixture.Find<Button>(form, "btnRangeReset").PerformClick();
+        Assert.EndsWith("arr(1) = 3\narr(2) = Empty\narr(3) = 7", form.GeneratedCode.Replace("\r\n", "\n"));
+
+        // Bounds from 0 are filled from the range's first cell on, when the macro reads it and
+        // when the values are hard-coded.
+        HostFixture.Find<RadioButton>(form, "rbDoNotPopulate").Checked = true;
+        HostFixture.Find<TextBox>(form, "txtLB1").Text = "0";
+        HostFixture.Find<TextBox>(form, "txtUB1").Text = "2";
+        HostFixture.Find<RadioButton>(form, "rbRead").Checked = true;
+        Assert.Contains("cellIndex = -1\nFor Each cell In Range(\"B2:B4\").Cells\n", form.GeneratedCode.Replace("\r\n", "\n"));
+        HostFixture.Find<RadioButton>(form, "rbReadHardcode").Checked = true;
+        Assert.Equal("Dim arr(0 To 2) As Integer\narr(0) = 3\narr(1) = Empty\narr(2) = 7", form.GeneratedCode.Replace("\r\n", "\n"));
+        tabs.SelectedIndex = 1;
+        Assert.Equal("Dim coll As New Collection\ncoll.Add 3\ncoll.Add Empty\ncoll.Add 7", form.GeneratedCode.Replace("\r\n", "\n"));
+        tabs.SelectedIndex = 2;
+        Assert.Equal("Dim dict As New Scripting.Dictionary\ndict.Add 1, 3\ndict.Add 2, Empty\ndict.Add 3, 7", form.GeneratedCode.Replace("\r\n", "\n"));
+        tabs.SelectedIndex = 0;
+        sheet.Range["A2:B4"].Select();
+        HostFixture.Find<Button>(form, "btnRangeReset").PerformClick();
+        HostFixture.Find<RadioButton>(form, "rbDoNotPopulate").Checked = true;
+        HostFixture.Find<TextBox>(form, "txtLB1").Text = "0";
+        HostFixture.Find<TextBox>(form, "txtUB1").Text = "2";
+        HostFixture.Find<TextBox>(form, "txtLB2").Text = "0";
+        HostFixture.Find<TextBox>(form, "txtUB2").Text = "1";
+        HostFixture.Find<RadioButton>(form, "rbRead").Checked = true;
+        Assert.Matches("rowIndex = -1\n *For Each row In Range\\(\"A2:B4\"\\)\\.Rows\n.*\n *colIndex = -1\n", form.GeneratedCode.Replace("\r\n", "\n"));
+        HostFixture.Find<RadioButton>(form, "rbReadHardcode").Checked = true;
+        valueType.SelectedItem = "Variant";
+        Assert.Contains("arr(0, 0) = \"Apple\"\narr(0, 1) = \"3\"\narr(1, 0) = \"Pear \"\"Comice\"\"\"\narr(1, 1) = \"\"\n", form.GeneratedCode.Replace("\r\n", "\n"));
     }
 
     [Fact]

@@ -71,6 +71,8 @@ namespace AutoMacro.Forms
                 {
                     // Select
                     strCode = StringUtils.AddCode(strCode, "Dim cell As Range, cellIndex As Integer", nIndentation, 2);
+                    // The index starts just below the lower bound, so the first cell fills it.
+                    strCode = StringUtils.AddCode(strCode, string.Format("cellIndex = {0}", LB1 - 1), nIndentation);
                     string strCell = string.Format("Range(\"{0}\")", strRange);
                     strCode = StringUtils.AddCode(strCode, string.Format("For Each cell In {0}.Cells", strCell), nIndentation);
                     // The compound assignment raises the indent before the body line is written,
@@ -99,22 +101,26 @@ namespace AutoMacro.Forms
                                 {
                                     // In one dimension LB2 plus its offset picks the fixed row (or
                                     // column when bIsRow is false) to read from, while i walks along it
-                                    // shifted by the offset; with LB1=1 and nColOffset=2 the first
-                                    // value comes from column 3.
-                                    strRow = Convert.ToString(selection.Rows[rowStart + nRowOffset].Columns[i + nColOffset].Value);
+                                    // from the lower bound, shifted by the offset; with nColOffset=2
+                                    // the first value comes from column 3 whatever LB1 is.
+                                    strRow = Convert.ToString(selection.Rows[rowStart + nRowOffset].Columns[i - LB1 + 1 + nColOffset].Value);
                                 }
                                 else
                                 {
-                                    strRow = Convert.ToString(selection.Rows[i + nRowOffset].Columns[rowStart + nColOffset].Value);
+                                    strRow = Convert.ToString(selection.Rows[i - LB1 + 1 + nRowOffset].Columns[rowStart + nColOffset].Value);
                                 }
 
                                 var valueCheck = strValueType.ToLower();
                                 // Only these numeric type names get the value unquoted; any other
                                 // type, including one typed in a different case spelling beyond
                                 // ToLower, is written as a quoted string.
-                                string strAssignTemplate = valueCheck == "integer" || valueCheck == "byte" 
+                                bool bNumeric = valueCheck == "integer" || valueCheck == "byte" 
                                                             || valueCheck == "long" || valueCheck == "longlong" 
-                                                            || valueCheck == "single" || valueCheck == "double" ? "{0}({1}) = {2}" : "{0}({1}) = \"{2}\"";
+                                                            || valueCheck == "single" || valueCheck == "double";
+                                string strAssignTemplate = bNumeric ? "{0}({1}) = {2}" : "{0}({1}) = \"{2}\"";
+                                // An empty cell is written as Empty, as the run-time read gives it;
+                                // quotes inside a string literal are doubled.
+                                strRow = bNumeric ? (string.IsNullOrEmpty(strRow) ? "Empty" : strRow) : (strRow ?? "").Replace("\"", "\"\"");
                                 strCode = StringUtils.AddCode(strCode, string.Format(strAssignTemplate, strName, i, strRow), nIndentation);
                             }
                         }
@@ -130,12 +136,14 @@ namespace AutoMacro.Forms
                     strCode = StringUtils.AddCode(strCode, "Dim row As Range, rowIndex As Integer", nIndentation);
                     strCode = StringUtils.AddCode(strCode, "Dim col As Range, colIndex As Integer", nIndentation, 2);
                     string strCell = string.Format("Range(\"{0}\")", strRange);
+                    // Each index starts just below its lower bound, so the first row and column fill it.
+                    strCode = StringUtils.AddCode(strCode, string.Format("rowIndex = {0}", LB1 - 1), nIndentation);
                     strCode = StringUtils.AddCode(strCode, string.Format("For Each row In {0}.Rows", strCell), nIndentation);
                     strCode = StringUtils.AddCode(strCode, "rowIndex = rowIndex + 1", nIndentation += 4);
-                    strCode = StringUtils.AddCode(strCode, "colIndex = 0", nIndentation += 4);
-                    strCode = StringUtils.AddCode(strCode, "For Each col In row.Columns", 4);
+                    strCode = StringUtils.AddCode(strCode, string.Format("colIndex = {0}", LB2 - 1), nIndentation);
+                    strCode = StringUtils.AddCode(strCode, "For Each col In row.Columns", nIndentation);
                     strCode = StringUtils.AddCode(strCode, "colIndex = colIndex + 1", nIndentation += 4);
-                    strCode = StringUtils.AddCode(strCode, string.Format("{0}(rowIndex, colIndex) = Cells(row.row, col.Column).Value", strName), 4);
+                    strCode = StringUtils.AddCode(strCode, string.Format("{0}(rowIndex, colIndex) = Cells(row.row, col.Column).Value", strName), nIndentation);
                     strCode = StringUtils.AddCode(strCode, "Next col", nIndentation -= 4);
                     strCode = StringUtils.AddCode(strCode, "Next row", nIndentation -= 4);
                 }
@@ -151,15 +159,17 @@ namespace AutoMacro.Forms
                             {
                                 for (int j = LB2; j <= UB2; j++)
                                 {
-                                    // Each literal comes from the sheet cell at the array index
-                                    // plus the row and column offsets, so indices line up with the
-                                    // sheet only when both offsets make them match.
-                                    strRow = Convert.ToString(selection.Rows[i + nRowOffset].Columns[j + nColOffset].Value);
+                                    // Each literal comes from the sheet cell at the array index,
+                                    // counted from its lower bound, plus the row and column offsets,
+                                    // so the first element gets the range's top-left cell.
+                                    strRow = Convert.ToString(selection.Rows[i - LB1 + 1 + nRowOffset].Columns[j - LB2 + 1 + nColOffset].Value);
 
                                     var valueCheck = strValueType.ToLower();
-                                    string strAssignTemplate = valueCheck == "integer" || valueCheck == "byte"
+                                    bool bNumeric = valueCheck == "integer" || valueCheck == "byte"
                                                                 || valueCheck == "long" || valueCheck == "longlong"
-                                                                || valueCheck == "single" || valueCheck == "double" ? "{0}({1}, {2}) = {3}" : "{0}({1}, {2}) = \"{3}\"";
+                                                                || valueCheck == "single" || valueCheck == "double";
+                                    string strAssignTemplate = bNumeric ? "{0}({1}, {2}) = {3}" : "{0}({1}, {2}) = \"{3}\"";
+                                    strRow = bNumeric ? (string.IsNullOrEmpty(strRow) ? "Empty" : strRow) : (strRow ?? "").Replace("\"", "\"\"");
                                     strCode = StringUtils.AddCode(strCode, string.Format(strAssignTemplate, strName, i, j, strRow), nIndentation);
                                 }
                             }

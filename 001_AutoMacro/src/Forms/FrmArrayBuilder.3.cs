@@ -61,14 +61,17 @@ public partial class FrmArrayBuilder : Form
                                 // row loop walks across columns, so one sheet row becomes the
                                 // list.
                                 if (bIsRow)
-                                    value = Convert.ToString(obpa.Rows[col + nRowOffset].Columns[row + nColOffset].Value);
+                                    value = Convert.ToString(obpa.Rows[col + nRowOffset].Columns[row - row1 + 1 + nColOffset].Value);
                                 else
-                                    value = Convert.ToString(obpa.Rows[row + nRowOffset].Columns[col + nColOffset].Value);
+                                    value = Convert.ToString(obpa.Rows[row - row1 + 1 + nRowOffset].Columns[col + nColOffset].Value);
 
                                 string t = valueType.ToLower();
-                                // Only the numeric VBA types are written bare; every other type,
-                                // including an unset one, gets its value wrapped in double quotes.
-                                string strFormat = t == "integer" || t == "byte" || t == "long" || t == "longlong" || t == "single" || t == "double" ? "{0}.Add {1}" : "{0}.Add \"{1}\"";
+                                // Only the numeric VBA types are written bare (an empty cell as
+                                // Empty); every other type, including an unset one, gets its value
+                                // wrapped in double quotes, with quotes inside doubled.
+                                bool bNumeric = t == "integer" || t == "byte" || t == "long" || t == "longlong" || t == "single" || t == "double";
+                                string strFormat = bNumeric ? "{0}.Add {1}" : "{0}.Add \"{1}\"";
+                                value = bNumeric ? (string.IsNullOrEmpty(value) ? "Empty" : value) : (value ?? "").Replace("\"", "\"\"");
                                 strCode = StringUtils.AddCode(strCode, string.Format(strFormat, collName, value), indent);
                             }
                         }
@@ -79,10 +82,12 @@ public partial class FrmArrayBuilder : Form
                             {
                                 for (int col = column1; col <= column2; col++)
                                 {
-                                    string value = Convert.ToString(obpa.Rows[row + nRowOffset].Columns[col + nColOffset].Value);
+                                    string value = Convert.ToString(obpa.Rows[row - row1 + 1 + nRowOffset].Columns[col - column1 + 1 + nColOffset].Value);
 
                                     string t = valueType.ToLower();
-                                    string strFormat = t == "integer" || t == "byte" || t == "long" || t == "longlong" || t == "single" || t == "double" ? "{0}.Add {1}" : "{0}.Add \"{1}\"";
+                                    bool bNumeric = t == "integer" || t == "byte" || t == "long" || t == "longlong" || t == "single" || t == "double";
+                                    string strFormat = bNumeric ? "{0}.Add {1}" : "{0}.Add \"{1}\"";
+                                    value = bNumeric ? (string.IsNullOrEmpty(value) ? "Empty" : value) : (value ?? "").Replace("\"", "\"\"");
                                     strCode = StringUtils.AddCode(strCode, string.Format(strFormat, collName, value), indent);
                                 }
                             }

@@ -77,17 +77,19 @@ namespace AutoMacro.Forms
                                     // read a row or a column. The offsets shift both indices, e.g.
                                     // i=1 with nRowOffset=2 reads row 3.
                                     if (bIsRow)
-                                        strInitialize = Convert.ToString(myrange.Rows[j + nRowOffset].Columns[i + nColOffset].Value);
+                                        strInitialize = Convert.ToString(myrange.Rows[j + nRowOffset].Columns[i - k_LB1 + 1 + nColOffset].Value);
                                     else
-                                        strInitialize = Convert.ToString(myrange.Rows[i + nRowOffset].Columns[j + nColOffset].Value);
+                                        strInitialize = Convert.ToString(myrange.Rows[i - k_LB1 + 1 + nRowOffset].Columns[j + nColOffset].Value);
 
                                     string strInitializeLowwerCase = strValueType.ToLower();
-                                    // Numeric VBA types are written unquoted; any other type,
-                                    // including an empty one, is wrapped in quotes without
-                                    // escaping embedded quotes.
-                                    string strItemTemplate = (strInitializeLowwerCase == "integer" || strInitializeLowwerCase == "byte" || strInitializeLowwerCase == "long" || strInitializeLowwerCase == "longlong" || strInitializeLowwerCase == "single" || strInitializeLowwerCase == "double")
+                                    // Numeric VBA types are written unquoted, an empty cell as
+                                    // Empty; any other type, including an empty one, is wrapped in
+                                    // quotes with embedded quotes doubled.
+                                    bool bNumeric = strInitializeLowwerCase == "integer" || strInitializeLowwerCase == "byte" || strInitializeLowwerCase == "long" || strInitializeLowwerCase == "longlong" || strInitializeLowwerCase == "single" || strInitializeLowwerCase == "double";
+                                    string strItemTemplate = bNumeric
                                         ? "{0}.Add {1}, {2}"
                                         : "{0}.Add {1}, \"{2}\"";
+                                    strInitialize = bNumeric ? (string.IsNullOrEmpty(strInitialize) ? "Empty" : strInitialize) : (strInitialize ?? "").Replace("\"", "\"\"");
                                     strCode = StringUtils.AddCode(strCode, string.Format(strItemTemplate, strDictionaryName, ++nKey, strInitialize), nDictionaryIndentation, 1);
                                 } // for
                             }
@@ -97,12 +99,14 @@ namespace AutoMacro.Forms
                                 {
                                     for (j = k_LB2; j <= k_UB2; j++)
                                     {
-                                        strInitialize = Convert.ToString(myrange.Rows[i + nRowOffset].Columns[j + nColOffset].Value);
+                                        strInitialize = Convert.ToString(myrange.Rows[i - k_LB1 + 1 + nRowOffset].Columns[j - k_LB2 + 1 + nColOffset].Value);
 
                                         string strInitializeLowwerCase = strValueType.ToLower();
-                                        string strItemTemplate = (strInitializeLowwerCase == "integer" || strInitializeLowwerCase == "byte" || strInitializeLowwerCase == "long" || strInitializeLowwerCase == "longlong" || strInitializeLowwerCase == "single" || strInitializeLowwerCase == "double")
+                                        bool bNumeric = strInitializeLowwerCase == "integer" || strInitializeLowwerCase == "byte" || strInitializeLowwerCase == "long" || strInitializeLowwerCase == "longlong" || strInitializeLowwerCase == "single" || strInitializeLowwerCase == "double";
+                                        string strItemTemplate = bNumeric
                                             ? "{0}.Add {1}, {2}"
                                             : "{0}.Add {1}, \"{2}\"";
+                                        strInitialize = bNumeric ? (string.IsNullOrEmpty(strInitialize) ? "Empty" : strInitialize) : (strInitialize ?? "").Replace("\"", "\"\"");
                                         strCode = StringUtils.AddCode(strCode, string.Format(strItemTemplate, strDictionaryName, ++nKey, strInitialize), nDictionaryIndentation, 1);
                                     }// for
                                 } // for

@@ -336,20 +336,16 @@ namespace AutoMacro.Forms
             string strMark = "";
             col--;
 
-            // Once the value has needed more than one letter, the leading digit is shifted down by
-            // one because the letter system has no zero. Example: 28 becomes 27, the loop emits
-            // 'B' (27 mod 26 = 1) and leaves 1, and the decrement to 0 gives 'A', so the result is
-            // "AB".
-            bool bExtra = col > 25;
+            // Each time a letter is split off, the rest is shifted down by one because the letter
+            // system has no zero. Example: 28 becomes 27, the loop emits 'B' (27 mod 26 = 1) and
+            // leaves 1 - 1 = 0, which gives 'A', so the result is "AB"; 677 gives "ZA".
             while (col > 25)
             {
                 int iDiv = col / 26;
                 int iMod = col - iDiv * 26;
-                col = iDiv;
+                col = iDiv - 1;
                 strMark = GetCharFromIndex(iMod) + strMark;
             }
-            if (bExtra)
-                col--;
 
             strMark = GetCharFromIndex(col) + strMark;
             return strMark;

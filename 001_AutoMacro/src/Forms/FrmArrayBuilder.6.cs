@@ -28,10 +28,12 @@ namespace AutoMacro.Forms
             return false;
         }
         /// <summary>
-        /// Leaving the button hides both the menu and the code preview together.
+        /// Leaving the button hides both the menu and the code preview together, unless the pointer
+        /// went onto the open menu, which then hides them when the pointer leaves it.
         /// </summary>
         private void BtnSpecialCode_MouseLeave(object sender, EventArgs e)
         {
+            if (IsContainMouseInMenuStrip(sender)) { return; }
             cmsSpecialButton.Hide();
             txtSpecialCode.Visible = false;
         }
