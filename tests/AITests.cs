@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -189,7 +190,8 @@ public sealed class AITests : IDisposable
         WaitFor(() => Field<RadButton>(view, "btnInsert").Enabled);
 
         string[] lines = before.Split(new[] { "\r\n" }, StringSplitOptions.None);
-        Assert.Equal(CommentView.FormatForChatGPT(string.Join("\r\n", lines.Skip(7).Take(5))), Sent()[1]);
+        // The lines go as they are, quotes too: the chat library escapes the request itself.
+        Assert.Equal(string.Join("\n", lines.Skip(7).Take(5)), Sent()[1]);
         string commented = Reply();
         Assert.Equal(commented, Field<RadSyntaxEditor>(view, "radSyntaxEditorAddCommentToCode").Document.CurrentSnapshot.GetText());
         Click(view, "btnInsert");
@@ -212,6 +214,16 @@ public sealed class AITests : IDisposable
         HostFixture.WithDialogs(() => Click(view, "btnInsert"), f => { dialogs.Add(f); f.Close(); });
         Assert.Single(dialogs);
         Assert.Equal(string.Join("\r\n", lines.Take(start - 1).Concat(Reply().Split('\n')).Concat(lines.Skip(start + 3))), host.Code);
+
+        // A reply's entries number the lines as sent, in ascending order; a comment line it inserts
+        // moves none of the later entries, whether the reply is read whole or streamed.
+        string code = "Sub Fill()\nFor i = 1 To 3\nCells(i, 1).Value = i\nNext i\nEnd Sub";
+        string reply = "{}\n===END_JSON===\n2i, ' Fill rows 1 to 3\n3, ' the row number\n4i, ' Next row\n5, ' done";
+        string commentedCode = "Sub Fill()\n' Fill rows 1 to 3\nFor i = 1 To 3\nCells(i, 1).Value = i ' the row number\n' Next row\nNext i\nEnd Sub ' done";
+        Assert.Equal(commentedCode, CommentView.InsertCommentsIntoCode(reply, code));
+        var streamed = view.StreamAndInsertCommentsAsync(new StringContent(reply), code);
+        WaitFor(() => streamed.IsCompleted);
+        Assert.Equal(commentedCode, Field<RadSyntaxEditor>(view, "radSyntaxEditorAddCommentToCode").Document.CurrentSnapshot.GetText());
     }
 
     [Fact]
@@ -229,6 +241,21 @@ public sealed class AITests : IDisposable
 
         Assert.Equal("Sub Fill()\nFor i = 1 To 3\nCells(i, 1).Value = i\nNext i\nEnd Sub\n\nIt stops with an error sometimes", Sent()[1]);
         Assert.Equal(Reply(), editor.Document.CurrentSnapshot.GetText());
+
+        // With the service down the user is told, the code stays in the editor and the inputs take
+        // a new request: once the service is back, Debug sends the code again.
+        string code = editor.Document.CurrentSnapshot.GetText();
+        server.Dispose();
+        var dialogs = new List<Form>();
+        HostFixture.WithDialogs(() => { Click(view, "btnSend"); WaitFor(() => !Field<bool>(view, "bChatStarted_Gen")); }, f => { dialogs.Add(f); f.Close(); });
+        Assert.Single(dialogs);
+        Assert.Equal(code, editor.Document.CurrentSnapshot.GetText());
+        Assert.True(Field<RichTextBox>(view, "richTextBoxDescribeCode").Enabled);
+        var again = new ChatServer(new Uri(server.Url).Port);
+        toDispose.Add(again);
+        Click(view, "btnSend");
+        WaitFor(() => !Field<bool>(view, "bChatStarted_Gen"));
+        Assert.Equal(code + "\n\n", again.Requests.Single().Last(m => m.Key == "user").Value);
     }
 
     [Fact]

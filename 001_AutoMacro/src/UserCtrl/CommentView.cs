@@ -257,19 +257,22 @@ namespace AutoMacro.UserCtrl
         {
             var comments = ExtractComments(response);
             var codeLines = code.Split(new string[] { "\r\n", "\r", "\n" }, StringSplitOptions.None).ToList();
+            // Entries number the lines of the code as sent and come in ascending order, so each
+            // line inserted so far moves the later ones down by one.
+            int nInserted = 0;
 
             foreach (var kvp in comments)
             {
                 if (kvp.Key.EndsWith("i"))
                 {
                     // Insert comment on a new line
-                    int lineIndex = int.Parse(kvp.Key.TrimEnd('i')) - 1;
+                    int lineIndex = int.Parse(kvp.Key.TrimEnd('i')) - 1 + nInserted++;
                     codeLines.Insert(lineIndex, kvp.Value);
                 }
                 else
                 {
                     // Append comment to the existing line
-                    int lineIndex = int.Parse(kvp.Key) - 1;
+                    int lineIndex = int.Parse(kvp.Key) - 1 + nInserted;
                     codeLines[lineIndex] += " " + kvp.Value;
                 }
             }
@@ -311,6 +314,8 @@ namespace AutoMacro.UserCtrl
             using (var reader = new StreamReader(stream))
             {
                 string line;
+                // As in InsertCommentsIntoCode, each line inserted so far moves the later ones down.
+                int nInserted = 0;
 
                 // Skip the first JSON part
                 while ((line = await reader.ReadLineAsync()) != null && line != "===END_JSON===") { }
@@ -324,7 +329,7 @@ namespace AutoMacro.UserCtrl
                         if (comment.Value.Key.EndsWith("i"))
                         {
                             // Insert comment on a new line
-                            int lineIndex = int.Parse(comment.Value.Key.TrimEnd('i').Replace("Line ", "")) - 1;
+                            int lineIndex = int.Parse(comment.Value.Key.TrimEnd('i').Replace("Line ", "")) - 1 + nInserted++;
                             // Each comment re-splits and rejoins the whole text. The editor is
                             // refreshed after every one, with a 50 ms pause so the changes appear
                             // one by one.
@@ -333,12 +338,13 @@ namespace AutoMacro.UserCtrl
                         else
                         {
                             // Append comment to the existing line
-                            int lineIndex = int.Parse(comment.Value.Key.Replace("Line ", "")) - 1;
+                            int lineIndex = int.Parse(comment.Value.Key.Replace("Line ", "")) - 1 + nInserted;
                             code = AppendToLine(code, comment.Value.Value, lineIndex);
                         }
 
-                        // Update the RadSyntaxEditor
-                        radSyntaxEditorAddCommentToCode.Text = code;
+                        // Update the RadSyntaxEditor: its Document is the text it shows and
+                        // Insert, Copy and Save read.
+                        radSyntaxEditorAddCommentToCode.Document = new TextDocument(code);
 
                         // Add a delay for better visualization
                         await Task.Delay(50);
@@ -402,10 +408,9 @@ namespace AutoMacro.UserCtrl
 
         public static string FormatForChatGPT(string vbaCode)
         {
-            // CRLF is folded to LF before quotes are escaped, so the line `MsgBox "Hi"` becomes
-            // `MsgBox \"Hi\"`. Lone "\r" characters are left as they are.
-            return vbaCode.Replace("\r\n", "\n")
-                          .Replace("\"", "\\\"");
+            // CRLF is folded to LF. Quotes stay as they are, since the chat library escapes the
+            // message when it writes the request. Lone "\r" characters are left as they are.
+            return vbaCode.Replace("\r\n", "\n");
         }
 
         /// <summary>
@@ -466,8 +471,6 @@ namespace AutoMacro.UserCtrl
 
                     string actualCode = buffer.ToString();
 
-                    radSyntaxEditorAddCommentToCode.Enabled = true;
-
                     // Each reply replaces the editor's whole document.
                     radSyntaxEditorAddCommentToCode.Document = new TextDocument(actualCode);
                     var csharpTagger = new VisualBasicTagger(radSyntaxEditorAddCommentToCode.SyntaxEditorElement);
@@ -492,12 +495,13 @@ namespace AutoMacro.UserCtrl
             }
             catch (Exception e)
             {
-                // Errors are only written to the console, so the buttons below are re-enabled
-                // whether or not the request succeeded.
-                Console.WriteLine("Error loading chat history: " + e.Message);
+                // The buttons and the editor below are re-enabled whether or not the request
+                // succeeded.
+                MessageBox.Show(e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             bProcessingCom = false;
+            radSyntaxEditorAddCommentToCode.Enabled = true;
             btnCommentHighlightCode.Enabled = true;
             btnCommentProcedure.Enabled = true;
             btnInsert.Enabled = true;

@@ -94,7 +94,6 @@ namespace AutoMacro.UserCtrl
             // The stored editor size is truncated and then raised by one point, so a stored 11.7
             // becomes 12.
             float FontSize = float.Parse((Convert.ToInt32(tmpFontSize.ToString()) - 9 + 10).ToString());
-            Font font = new Font("Courier New (Western)", FontSize);
 
             RadSyntaxEditorElement richTextBox1 = radSyntaxEditorVBACode.SyntaxEditorElement;
             richTextBox1.EditorFontSize = FontSize;
@@ -141,7 +140,7 @@ namespace AutoMacro.UserCtrl
                 // the code that was explained.
                 radSyntaxEditorVBACode.Document = new TextDocument(strInput);
                 prompt_Exp = strInput;
-                promptsHistory.Add(prompt_Exp);
+                promptsHistory_Exp.Add(prompt_Exp);
                 currentPromptIndex_Exp = promptsHistory_Exp.Count;
             }
 
@@ -181,8 +180,8 @@ namespace AutoMacro.UserCtrl
             }
             catch (Exception ex)
             {
-                // Failures only reach the console. The text box below is re-enabled either way.
-                Console.WriteLine($"Error loading chat history: {ex.Message}");
+                // The text box below is re-enabled either way.
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             bChatStarted_Exp = false;

@@ -191,8 +191,6 @@ namespace AutoMacro.UserCtrl
 
                     StringBuilder currentTextBuffer = new StringBuilder();
 
-                    var tagger = new VisualBasicTagger(this.radSyntaxEditorVBACode.SyntaxEditorElement);
-                    this.radSyntaxEditorVBACode.TaggersRegistry.RegisterTagger(tagger);
                     this.radSyntaxEditorVBACode.SyntaxEditorElement.ShowLineNumbers = RegEdit.GetAISyntaxNumbers();
                     var editorFontSize = Math.Truncate(Convert.ToDouble(RegEdit.GetEditorFontSize()));
                     var fontSize = float.Parse((Convert.ToInt32(editorFontSize.ToString()) - 9 + 10).ToString());
@@ -218,21 +216,25 @@ namespace AutoMacro.UserCtrl
                     }
                 }
 
-                bChatStarted_Gen = false;
-
-                this.richTextBoxDescribeCode.Enabled = true;
-                this.commandBarStripElement1.Enabled = true;
-
                 // Only FixRightClick sets bAutoInsert, and ResetVariables clears it, so a Debug
                 // click never inserts on its own.
                 if (bAutoInsert) InsertCode();
             }
             catch (Exception e1)
             {
-                Console.WriteLine("Error loading chat history: " + e1.Message);
+                // When no reply arrived, the code that was sent goes back into the emptied editor,
+                // so it can be sent again.
+                if (this.radSyntaxEditorVBACode.Document.CurrentSnapshot.GetText() == "")
+                    this.radSyntaxEditorVBACode.Document.Insert(0, codeToFix);
+                MessageBox.Show(e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            // Runs after success and after a caught failure, so right-click context never carries
-            // into the next request.
+            // Runs after success and after a caught failure, so the inputs take a new request and
+            // right-click context never carries into the next request.
+            bChatStarted_Gen = false;
+
+            this.richTextBoxDescribeCode.Enabled = true;
+            this.commandBarStripElement1.Enabled = true;
+
             ResetVariables();
         }
 
