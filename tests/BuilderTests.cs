@@ -97,6 +97,8 @@ public class BuilderTests
         grid.Rows.Clear();
         grid.Rows.Add("Width", "Double");
         grid.Rows.Add("Target", "Range");
+        // A type picked with no name: the row is passed over.
+        grid.Rows.Add(null, "Long");
         Click(form, "btnCreate");
 
         VBComponents comps = host.Vbe.ActiveVBProject.VBComponents;
@@ -107,6 +109,7 @@ public class BuilderTests
         Assert.Contains("Public Property Let Width(rData As Double)", code);
         Assert.Contains("Public Property Set Target(rData As Range)", code);
         Assert.Matches(@"Set Target = \w*Target", code);
+        Assert.DoesNotContain("As Long", code);
 
         // The same name again: a warning, and no second module.
         int nCount = comps.Count;
@@ -128,7 +131,7 @@ public class BuilderTests
         string strPercent = preview.Text;
         formats.SelectedIndex = 2;   // Fixed
         Assert.NotEqual(strPercent, preview.Text);
-        Assert.EndsWith("%", strPercent);
+        Assert.Equal("25.00%", strPercent);
 
         // The expression goes in at the cursor, after "s = " on its line.
         host.Vbe.ActiveCodePane.CodeModule.InsertLines(1, "Sub T()\r\n    s = \r\nEnd Sub");
@@ -137,6 +140,26 @@ public class BuilderTests
 
         Assert.Contains("\r\n    s = Format(\"0.25\", \"Fixed\")\r\nEnd Sub", host.Code);
         Assert.False(form.Visible);
+
+        // A custom format with a quoted label stays a number, and its quotes are doubled in the code.
+        host.Connect._buttonFormat.Execute();
+        HostFixture.Find<TextBox>(form, "txtValue").Text = "1234.4";
+        HostFixture.Find<RadioButton>(form, "radCustomFormats").Checked = true;
+        HostFixture.Find<ComboBox>(form, "cbxCustomFormats").Text = "#,##0 \"units\"";
+        Assert.Equal("1,234 units", preview.Text);
+        Assert.Equal("Format(\"1234.4\", \"#,##0 \"\"units\"\"\")", form.GeneratedCode);
+    }
+
+    [Fact]
+    public void Answer_IsNextOnlyWhenNextIsClickedInThatShowing()
+    {
+        using var form = new FrmAnswer();
+        HostFixture.WithDialogs(() => form.ShowAnswer(null, "Sum of A1:A3", "=SUM(A1:A3)"), f => Click(f, "btnNext"));
+        Assert.True(form.IsNext);
+
+        // Shown again and closed from its title bar: no Next.
+        HostFixture.WithDialogs(() => form.ShowAnswer(null, "Sum of A1:A3", "=SUM(A1:A3)"), f => f.Close());
+        Assert.False(form.IsNext);
     }
 
     [Theory]

@@ -7,7 +7,7 @@ namespace AutoMacro.Forms
     public partial class FrmAnswer : Telerik.WinControls.UI.ShapedForm
     {
         /// <summary>
-        /// Defaults to false, and only BtnNext_Click sets it to true.
+        /// Reset by each ShowAnswer, and only BtnNext_Click sets it to true.
         /// </summary>
         private bool bNext;
 
@@ -23,6 +23,8 @@ namespace AutoMacro.Forms
             // Reload the resources first, because ApplyResources can reset the label sizes and
             // texts set below.
             ReApplyResources();
+            // A close from the title bar is no Next, whatever an earlier showing answered.
+            bNext = false;
             // Equal min and max width with height 0 fixes the width and lets long answers wrap and
             // grow downward. For example, a 500 px panel gives a 460 px label.
             lblAnswer.MinimumSize = new Size(pnlAnswer.Width - 40, 0);

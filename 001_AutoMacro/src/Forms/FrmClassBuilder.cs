@@ -87,6 +87,7 @@ namespace AutoMacro.Forms
 				int y = bounds.Top + (bounds.Height - imageHeight) / 2 + imageOffset;
 
 				e.Graphics.DrawImage(image, new Rectangle(x, y, imageWidth, imageHeight));
+				image.Dispose();
 
 				// Without this, default painting would run after ours and cover the icon.
 				e.Handled = true;
@@ -188,7 +189,9 @@ namespace AutoMacro.Forms
 				//last row is always empty
 				if (dr.Index == nTotalRows - 1) continue;
 
-				string fieldName = dr.Cells[0].Value.ToString().Replace(" ", "");
+				// A row given a type but no name has no property to write.
+				string fieldName = dr.Cells[0].Value?.ToString().Replace(" ", "");
+				if (string.IsNullOrEmpty(fieldName)) continue;
 				string dataType = dr.Cells[1].Value.ToString();
 				string prefix = dataType.GetPrefixOfType();
 				string assignType = dataType.GetAssignType();

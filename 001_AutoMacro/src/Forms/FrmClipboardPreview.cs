@@ -22,12 +22,12 @@ namespace AutoMacro.Forms
 		}
 
 		/// <summary>
-		/// Closing is cancelled so the same instance can be reused. The owner is told before the
-		/// window hides.
+		/// The user's close is cancelled so the same instance can be reused; an application exit
+		/// or shutdown still closes it. The owner is told before the window hides.
 		/// </summary>
 		private void FrmClipboardPreview_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			e.Cancel = true;
+			e.Cancel = e.CloseReason == CloseReason.UserClosing;
 			connect.PreviewClosed();
 			this.Hide();
 		}

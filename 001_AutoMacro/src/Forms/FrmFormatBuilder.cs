@@ -225,8 +225,8 @@ namespace AutoMacro.Forms
         {
           string fmt = strInitFormat.ToLower();
           bool bNotFound = true;
-          // Matching is case-insensitive against the displayed labels. If none match, the lowered
-          // text goes into the custom combo, so "MMM-yy" arrives as "mmm-yy".
+          // Matching is case-insensitive against the displayed labels. If none match, the format
+          // goes into the custom combo as it was given, so "MMM-yy" stays "MMM-yy".
           for (int i = 0; i < cbxNamedFormats.Items.Count; i++)
           {
             string st = cbxNamedFormats.Items[i].ToString().ToLower();
@@ -245,7 +245,7 @@ namespace AutoMacro.Forms
             // Setting Checked from code does not raise Click, so the enabled states of the combos
             // are synced by the explicit RadFormats_Click call below.
             radCustomFormats.Checked = true;
-            cbxCustomFormats.SelectedText = fmt;
+            cbxCustomFormats.SelectedText = strInitFormat;
           }
 
           // The RadFormats_Click handler is called for validating
@@ -359,19 +359,20 @@ namespace AutoMacro.Forms
         strFormat = cbxCustomFormats.Text;
       }
 
-      strFmtInQuote = StringUtils.PutQuote(strFormat);
+      strFmtInQuote = StringUtils.PutQuote(strFormat.Replace("\"", "\"\""));
 
       strCode = "Format(" + strVarValue + ", " + strFmtInQuote + ")";
 
-      // The preview formats txtExampleValue, not txtValue. A failure only turns the preview red,
-      // and the code text is still updated at the end.
+      // The preview formats txtExampleValue from String Builder, where the value is an expression,
+      // and txtValue otherwise. A failure only turns the preview red, and the code text is still
+      // updated at the end.
       try
       {
         lblFormattedValue.ForeColor = Color.Blue;
         string result;
 
         NumberFormatter.NumberFormatter nf =
-        new NumberFormatter.NumberFormatter(txtExampleValue.Text, strFormat);
+        new NumberFormatter.NumberFormatter(bIsFromStringBuiler ? txtExampleValue.Text : value, strFormat);
         result = nf.FormatNumber();
         lblFormattedValue.Text = result;
       }

@@ -332,11 +332,11 @@ namespace AutoMacro.Forms
             resources.ApplyResources(btnClose, "btnClose");
             resources.ApplyResources(label3, "label3");
             resources.ApplyResources(txtMsgBoxCode, "txtMsgBoxCode");
-            resources.ApplyResources(tabMain, "tabControl1");
-            resources.ApplyResources(tpMessageBox, "tabPage1");
+            resources.ApplyResources(tabMain, "tabMain");
+            resources.ApplyResources(tpMessageBox, "tpMessageBox");
             resources.ApplyResources(label7, "label7");
             resources.ApplyResources(txtMessageBoxReturnValue, "txtMessageBoxReturnValue");
-            resources.ApplyResources(tpInputBox, "tabPage2");
+            resources.ApplyResources(tpInputBox, "tpInputBox");
             resources.ApplyResources(label9, "label9");
             resources.ApplyResources(txtDefaultValue, "txtDefaultValue");
             resources.ApplyResources(label8, "label8");
@@ -627,9 +627,10 @@ namespace AutoMacro.Forms
             int W = btn.Width;
             int H = btn.Height;
             var newBmp = new Bitmap(W, H);
-            var g = Graphics.FromImage(newBmp);
+            using var g = Graphics.FromImage(newBmp);
             g.FillRectangle(Brushes.Black, 0, 0, W, H);
             g.DrawImage(bmp, X, X, W - X * 2, H - X * 2);
+            btn.BackgroundImage?.Dispose();
             btn.BackgroundImage = newBmp;
         }
         private void TxtMsgBoxTitle_TextChanged(object sender, EventArgs e)
@@ -807,7 +808,7 @@ namespace AutoMacro.Forms
             // An empty title or default still emits "", which keeps the Default argument in its
             // positional slot.
             string strTemp1 = txtInputBoxTitle.Text == "" ? ", \"\"" : ", " + StringUtils.PutQuote(strTitle);
-            string strTemp2 = txtDefaultValue.Text.Trim() == "" ? ", \"\"" : ", " + StringUtils.PutQuote(txtDefaultValue.Text);
+            string strTemp2 = txtDefaultValue.Text.Trim() == "" ? ", \"\"" : ", " + StringUtils.PutQuote(txtDefaultValue.Text.Replace("\"", "\"\""));
             strCode = StringUtils.AddCode(strCode, ((strInputType=="Range")? "Set " : "") + strReturnValue + " = Application.InputBox(" + AddCrlf(strMsg) + 
                 strTemp1 + strTemp2 + ", Type:=" + strTypeNo + ")", nTab, 1);
             txtInputBoxCode.Text = strCode;
@@ -1612,7 +1613,7 @@ namespace AutoMacro.Forms
                 lstExclude.Add(item);
             }
 
-            lstExcludeRange.Clear();
+            if (nSelectBoxIndex == CI_FromRange) lstExcludeRange.Clear();
 
             //関連するエクスクルード用リストを特定する
             ComboBox? cbx = null;

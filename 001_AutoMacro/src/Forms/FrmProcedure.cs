@@ -273,7 +273,7 @@ namespace AutoMacro.Forms
 
             //Complete Msg
             if (cb_complete.Checked)
-                sb.AppendLine(String.Format("MsgBox \"{0}\"", tb_complete.Text.Trim()));
+                sb.AppendLine(String.Format("MsgBox \"{0}\"", tb_complete.Text.Trim().Replace("\"", "\"\"")));
 
             if (rb_sub.Checked)
                 sb.Append("End Sub");

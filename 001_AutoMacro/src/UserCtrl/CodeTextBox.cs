@@ -18,9 +18,10 @@ namespace AutoMacro.UserCtrl
             {
                 string[] keywords = { "#If|#Else|#End|#Const|Alias|And|As|Base|Boolean|Byte|ByRef|ByVal|Call|Case|CBool|CByte|CCur|CDate|CDbl|CInt|CLng|CLngLng|CLngPtr|Compare|Const|CSng|CStr|Currency|CVar|Database|Date|Declare|DefBool|DefByte|DefDate|DefDec|DefDouble|DefInt|DefLng|DefLngLng|DefLngPtr|DefObj|DefSng|DefStr|Dim|Do|Double|Each|Else|ElseIf|Empty|End|Enum|Erase|Error|Event|Exit|Explicit|FALSE|For|Friend|Function|Get|Global|GoTo|If|IIf|Implements|Integer|Is|Let|LBound|Lib|Like|Long|LongLong|Loop|LSet|Me|Mod|New|Next|Not|Nothing|Null|Object|On|Option|Optional|Or|ParamArray|Preserve|Private|Property|Public|RaiseEvent|ReDim|Resume|Return|RSet|Select|Set|Single|Static|Step|Stop|String|Sub|Text|Then|To|TRUE|Type|TypeOf|UBound|Until|Variant|Wend|While|With|WithEvents" };
                 // Word boundaries stop keywords matching inside longer identifiers, such as "Do"
-                // within "Double".
-                string re = "\\b(" + String.Join("|", keywords) + ")\\b";
-                MatchCollection keywordMatches = Regex.Matches(rtCode.Text, re);
+                // within "Double"; the leading one is "no word character before", so that #If
+                // matches too. VBA keywords are case-insensitive.
+                string re = "(?<!\\w)(" + String.Join("|", keywords) + ")\\b";
+                MatchCollection keywordMatches = Regex.Matches(rtCode.Text, re, RegexOptions.IgnoreCase);
 
                 // A match runs from an apostrophe to the end of its line; Multiline makes $ match
                 // at each line end.
