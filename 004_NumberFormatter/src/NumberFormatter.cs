@@ -60,23 +60,23 @@ namespace NumberFormatter
 
                             // Any one of d, m, y, h, s or t outside a quoted literal routes to
                             // date formatting, so 0.00 "kg" or #,##0 "units" stays numeric.
-                            string strBare = Regex.Replace(_format, "\"[^\"]*\"", "");
-                            if (strBare.Contains("d") || strBare.Contains("m") ||
-                                strBare.Contains("y") || strBare.Contains("h") ||
-                                strBare.Contains("s") || strBare.Contains("t") ||
-                                strBare.Contains("AM/PM") || strBare.Contains("yy") ||
-                                strBare.Contains("mm") || strBare.Contains("dd") ||
-                                strBare.Contains("yy") || strBare.Contains("hh") ||
-                                strBare.Contains("ss") || strBare.Contains("tt") ||
-                                strBare.Contains("AM/PM") || strBare.Contains("AM") ||
-                                strBare.Contains("PM") || strBare.Contains("m/d") ||
-                                strBare.Contains("d/m") || strBare.Contains("m/y") ||
-                                strBare.Contains("d/y") || strBare.Contains("m-d") ||
-                                strBare.Contains("d-m") || strBare.Contains("m-y") ||
-                                strBare.Contains("y-m") || strBare.Contains("yy") ||
-                                strBare.Contains("mm") || strBare.Contains("dd") ||
-                                strBare.Contains("yy") || strBare.Contains("h:m") ||
-                                strBare.Contains("m:s"))
+                            if ((_format.Contains("d") || _format.Contains("m") ||
+                                _format.Contains("y") || _format.Contains("h") ||
+                                _format.Contains("s") || _format.Contains("t") ||
+                                _format.Contains("AM/PM") || _format.Contains("yy") ||
+                                _format.Contains("mm") || _format.Contains("dd") ||
+                                _format.Contains("yy") || _format.Contains("hh") ||
+                                _format.Contains("ss") || _format.Contains("tt") ||
+                                _format.Contains("AM/PM") || _format.Contains("AM") ||
+                                _format.Contains("PM") || _format.Contains("m/d") ||
+                                _format.Contains("d/m") || _format.Contains("m/y") ||
+                                _format.Contains("d/y") || _format.Contains("m-d") ||
+                                _format.Contains("d-m") || _format.Contains("m-y") ||
+                                _format.Contains("y-m") || _format.Contains("yy") ||
+                                _format.Contains("mm") || _format.Contains("dd") ||
+                                _format.Contains("yy") || _format.Contains("h:m") ||
+                                _format.Contains("m:s"))
+                                && Regex.IsMatch(Regex.Replace(_format, "\"[^\"]*\"", ""), "[dmyhst]|AM|PM"))
                             {
                                 // VBA's m is the month (.NET's M), but the minute where it follows h
                                 // or comes before s, as in hh:mm and mm:ss.
