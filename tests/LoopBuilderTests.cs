@@ -123,6 +123,10 @@ public class LoopBuilderTests
         "  For Each wb In Workbooks\n      If wb.Name <> ThisWorkbook.Name Then\n          wb.Save\n")]
     [InlineData(Enum_Loops.Charts, (int)Enum_Actions_Object.Delete, 1,
         "  For Each cht In ws.ChartObjects\n      cht.Delete\n  Next cht")]
+    [InlineData(Enum_Loops.Sheets, (int)Enum_Actions_Sheet.FreezePanes, -1,
+        "  For Each ws In Worksheets\n      ws.Activate\n      With ActiveWindow\n")]
+    [InlineData(Enum_Loops.PivotTables, (int)Enum_Actions_PivotTable.Refresh, -1,
+        "  For Each pvt In ws.PivotTables\n      pvt.RefreshTable\n  Next pvt")]
     [InlineData(Enum_Loops.NamedRanges, (int)Enum_Actions_NamedRanges.DeleteError, -1,
         "          If TypeOf nm.Parent Is Worksheet Then\n              If InStr(nm.Value, \"#REF!\") > 0 Then\n                  nm.Delete\n")]
     public void GeneratedLoop_OfEachKind(Enum_Loops loop, int nAction, int nCriteria, string strExpected)
@@ -132,6 +136,38 @@ public class LoopBuilderTests
             if (nCriteria >= 0)
                 SetRule(form, 1, nCriteria);
             Assert.Contains(strExpected, Code(form));
+        }
+    }
+
+    [Fact]
+    public void CellsOnEveryWorksheet_EndAtTheLastColumnOfThatSheet()
+    {
+        using (FrmLoops form = Builder(Enum_Loops.Cells, (int)Enum_Actions_Cell.ClearContents, false))
+        {
+            HostFixture.Find<ComboBox>(form, "cbxSheet").SelectedIndex = 1;
+            HostFixture.Find<TextBox>(form, "txtRange").Text = "B2";
+            HostFixture.Find<ComboBox>(form, "cbxEndCell").SelectedItem = AutoMacro.Properties.Resources.Last_Column_in_Start_Cell_Row;
+
+            Assert.Contains(
+                "  For Each ws In Worksheets\n" +
+                "      Dim nLastCol As Long: nLastCol = ws.Range(\"XFD2\").End(xlToLeft).Column\n" +
+                "      Dim colLetter as String\n" +
+                "      colLetter = Split(ws.Cells(1, nLastCol).Address, \"$\")(1)\n" +
+                "      For Each Cell In ws.Range(\"B2:\" & colLetter & \"2\")\n",
+                Code(form));
+        }
+    }
+
+    [Fact]
+    public void SheetPosition_KeepsItsValueWhateverTheOperator()
+    {
+        using (FrmLoops form = Builder(Enum_Loops.Sheets, (int)Enum_Actions_Sheet.Hide, true))
+        {
+            form.Show();
+            SetRule(form, 1, (int)Enum_Criteria_Item_Sheet.SheetByPosition, 2, "3");
+
+            Assert.True(HostFixture.Find<TextBox>(HostFixture.Find<LoopCriteria>(form, "loopCriteria1"), "txtValue").Visible);
+            Assert.Contains("      If ws.Index > 3 Then\n          ws.Visible = False\n", Code(form));
         }
     }
 
@@ -178,6 +214,19 @@ public class LoopBuilderTests
                 "  Next n\n",
                 Code(form));
         }
+    }
+
+    [Fact]
+    public void PresetIdWithoutCriteria_OpensTheBuilderOnItsLoopAndAction()
+    {
+        using var host = HostFixture.Start(Workbook());
+        host.Connect.OpenLoopsOrCustomProc("lp-sheets-hide");
+
+        FrmLoops form = host.Connect.dlgLoop;
+        Assert.True(form.Visible);
+        Assert.Equal((int)Enum_Loops.Sheets, HostFixture.Find<ComboBox>(form, "cbxLoops").SelectedIndex);
+        Assert.Equal((int)Enum_Actions_Sheet.Hide, HostFixture.Find<LoopAction>(form, "loopAction1").ActIndex);
+        Assert.Contains("  For Each ws In Worksheets\n      ws.Visible = False\n  Next ws", Code(form));
     }
 
     [Fact]

@@ -404,14 +404,16 @@ namespace AutoMacro
                 }
 
                 string strSelectedSheets = "";
-                // ids[3] is read without the length check used above. Ids that reach this point
-                // are therefore expected to have at least four segments.
+                // A missing criteria segment is null from here on, so it matches no name below.
+                if (ids.Length < 4) Array.Resize(ref ids, 4);
                 if (ids[3] == "selectonce")
                 {
-                    FrmSelectSheets frmSelectSheets = new FrmSelectSheets(this);
-                    if (frmSelectSheets.ShowDialog() == DialogResult.OK)
+                    using (FrmSelectSheets frmSelectSheets = new FrmSelectSheets(this))
                     {
-                        strSelectedSheets = frmSelectSheets.GetSelection();
+                        if (frmSelectSheets.ShowDialog() == DialogResult.OK)
+                        {
+                            strSelectedSheets = frmSelectSheets.GetSelection();
+                        }
                     }
                 }
 

@@ -449,11 +449,11 @@ namespace AutoMacro.UserCtrl
                 case Enum_Criteria_Item_RowsAndColumns.nth:
                     s = AutoMacro.Properties.Resources.Every_nth_Column; break;
                 case Enum_Criteria_Item_RowsAndColumns.Hidden:
-                    s = AutoMacro.Properties.Resources.Hidden_Column;
-                    s = "Hidden Columns"; break;
+                    s = "Hidden Columns";
+                    s = AutoMacro.Properties.Resources.Hidden_Column; break;
                 case Enum_Criteria_Item_RowsAndColumns.Visible:
-                    s = AutoMacro.Properties.Resources.Visible_Column;
-                    s = "Visible Columns"; break;
+                    s = "Visible Columns";
+                    s = AutoMacro.Properties.Resources.Visible_Column; break;
             }
 
             return s;
@@ -953,9 +953,9 @@ namespace AutoMacro.UserCtrl
         private void CbxComparison_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The value field is hidden when the chosen operator text equals the IsText resource,
-            // which takes no value, or when the criterion is at position 1. This check compares
+            // which takes no value, or when the list holds shape types. This check compares
             // display text, so list entries must match the resource strings exactly.
-            bool bFlg = (!(cbxComparison.Text == (AutoMacro.Properties.Resources.IsText))) && cbxCriteria.SelectedIndex != 1;
+            bool bFlg = (!(cbxComparison.Text == (AutoMacro.Properties.Resources.IsText))) && !IsCriteriaType();
             lblValue.Visible = bFlg;
             txtValue.Visible = bFlg;
 
@@ -1018,13 +1018,14 @@ namespace AutoMacro.UserCtrl
         {
             // The top-level ancestor must be FrmLoops, or the cast throws InvalidCastException.
             FrmLoops form = ((AutoMacro.Forms.FrmLoops)GetParentForm(this));
-            FrmSelectSheets frm = new FrmSelectSheets(form.Connect);
-
-            // The value text is replaced only on OK. The button shows only for Sheets by name, so
-            // the numeric cleanup at position 1 does not apply to the result.
-            if (frm.ShowDialog(form) == DialogResult.OK)
+            using (FrmSelectSheets frm = new FrmSelectSheets(form.Connect))
             {
-                txtValue.Text = frm.GetSelection();
+                // The value text is replaced only on OK. The button shows only for Sheets by name,
+                // so the numeric cleanup at position 1 does not apply to the result.
+                if (frm.ShowDialog(form) == DialogResult.OK)
+                {
+                    txtValue.Text = frm.GetSelection();
+                }
             }
         }
 

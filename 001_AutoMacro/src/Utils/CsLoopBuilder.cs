@@ -1,5 +1,6 @@
 namespace AutoMacro.Utils {
     using System.ComponentModel.Design;
+    using System.Globalization;
     using System.Linq;
     using AutoMacro.Forms;
 
@@ -99,7 +100,7 @@ namespace AutoMacro.Utils {
                         strCode = strCode.AddCode("Dim colLetter as String", nSpace);
                         // An address such as "$AB$1" split on "$" gives "", "AB" and "1", so item
                         // 1 is the column letters.
-                        strCode = strCode.AddCode("colLetter = Split(Cells(1, nLastCol).Address, " + StringUtils.PutQuote("$") + ")(1)", nSpace);
+                        strCode = strCode.AddCode("colLetter = Split(ws.Cells(1, nLastCol).Address, " + StringUtils.PutQuote("$") + ")(1)", nSpace);
                         cellRange = StringUtils.PutQuote(curStartCell + ":") + " & colLetter & " + StringUtils.PutQuote(curStartRow);
                     } else if (curEndCell == Properties.Resources.Last_Used_Cell_in_Sheet) { // Last Used Cell in Sheet
                         // The two arguments make Range(start, lastCell), which spans from the
@@ -340,10 +341,10 @@ namespace AutoMacro.Utils {
                         nIsInteger = false;
                     }
 
-                    string strStart = "For n = " + nStartNumber.ToString() + " To " + nEndNumber.ToString(); 
+                    string strStart = "For n = " + nStartNumber.ToString(CultureInfo.InvariantCulture) + " To " + nEndNumber.ToString(CultureInfo.InvariantCulture); 
                     // The Step clause is left out for an integer step of 1, which is VBA's
                     // default. A step of 2 gives " Step 2" and a step of 0.5 gives " Step 0.5".
-                    string strStep = (nIsInteger && nStep == 1) ? "" : " Step " + (nIsInteger ? ((int)nStep).ToString() : nStep.ToString());
+                    string strStep = (nIsInteger && nStep == 1) ? "" : " Step " + (nIsInteger ? ((int)nStep).ToString(CultureInfo.InvariantCulture) : nStep.ToString(CultureInfo.InvariantCulture));
 
                     // Step 1 - Declare required variables
                     bool bCounter = action.ActIndex == 1; // "number" + Count
@@ -652,6 +653,8 @@ namespace AutoMacro.Utils {
                     strCode = strCode.AddCode("SaveAsOwnXLSX_Email(ws)", ns);
                     break;
                 case Enum_Actions_Sheet.FreezePanes: // Freeze Panes
+                    // Frozen panes belong to the window, so the sheet is activated first.
+                    strCode = strCode.AddCode("ws.Activate", ns);
                     strCode = strCode.AddCode("With ActiveWindow", ns);
                     // Any existing freeze is removed first so the new split row and column take
                     // effect.
@@ -785,7 +788,7 @@ namespace AutoMacro.Utils {
                     strCode = strCode.AddCode("pvt.TableRange1.Select", ns);
                     break;
                 case Enum_Actions_PivotTable.Refresh: // Refresh
-                    strCode = strCode.AddCode("pvt.TableRange1.Refresh", ns);
+                    strCode = strCode.AddCode("pvt.RefreshTable", ns);
                     break;
                 case Enum_Actions_PivotTable.RunMacro: // Run Macro
                     strCode = strCode.AddCode(action.Macro, ns);
