@@ -139,9 +139,10 @@ namespace AutoMacro.Forms
             }
             else
             {
-                // The search value is trimmed and lower-cased before any of the three lookups.
+                // The search value is trimmed before any of the three lookups, and keeps its case
+                // as the generated macro does.
                 string srchType = cbxSearchType.Text;
-                string srchValue = txtSearchValue.Text.Trim().ToLower();
+                string srchValue = txtSearchValue.Text.Trim();
                 if (srchType == SearchTypeByID)
                 {
                     // An ID lookup adds at most one element, so the counting below reports zero or
@@ -201,10 +202,10 @@ namespace AutoMacro.Forms
             string Tag = element.TagName == null ? "" : element.TagName == null ? "" : element.TagName;
 
             string strCategory = GetCategory(Tag);
-            // The increment comes before the category filter, so the index is the element's
-            // 1-based position in the whole collection, counting skipped elements. For example,
-            // html=1, head=2, body=3, and the first listed div might be 4. The generated macro
-            // uses this number to pick the item from the same collection.
+            // The increment comes before the category filter, so skipped elements are counted
+            // too, and the index is the element's 0-based position in the whole collection. For
+            // example, html=0, head=1, body=2, and the first listed div might be 3. The generated
+            // macro uses this number to pick the item from the same collection, which is 0-based.
             nElementIndex++;
 
             if (strCategory == "")
@@ -213,7 +214,7 @@ namespace AutoMacro.Forms
             }
 
             string[] strText = new string[] {
-                nElementIndex.ToString(),
+                (nElementIndex - 1).ToString(),
                 strCategory,
                 ID,
                 Name,
@@ -517,25 +518,24 @@ namespace AutoMacro.Forms
 
             txtElement.Text = strOuter;
 
-            // The property list is cleared before parsing. If the tag is not well-formed XML, the
-            // list stays empty and the action tab and selected-element grid keep their previous
-            // contents.
+            // The property list is cleared before parsing. If the tag is not well-formed XML, e.g.
+            // unquoted attribute values, the list stays empty, but the element is still selected
+            // below.
             lvProperty.Items.Clear();
             try
             {
                 xml.LoadXml(strOuter);
+                foreach (XmlAttribute name in xml.DocumentElement.Attributes)
+                {
+                    string[] strText = new string[] {
+                        name.Name,
+                        name.Value
+                    };
+                    lvProperty.Items.Add(new ListViewItem(strText));
+                }
             }
             catch
             {
-                return;
-            }
-            foreach (XmlAttribute name in xml.DocumentElement.Attributes)
-            {
-                string[] strText = new string[] {
-                    name.Name,
-                    name.Value
-                };
-                lvProperty.Items.Add(new ListViewItem(strText));
             }
 
             string strCategory = item.SubItems[1].Text;
@@ -824,7 +824,7 @@ namespace AutoMacro.Forms
                 }
                 else if (Action == Action_EnterValue)
                 {
-                    strCode = StringUtils.AddCode(strCode, string.Format("objElement.Value = \"{0}\"", ActionValue), nSpace, 1);
+                    strCode = StringUtils.AddCode(strCode, string.Format("objElement.Value = \"{0}\"", ActionValue.Replace("\"", "\"\"")), nSpace, 1);
                 }
                 else if (Action == Action_OnlyRead)
                 {
