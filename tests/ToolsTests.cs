@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AutoMacro.Forms;
+using AutoMacro.Properties;
 using AutoMacro.Utils;
 using GithubServer;
 using Microsoft.Office.Core;
@@ -117,6 +118,20 @@ public class ToolsTests
         Raise(actions, "OnMouseUp", mouse);
         Assert.Matches("(?s)GetElementsByName.*GetElementById", HostFixture.Find<TextBox>(form, "txtCode").Text);
 
+        // A page is listed, and an element picked from it is queued by its 0-based place in
+        // Document.all; an element whose opening tag is no well-formed XML is picked all the same.
+        ListPage(form, Element("HTML", "<html>"), Element("HEAD", "<head>"), Element("BODY", "<body>"),
+            Element("INPUT", "<input id=\"user\" type=\"text\">", id: "user"), Element("A", "<a href=/help class=nav>"));
+        ListView all = HostFixture.Find<ListView>(form, "lvElementAll");
+        Assert.Equal(new[] { "INPUT", "A" }, all.Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text));
+        foreach (ListViewItem listed in all.Items)
+        {
+            listed.Selected = true;
+            HostFixture.Find<ComboBox>(form, "cbxActionInteractive").SelectedItem = "Click";
+            HostFixture.Find<Button>(form, "btnAddAction").PerformClick();
+            listed.Selected = false;
+        }
+
         HostFixture.Find<Button>(form, "btnInsert").PerformClick();
         string code = host.Code.Replace("\r\n", "\n");
         Assert.Matches("^Private Declare PtrSafe Function SetForegroundWindow Lib \"user32\" .*\n(.*\n)*Sub Automate_IE\\(\\)\n", code);
@@ -124,7 +139,53 @@ public class ToolsTests
         Assert.Contains("URL = \"https://example.com/login\"", code);
         Assert.Contains("Set objCollection = IE.Document.GetElementsByName(\"login\")\n    Set objElement = objCollection(1)\n    objElement.Click\n"
             + "    Set objElement = IE.Document.GetElementById(\"user\")\n    objElement.Value = \"alice\"\n", code);
+        Assert.Contains("    objElement.Value = \"alice\"\n    Set objCollection = IE.Document.all\n    Set objElement = objCollection(3)\n    objElement.Click\n"
+            + "    Set objCollection = IE.Document.all\n    Set objElement = objCollection(4)\n    objElement.Click\n", code);
         Assert.False(form.Visible);
+    }
+
+    /// <summary>
+    /// Lists the elements as a completed page load does (there is no page engine under Mono): each
+    /// one through the builder's own AddElement, then the lists take selections.
+    /// </summary>
+    static void ListPage(FrmIE form, params HtmlElement[] elements)
+    {
+        foreach (HtmlElement element in elements)
+        {
+            typeof(FrmIE).GetMethod("AddElement", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { element });
+        }
+        typeof(FrmIE).GetField("bSelectionMode", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, true);
+    }
+
+    /// <summary>A page element with its tag, opening tag and id, as the browser hands it over.</summary>
+    static HtmlElement Element(string tag, string outerHtml, string id = "")
+    {
+        AssemblyName engine = typeof(HtmlElement).Assembly.GetReferencedAssemblies().Single(a => a.Name == "Mono.WebBrowser");
+        Type type = Assembly.Load(engine).GetType("Mono.WebBrowser.DOM.IElement", true);
+        object dom = new DomElement(type, tag, outerHtml, id).GetTransparentProxy();
+        return (HtmlElement)typeof(HtmlElement).GetConstructors(BindingFlags.Instance | BindingFlags.NonPublic).Single().Invoke(new object[] { null, null, dom });
+    }
+
+    class DomElement : System.Runtime.Remoting.Proxies.RealProxy
+    {
+        readonly string strTag, strOuterHtml, strId;
+
+        public DomElement(Type type, string tag, string outerHtml, string id) : base(type)
+        {
+            strTag = tag;
+            strOuterHtml = outerHtml;
+            strId = id;
+        }
+
+        public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage msg)
+        {
+            var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)msg;
+            object ret = call.MethodName == "get_TagName" ? strTag
+                : call.MethodName == "get_OuterHTML" ? strOuterHtml
+                : call.MethodName == "GetAttribute" ? ((string)call.Args[0] == "id" ? strId : "")
+                : null;
+            return new System.Runtime.Remoting.Messaging.ReturnMessage(ret, null, 0, call.LogicalCallContext, call);
+        }
     }
 
     [Fact]
@@ -155,6 +216,12 @@ public class ToolsTests
             "Attribute VB_Name = \"SheetTools\"\nOption Explicit\n\nPublic Sub ClearSheet(ws As Worksheet)\n    ws.Cells.Clear\nEnd Sub\n");
         File.WriteAllText(Path.Combine(root, "bob", "logger", "Logger.cls"),
             "VERSION 1.0 CLASS\nBEGIN\n  MultiUse = -1  'True\nEND\nAttribute VB_Name = \"Logger\"\nPublic Sub Log(ws As Worksheet)\nEnd Sub\n");
+        // Eleven timer repositories: two pages of results.
+        for (int i = 1; i <= 11; i++)
+        {
+            Directory.CreateDirectory(Path.Combine(root, "carol", string.Format("timer-{0:00}", i)));
+            File.WriteAllText(Path.Combine(root, "carol", string.Format("timer-{0:00}", i), "Timer.bas"), "Public Sub Tick()\nEnd Sub\n");
+        }
 
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
@@ -198,9 +265,39 @@ public class ToolsTests
             Assert.Contains("Option Explicit\n\nPublic Sub ClearSheet(ws As Worksheet)\n    ws.Cells.Clear\nEnd Sub", code);
             Assert.DoesNotContain("Attribute", code);
 
+            // A file that can no longer be fetched: the wait window closes and the error is shown.
+            File.Delete(Path.Combine(root, "alice", "sheet-tools", "Modules", "SheetTools.bas"));
+            Assert.Equal(new[] { Resources._Error }, Dialogs(() => Raise(tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(folder.Nodes[0], MouseButtons.Left, 1, 0, 0))));
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is WaitWndFun && f.Visible);
+
+            // Paging while the service cannot be reached: the error is shown, and the navigator stays
+            // on the page listed; a new search that fails leaves paging on the search listed.
+            ToolStrip navigator = form.Controls.Find("tsNavigator", true).Cast<ToolStrip>().Single();
+            HostFixture.Find<TextBox>(form, "txtKeyword").Text = "timer";
+            HostFixture.Find<Button>(form, "btnSearch").PerformClick();
+            WaitFor(() => repos.Items.Count == 10);
+            Assert.Equal("of 2", navigator.Items["lblTotalCount"].Text);
+            probe.Start();
+            int closedPort = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            RegEdit.SetValue("", "GithubApiUrl", "http://127.0.0.1:" + closedPort, true);
+            Assert.Equal(new[] { Resources._Error }, Dialogs(() => navigator.Items["btnMoveNext"].PerformClick()));
+            Assert.Equal("1", navigator.Items["txtPosition"].Text);
+            Assert.Equal("carol/timer-01", repos.Items.Cast<ExListBoxItem>().First().Title);
+            Assert.StartsWith("Attribute VB_Name = \"SheetTools\"", file.Text);
+            HostFixture.Find<TextBox>(form, "txtKeyword").Text = "worksheet";
+            Assert.Equal(new[] { Resources._Error }, Dialogs(() => HostFixture.Find<Button>(form, "btnSearch").PerformClick()));
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is WaitWndFun && f.Visible);
+            RegEdit.SetValue("", "GithubApiUrl", server.BaseUrl, true);
+            navigator.Items["btnMoveNext"].PerformClick();
+            WaitFor(() => repos.Items.Count == 1);
+            Assert.Equal("carol/timer-11", repos.Items.Cast<ExListBoxItem>().Single().Title);
+            Assert.Equal("2", navigator.Items["txtPosition"].Text);
+
             HostFixture.Find<TextBox>(form, "txtKeyword").Text = "nothing-like-this";
             HostFixture.Find<Button>(form, "btnSearch").PerformClick();
             WaitFor(() => repos.Items.Count == 0);
+            Assert.False(navigator.Enabled);
             form.Dispose();
         }
         finally
@@ -209,6 +306,18 @@ public class ToolsTests
             RegEdit.SetValue("", "GithubApiUrl", strOldUrl, true);
             Directory.Delete(root, true);
         }
+    }
+
+    /// <summary>Runs action; the captions of the modal dialogs it opens, each closed once seen.</summary>
+    static System.Collections.Generic.List<string> Dialogs(Action action)
+    {
+        var seen = new System.Collections.Generic.List<Form>();
+        HostFixture.WithDialogs(() =>
+        {
+            action();
+            WaitFor(() => seen.Count > 0);
+        }, f => { if (!seen.Contains(f)) seen.Add(f); f.Close(); });
+        return seen.Select(f => f.Text).ToList();
     }
 
     /// <summary>Runs the window messages (and the form's awaited continuations) until done.</summary>

@@ -27,6 +27,10 @@ namespace AutoMacro.Forms
         private int nCountPerPage = 10;
         private int nPageCount = 0;
         private int nPageIndex;
+        /// <summary>
+        /// The page the list shows, i.e. that of the last search that succeeded.
+        /// </summary>
+        private int nShownPageIndex;
         private string QueryText = "";
 
         /// <summary>
@@ -58,6 +62,8 @@ namespace AutoMacro.Forms
                 btnMoveLast.Enabled = false;
                 lblTotalCount.Text = "of 1";
                 txtPosition.Text = "1";
+                nPageIndex = 1;
+                return;
             }
 
             // An index of 0 is treated as page 1, and the next check clamps anything past the end
@@ -99,10 +105,12 @@ namespace AutoMacro.Forms
 
         private async void BtnSearch_Click(object sender, EventArgs e)
         {
-            // The trimmed query is stored so that paging repeats the search that was run, even if
-            // the keyword box has been edited since.
-            QueryText = txtKeyword.Text.Trim();
-            await GitSearch(QueryText, 1, nCountPerPage);
+            // GitSearch stores the trimmed query once it succeeds, so that paging repeats the search
+            // whose results are shown, even if the keyword box has been edited since.
+            if (!await GitSearch(txtKeyword.Text.Trim(), 1, nCountPerPage))
+            {
+                return;
+            }
 
             if (lstGitName.Items.Count > 0)
             {
@@ -112,7 +120,7 @@ namespace AutoMacro.Forms
 
         /// <summary>
         /// Returns true when results were shown or the total was zero, and false if the request or
-        /// parsing threw.
+        /// parsing threw; then the error is shown and the navigator goes back to the page listed.
         /// </summary>
         private async Task<bool> GitSearch(string q, int page, int per_page)
         {
@@ -129,6 +137,7 @@ namespace AutoMacro.Forms
                 waitForm.Close();
 
                 nTotalCount = searchResult.Total_Count;
+                QueryText = q;
 
                 // The plural suffix is added only above one, e.g. "1 Repository Result" and "5
                 // Repository Results".
@@ -136,13 +145,14 @@ namespace AutoMacro.Forms
                 lstGitName.Items.Clear();
                 lstGitItem.Clear();
 
-                // With no hits both lists stay empty and SetPage is skipped.
+                // With no hits both lists stay empty and SetPage disables the navigator.
+                SetPage(page);
+                nShownPageIndex = nPageIndex;
                 if (nTotalCount == 0)
                 {
                     return true;
                 }
 
-                SetPage(page);
                 foreach (GitItem item in searchResult.items)
                 {
                     ExListBoxItem item1 = new ExListBoxItem(item.id, item.full_name, item.description, null);
@@ -154,9 +164,11 @@ namespace AutoMacro.Forms
                 }
                 return true;
             }
-            catch
+            catch (Exception error)
             {
                 waitForm.Close();
+                SetPage(nShownPageIndex);
+                MessageBox.Show(error.Message, Properties.Resources._Error);
                 return false;
             }
         }
@@ -183,12 +195,12 @@ namespace AutoMacro.Forms
             gbxGithub.Text = item.full_name;
             lblDescription.Text = item.description;
 
-            // The contents request is the only call guarded here. A JSON error below is not
-            // caught, so the wait window stays open.
-            string strJson = "";
+            // A failed contents request or a reply that is no JSON listing closes the wait window
+            // and shows the error.
+            System.Collections.Generic.List<Content> treeresult;
             try
             {
-                strJson = await Github.GetResponseString(item.Contents_Url);
+                treeresult = JsonConvert.DeserializeObject<System.Collections.Generic.List<Content>>(await Github.GetResponseString(item.Contents_Url));
             }
             catch (Exception error)
             {
@@ -197,7 +209,6 @@ namespace AutoMacro.Forms
                 return;
             }
 
-            var treeresult = JsonConvert.DeserializeObject<System.Collections.Generic.List<Content>>(strJson);
             // Two passes put folders before files. Image 0 is the folder icon and image 3 is the
             // text icon in imageList1.
             foreach (Content item2 in treeresult)
@@ -222,10 +233,10 @@ namespace AutoMacro.Forms
 
         private async void TvContent_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
+            WaitWndFun waitForm = new WaitWndFun();
             try
             {
                 TreeNode node = e.Node;
-                WaitWndFun waitForm = new WaitWndFun();
                 // A folder that already has children is only expanded or collapsed, so no wait
                 // window is shown. Files never have children, so they always show it.
                 if (node.Nodes.Count == 0)
@@ -306,23 +317,28 @@ namespace AutoMacro.Forms
                     // GetResponseString disposes the response and its reader, so no connection is held.
                     string strText = await Github.GetResponseString(content.download_url);
 
-                    // Every LF becomes CRLF, including an LF that already follows a CR.
-                    strText = strText.Replace("\n", "\r\n");
+                    // Every line ending becomes CRLF; an LF that already follows a CR is kept as it is.
+                    strText = strText.Replace("\r\n", "\n").Replace("\n", "\r\n");
                     txtFile.Text = strText;
                 }
 
                 waitForm.Close();
 
             }
-            catch
+            catch (Exception error)
             {
+                waitForm.Close();
+                MessageBox.Show(error.Message, Properties.Resources._Error);
             }
         }
 
         private async void BtnMoveFirst_Click(object sender, EventArgs e)
         {
             SetPage(1);
-            await GitSearch(QueryText, nPageIndex, nCountPerPage);
+            if (!await GitSearch(QueryText, nPageIndex, nCountPerPage))
+            {
+                return;
+            }
             lstGitName.SelectedIndex = 0;
             txtFile.Text = "";
         }
@@ -332,7 +348,10 @@ namespace AutoMacro.Forms
             // The field is changed before SetPage runs, and SetPage then clamps it. SetPage still
             // uses the previous total, and GitSearch calls it again once the new total arrives.
             SetPage(--nPageIndex);
-            await GitSearch(QueryText, nPageIndex, nCountPerPage);
+            if (!await GitSearch(QueryText, nPageIndex, nCountPerPage))
+            {
+                return;
+            }
             lstGitName.SelectedIndex = 0;
             txtFile.Text = "";
         }
@@ -340,7 +359,10 @@ namespace AutoMacro.Forms
         private async void BtnMoveNext_Click(object sender, EventArgs e)
         {
             SetPage(++nPageIndex);
-            await GitSearch(QueryText, nPageIndex, nCountPerPage);
+            if (!await GitSearch(QueryText, nPageIndex, nCountPerPage))
+            {
+                return;
+            }
             lstGitName.SelectedIndex = 0;
             txtFile.Text = "";
         }
@@ -348,7 +370,10 @@ namespace AutoMacro.Forms
         private async void BtnMoveLast_Click(object sender, EventArgs e)
         {
             SetPage(nPageCount);
-            await GitSearch(QueryText, nPageIndex, nCountPerPage);
+            if (!await GitSearch(QueryText, nPageIndex, nCountPerPage))
+            {
+                return;
+            }
             lstGitName.SelectedIndex = 0;
             txtFile.Text = "";
         }
@@ -390,15 +415,14 @@ namespace AutoMacro.Forms
 
         private void TxtFile_TextChanged(object sender, EventArgs e)
         {
-            // Empty text disables both insert buttons.
+            // Empty text disables both insert buttons. Otherwise the file's extension, checked
+            // when it was clicked, decides whether Insert is enabled.
             if (txtFile.Text == "")
             {
                 btnInsert.Enabled = false;
                 btnInsertSelection.Enabled = false;
                 return;
             }
-
-            btnInsert.Enabled = true;
         }
 
         private void TxtFile_SelectionChanged(object sender, EventArgs e)
