@@ -92,6 +92,38 @@ public sealed class AITests : IDisposable
         var again = new ChatView(pane);
         toDispose.Add(again);
         Assert.Equal(parts[1].Trim(), Descendants(Field<RadChat>(again, "radChat1")).OfType<RadSyntaxEditor>().Single().Text.Trim());
+
+        // A reply without code, with inline backticks and another language's fence, is all text,
+        // to its last backtick.
+        string[] prose = { "Use ", "`", "Range", "`", ", not Python's\n\n", "```", "python", "\nprint(1)\n", "```", "\n\nor ", "`", "Cells", "`" };
+        server.Answer = m => prose;
+        chat.ChatElement.InputTextBox.TextBoxItem.TextBoxControl.Text = "Read a cell\nthen another";
+        Descendants(chat).OfType<Button>().Single(b => b.Text == "Send").PerformClick();
+        WaitFor(() => File.ReadAllLines("ChatHistory.txt").Length == 8);
+        saved = File.ReadAllLines("ChatHistory.txt");
+        Assert.Equal("User: Read a cell/zyd@then another", saved[4]);
+        Assert.EndsWith(": " + string.Concat(prose).Replace("\n", "/zyd@"), saved[5]);
+        Assert.Equal("VBA: ", saved[6]);
+
+        // A reply that starts with the code, whose first line holds a backtick.
+        string[] code = { "```", "vba", "\n' Press `F5`\n", "Sub A()\n", "End Sub\n", "```", "\n\nDone." };
+        server.Answer = m => code;
+        chat.ChatElement.InputTextBox.TextBoxItem.TextBoxControl.Text = "Write A";
+        Descendants(chat).OfType<Button>().Single(b => b.Text == "Send").PerformClick();
+        WaitFor(() => File.ReadAllLines("ChatHistory.txt").Length == 12);
+        Assert.Equal("' Press `F5`\nSub A()\nEnd Sub", Descendants(chat).OfType<RadSyntaxEditor>().Last().Text.Trim());
+        saved = File.ReadAllLines("ChatHistory.txt");
+        Assert.EndsWith(": ", saved[9]);
+        Assert.Equal("VBA: /zyd@' Press `F5`/zyd@Sub A()/zyd@End Sub", saved[10]);
+        Assert.EndsWith(": Done.", saved[11]);
+
+        // Loaded again, the multi-line prompt is whole, and the lines an exchange saved empty show no bubble.
+        again = new ChatView(pane);
+        toDispose.Add(again);
+        Control[] bubbles = Descendants(Field<RadChat>(again, "radChat1")).Where(c => c is RadSyntaxEditor || c is TextBox t && t.ReadOnly).ToArray();
+        Assert.Equal(new[] { " List the sheets", " " + parts[0].TrimEnd('\n'), parts[1].Trim(), " " + parts[2].Replace("\n", ""),
+            " Read a cell\nthen another", " " + string.Concat(prose), " Write A", "' Press `F5`\nSub A()\nEnd Sub", " Done." },
+            bubbles.Select(b => b is RadSyntaxEditor ? b.Text.Trim() : b.Text.Replace("\r\n", "\n")));
     }
 
     [Fact]
@@ -156,6 +188,38 @@ public sealed class AITests : IDisposable
         string file = Directory.GetFiles(folder).Except(old).Single();
         toDispose.Add(new Restore(() => File.Delete(file)));
         Assert.Equal(code, File.ReadAllText(file));
+
+        // The last code line may come with the backtick that starts the closing fence.
+        string[] reply = { "Here:\n\n", "```", "vba", "\nSub A()\n", "End Sub\n`", "``", "\n\nDone." };
+        server.Answer = m => reply;
+        Field<RichTextBox>(view, "richTextBoxDescribeCode").Text = "Write A";
+        Click(view, "btnSend");
+        WaitFor(() => !Field<bool>(view, "bChatStarted_Gen"));
+        Assert.Equal("\nSub A()\nEnd Sub\n", Field<RadSyntaxEditor>(view, "radSyntaxEditorVBACode").Document.CurrentSnapshot.GetText());
+        Assert.Equal("Here:\n\nDone.", Field<RichTextBox>(view, "richTextBoxExplain").Text);
+
+        // A reply without code, with inline backticks and another language's fence, is all
+        // explanation, to its last backtick, and shows as it comes.
+        string[] prose = { "Use ", "`", "Range", "`", ", not Python's\n", "```", "python", "\nprint(1)\n", "```", "\nor ", "`", "Cells", "`" };
+        var gate = new ManualResetEventSlim();
+        toDispose.Add(new Restore(gate.Set));
+        IEnumerable<string> Held() { foreach (string chunk in prose.Take(5)) yield return chunk; gate.Wait(); foreach (string chunk in prose.Skip(5)) yield return chunk; }
+        server.Answer = m => Held();
+        Field<RichTextBox>(view, "richTextBoxDescribeCode").Text = "Read a cell";
+        Click(view, "btnSend");
+        WaitFor(() => Field<RichTextBox>(view, "richTextBoxExplain").Text == string.Concat(prose.Take(5)));
+        gate.Set();
+        WaitFor(() => !Field<bool>(view, "bChatStarted_Gen"));
+        Assert.Equal(string.Concat(prose), Field<RichTextBox>(view, "richTextBoxExplain").Text);
+        Assert.Equal("", Field<RadSyntaxEditor>(view, "radSyntaxEditorVBACode").Document.CurrentSnapshot.GetText());
+
+        // A request that fails says so and leaves the view ready for the next one.
+        server.Dispose();
+        var dialogs = new List<Form>();
+        Field<RichTextBox>(view, "richTextBoxDescribeCode").Text = "Write B";
+        HostFixture.WithDialogs(() => { Click(view, "btnSend"); WaitFor(() => !Field<bool>(view, "bChatStarted_Gen")); }, f => { dialogs.Add(f); f.Close(); });
+        Assert.Single(dialogs);
+        Assert.True(Field<RichTextBox>(view, "richTextBoxDescribeCode").Enabled);
     }
 
     [Fact]

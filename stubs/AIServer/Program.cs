@@ -1,7 +1,7 @@
 // Plain stand-in for the OpenAI chat-completions service (POST /v1/chat/completions) as the add-in's
 // AI views call it through the OpenAI 1.11.0 package with stream: true. It answers on
 // http://127.0.0.1:<port>/v1/chat/completions with text/event-stream lines
-// "data: {chat.completion.chunk}" and a closing "data: [DONE]"; the reply comes from Replies.cs.
+// "data: {chat.completion.chunk}" and a closing "data: [DONE]"; the reply comes from Replies.cs unless a test sets Answer.
 //   mono AIServer.exe [port]        (port 5123 unless given)
 using System;
 using System.Collections.Concurrent;
@@ -28,6 +28,9 @@ namespace AIServer
 
         /// <summary>The messages (role, text) of each request served, in order.</summary>
         public ConcurrentQueue<List<KeyValuePair<string, string>>> Requests { get; } = new ConcurrentQueue<List<KeyValuePair<string, string>>>();
+
+        /// <summary>The reply's stream chunks for a request's messages, each sent as it is taken: Replies.Answer unless a test sets another.</summary>
+        public Func<IList<KeyValuePair<string, string>>, IEnumerable<string>> Answer { get; set; } = Replies.Answer;
 
         public ChatServer(int port)
         {
@@ -87,7 +90,7 @@ namespace AIServer
                     writer.Flush();
                 }
                 Send(new { role = "assistant", content = "" }, null);
-                foreach (string chunk in Replies.Answer(messages))
+                foreach (string chunk in Answer(messages))
                 {
                     Send(new { content = chunk }, null);
                 }

@@ -486,7 +486,7 @@ namespace AutoMacro.UserCtrl
                             if (author == "User")
                             {
                                 strAuthor = "User";
-                                strText = line.Substring(colonIndex + 1);
+                                strText = strText.Substring(colonIndex + 1);
                                 messageUser = null;
                                 messageAI = null;
                                 messageCode = null;
@@ -510,6 +510,11 @@ namespace AutoMacro.UserCtrl
                             }
 
                         }
+
+                        // The save step writes a code line and a trailing-text line for every
+                        // exchange, empty when the reply had none; an empty message gets no bubble.
+                        if (strText.Trim() == "" && (messageUser ?? messageAI ?? messageCode) == null)
+                            continue;
 
                         if (strAuthor == "User")
                         {
@@ -666,12 +671,14 @@ namespace AutoMacro.UserCtrl
                         buffer.Append(res);
                         string strBuff = buffer.ToString();
 
-                        // Chunks pile up in the buffer only while it holds a backtick, so a fence
-                        // split across chunks (for example "``" then "`vba") is matched once it is
-                        // complete. After bMsg2 is set, every chunk goes straight to message2 and
-                        // is no longer checked for fences, so a second code block stays as plain
-                        // text.
-                        if (!strBuff.Contains("`") || bMsg2)
+                        // Chunks pile up in the buffer only while it holds the fence looked for (the
+                        // closing "```" in code, "```vba" before it) or ends in the start of one, so
+                        // a fence split across chunks (for example "``" then "`vba") is matched once
+                        // it is complete; an inline backtick or another language's fence is plain
+                        // text. After bMsg2 is set, every chunk goes straight to message2 and is no
+                        // longer checked for fences, so a second code block stays as plain text.
+                        bool bFence = strBuff.Contains(bIsVBA ? "```" : "```vba") || Array.Exists(new[] { "`", "``", "```", "```v", "```vb" }, strBuff.EndsWith);
+                        if (!bFence || bMsg2)
                         {
                             buffer.Clear();
 
@@ -679,21 +686,21 @@ namespace AutoMacro.UserCtrl
                             {
                                 if (messageVBA.Message.Length < 1)
                                     radChat1.AddMessage(messageVBA);
-                                messageVBA.Message = messageVBA.Message + res;
+                                messageVBA.Message = messageVBA.Message + strBuff;
                             }
                             else if (bMsg2)
                             {
                                 if (message2.Message.Length < 1)
                                 {
-                                    message2.Message = res.Replace("\n", "");
+                                    message2.Message = strBuff.Replace("\n", "");
                                     if (message2.Message.Length > 0)
                                         radChat1.AddMessage(message2);
                                 }
                                 else
-                                    message2.Message = message2.Message + res;
+                                    message2.Message = message2.Message + strBuff;
                             }
                             else
-                                message1.Message = message1.Message + res;
+                                message1.Message = message1.Message + strBuff;
                         }
                         else
                         {
@@ -736,13 +743,19 @@ namespace AutoMacro.UserCtrl
                                     }
                                     bIsVBA = true;
                                     buffer.Clear();
-                                    message1.Message.Remove(message1.Message.Length - 4);
+                                    message1.Message = message1.Message.TrimEnd('\n');
                                 }
 
                             }
 
                         }
                     }
+
+                    // Text still held back when the reply ends (one ending in a backtick) is kept.
+                    if (bIsVBA)
+                        messageVBA.Message = messageVBA.Message + buffer.ToString();
+                    else
+                        message1.Message = message1.Message + buffer.ToString();
 
                     // Saving happens only after the stream ends, in a fixed order: User, reply,
                     // VBA, trailing text. Each message is one file line, so every exchange writes
@@ -768,7 +781,7 @@ namespace AutoMacro.UserCtrl
 
         public void SetCustomFactory()
         {
-            this.radChat1.ChatElement.ChatFactory = new CustomChatFactory(this.openAI.connectAI);
+            this.radChat1.ChatElement.ChatFactory = new CustomChatFactory(this.openAI?.connectAI);
         }
 
         /// <summary>

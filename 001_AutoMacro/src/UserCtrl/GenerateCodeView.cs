@@ -225,6 +225,7 @@ namespace AutoMacro.UserCtrl
                     var element = radSyntaxEditorVBACode.SyntaxEditorElement;
                     element.EditorFontSize = nFont;
                     element.EditorFontFamily = new Telerik.WinControls.SyntaxEditor.UI.FontFamily("Courier New (Western)");
+                    SelectedFont.Dispose();
 
                     int nChars = 0;
                     // Streaming state machine. Plain text goes to the explanation box until a
@@ -268,16 +269,16 @@ namespace AutoMacro.UserCtrl
                                 continue;
                             }
 
-                            // Only a fence seen while inside a code block closes it. The first
-                            // buffered character is left out of the code, and any text after the
-                            // fence goes to the explanation box.
+                            // Only a fence seen while inside a code block closes it. The text
+                            // before the fence ends the code, and any text after it goes to the
+                            // explanation box.
                             if (inVBABlock && currentBuffer.Contains("```"))
                             {
                                 int index = currentBuffer.IndexOf("```");
-                                if (index > 1)
+                                if (index > 0)
                                 {
-                                    radSyntaxEditorVBACode.Document.Insert(nChars, currentBuffer.Substring(1, index - 1));
-                                    nChars += Math.Max(index - 1, 0);
+                                    radSyntaxEditorVBACode.Document.Insert(nChars, currentBuffer.Substring(0, index));
+                                    nChars += index;
                                 }
 
                                 richTextBoxExplain.AppendText(currentBuffer.Substring(index + 3));
@@ -286,6 +287,23 @@ namespace AutoMacro.UserCtrl
                                 buffering = false;
                                 buffer.Clear();
                                 continue;
+                            }
+
+                            // Held text that no longer ends in the start of a fence holds none (an
+                            // inline backtick, or another language's fence): it is plain text.
+                            if (!Array.Exists(new[] { "`", "``", "```", "```v", "```vb" }, currentBuffer.EndsWith))
+                            {
+                                if (inVBABlock)
+                                {
+                                    radSyntaxEditorVBACode.Document.Insert(nChars, currentBuffer);
+                                    nChars += currentBuffer.Length;
+                                }
+                                else
+                                {
+                                    richTextBoxExplain.AppendText(currentBuffer);
+                                }
+                                buffering = false;
+                                buffer.Clear();
                             }
                         }
                         else
@@ -316,6 +334,12 @@ namespace AutoMacro.UserCtrl
                             }
                         }
                     }
+
+                    // Text still held back when the reply ends (one ending in a backtick) is kept.
+                    if (inVBABlock)
+                        radSyntaxEditorVBACode.Document.Insert(nChars, buffer.ToString());
+                    else
+                        richTextBoxExplain.AppendText(buffer.ToString());
                 }
                 bChatStarted_Gen = false;
 
@@ -330,6 +354,11 @@ namespace AutoMacro.UserCtrl
             catch (Exception ex)
             {
                 Console.WriteLine("Error loading chat history: " + ex.Message);
+                // A failed request leaves the view ready for the next one and says why.
+                bChatStarted_Gen = false;
+                richTextBoxDescribeCode.Enabled = true;
+                commandBarStripElement1.Enabled = true;
+                MessageBox.Show(ex.Message, Properties.Resources._Error);
             }
 
             // Runs after both a finished stream and a caught failure. It clears the procedure and
