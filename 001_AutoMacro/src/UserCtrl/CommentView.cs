@@ -497,7 +497,7 @@ namespace AutoMacro.UserCtrl
             {
                 // The buttons and the editor below are re-enabled whether or not the request
                 // succeeded.
-                MessageBox.Show(e.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(e.Message, Properties.Resources._Error);
             }
 
             bProcessingCom = false;

@@ -94,6 +94,8 @@ namespace AutoMacro.UserCtrl
             // The stored editor size is truncated and then raised by one point, so a stored 11.7
             // becomes 12.
             float FontSize = float.Parse((Convert.ToInt32(tmpFontSize.ToString()) - 9 + 10).ToString());
+            Font font = new Font("Courier New (Western)", FontSize);
+            font.Dispose();
 
             RadSyntaxEditorElement richTextBox1 = radSyntaxEditorVBACode.SyntaxEditorElement;
             richTextBox1.EditorFontSize = FontSize;
@@ -181,7 +183,7 @@ namespace AutoMacro.UserCtrl
             catch (Exception ex)
             {
                 // The text box below is re-enabled either way.
-                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, Properties.Resources._Error);
             }
 
             bChatStarted_Exp = false;

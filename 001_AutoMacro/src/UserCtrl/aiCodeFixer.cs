@@ -226,7 +226,7 @@ namespace AutoMacro.UserCtrl
                 // so it can be sent again.
                 if (this.radSyntaxEditorVBACode.Document.CurrentSnapshot.GetText() == "")
                     this.radSyntaxEditorVBACode.Document.Insert(0, codeToFix);
-                MessageBox.Show(e1.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(e1.Message, Properties.Resources._Error);
             }
             // Runs after success and after a caught failure, so the inputs take a new request and
             // right-click context never carries into the next request.
