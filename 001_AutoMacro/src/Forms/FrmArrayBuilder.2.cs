@@ -10,6 +10,16 @@ namespace AutoMacro.Forms
     public partial class FrmArrayBuilder : Form
     {
         /// <summary>
+        /// A sheet value as the hard-coded code writes it: for a numeric type an empty cell is
+        /// Empty, as the run-time read gives it; for any other type quotes are doubled inside the
+        /// string literal.
+        /// </summary>
+        private static string HardCodedValue(string value, bool bNumeric)
+        {
+            return bNumeric ? (string.IsNullOrEmpty(value) ? "Empty" : value) : (value ?? "").Replace("\"", "\"\"");
+        }
+
+        /// <summary>
         /// Builds VBA text into strCode that declares an array named from the form and, unless
         /// rbDoNotPopulate is checked, fills it by a run-time loop over a range or by literal
         /// values read now from the active sheet.
@@ -118,9 +128,7 @@ namespace AutoMacro.Forms
                                                             || valueCheck == "long" || valueCheck == "longlong" 
                                                             || valueCheck == "single" || valueCheck == "double";
                                 string strAssignTemplate = bNumeric ? "{0}({1}) = {2}" : "{0}({1}) = \"{2}\"";
-                                // An empty cell is written as Empty, as the run-time read gives it;
-                                // quotes inside a string literal are doubled.
-                                strRow = bNumeric ? (string.IsNullOrEmpty(strRow) ? "Empty" : strRow) : (strRow ?? "").Replace("\"", "\"\"");
+                                strRow = HardCodedValue(strRow, bNumeric);
                                 strCode = StringUtils.AddCode(strCode, string.Format(strAssignTemplate, strName, i, strRow), nIndentation);
                             }
                         }
@@ -169,7 +177,7 @@ namespace AutoMacro.Forms
                                                                 || valueCheck == "long" || valueCheck == "longlong"
                                                                 || valueCheck == "single" || valueCheck == "double";
                                     string strAssignTemplate = bNumeric ? "{0}({1}, {2}) = {3}" : "{0}({1}, {2}) = \"{3}\"";
-                                    strRow = bNumeric ? (string.IsNullOrEmpty(strRow) ? "Empty" : strRow) : (strRow ?? "").Replace("\"", "\"\"");
+                                    strRow = HardCodedValue(strRow, bNumeric);
                                     strCode = StringUtils.AddCode(strCode, string.Format(strAssignTemplate, strName, i, j, strRow), nIndentation);
                                 }
                             }

@@ -71,7 +71,7 @@ public partial class FrmArrayBuilder : Form
                                 // wrapped in double quotes, with quotes inside doubled.
                                 bool bNumeric = t == "integer" || t == "byte" || t == "long" || t == "longlong" || t == "single" || t == "double";
                                 string strFormat = bNumeric ? "{0}.Add {1}" : "{0}.Add \"{1}\"";
-                                value = bNumeric ? (string.IsNullOrEmpty(value) ? "Empty" : value) : (value ?? "").Replace("\"", "\"\"");
+                                value = HardCodedValue(value, bNumeric);
                                 strCode = StringUtils.AddCode(strCode, string.Format(strFormat, collName, value), indent);
                             }
                         }
@@ -87,7 +87,7 @@ public partial class FrmArrayBuilder : Form
                                     string t = valueType.ToLower();
                                     bool bNumeric = t == "integer" || t == "byte" || t == "long" || t == "longlong" || t == "single" || t == "double";
                                     string strFormat = bNumeric ? "{0}.Add {1}" : "{0}.Add \"{1}\"";
-                                    value = bNumeric ? (string.IsNullOrEmpty(value) ? "Empty" : value) : (value ?? "").Replace("\"", "\"\"");
+                                    value = HardCodedValue(value, bNumeric);
                                     strCode = StringUtils.AddCode(strCode, string.Format(strFormat, collName, value), indent);
                                 }
                             }

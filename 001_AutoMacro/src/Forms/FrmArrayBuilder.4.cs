@@ -89,7 +89,7 @@ namespace AutoMacro.Forms
                                     string strItemTemplate = bNumeric
                                         ? "{0}.Add {1}, {2}"
                                         : "{0}.Add {1}, \"{2}\"";
-                                    strInitialize = bNumeric ? (string.IsNullOrEmpty(strInitialize) ? "Empty" : strInitialize) : (strInitialize ?? "").Replace("\"", "\"\"");
+                                    strInitialize = HardCodedValue(strInitialize, bNumeric);
                                     strCode = StringUtils.AddCode(strCode, string.Format(strItemTemplate, strDictionaryName, ++nKey, strInitialize), nDictionaryIndentation, 1);
                                 } // for
                             }
@@ -106,7 +106,7 @@ namespace AutoMacro.Forms
                                         string strItemTemplate = bNumeric
                                             ? "{0}.Add {1}, {2}"
                                             : "{0}.Add {1}, \"{2}\"";
-                                        strInitialize = bNumeric ? (string.IsNullOrEmpty(strInitialize) ? "Empty" : strInitialize) : (strInitialize ?? "").Replace("\"", "\"\"");
+                                        strInitialize = HardCodedValue(strInitialize, bNumeric);
                                         strCode = StringUtils.AddCode(strCode, string.Format(strItemTemplate, strDictionaryName, ++nKey, strInitialize), nDictionaryIndentation, 1);
                                     }// for
                                 } // for

@@ -341,10 +341,6 @@ namespace AutoMacro.UserCtrl
                     else
                         richTextBoxExplain.AppendText(buffer.ToString());
                 }
-                bChatStarted_Gen = false;
-
-                richTextBoxDescribeCode.Enabled = true;
-                commandBarStripElement1.Enabled = true;
 
                 if (bAutoInsert)
                 {
@@ -353,16 +349,17 @@ namespace AutoMacro.UserCtrl
             }
             catch (Exception ex)
             {
-                Console.WriteLine("Error loading chat history: " + ex.Message);
-                // A failed request leaves the view ready for the next one and says why.
-                bChatStarted_Gen = false;
-                richTextBoxDescribeCode.Enabled = true;
-                commandBarStripElement1.Enabled = true;
                 MessageBox.Show(ex.Message, Properties.Resources._Error);
             }
 
-            // Runs after both a finished stream and a caught failure. It clears the procedure and
-            // auto-insert settings so the next request starts from defaults.
+            // Runs after both a finished stream and a caught failure, so the view takes the next
+            // request. It clears the procedure and auto-insert settings so the next request starts
+            // from defaults.
+            bChatStarted_Gen = false;
+
+            richTextBoxDescribeCode.Enabled = true;
+            commandBarStripElement1.Enabled = true;
+
             ResetVariables();
         }
 
