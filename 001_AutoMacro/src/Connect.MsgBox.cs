@@ -133,8 +133,8 @@ namespace AutoMacro
         public void CreateUserFormForSelectBoxFromRange(string strFormName, string strTitle, string strPrompt,
             bool bMultiSelection, string strSheetName, string strRange, string strDefault, List<string> lstExclude)
         {
-            string strSource = strSheetName == "" ? "ActiveSheet" : "Worksheets(" + VbaString(strSheetName) + ")";
-            strSource += ".Range(" + VbaString(strRange.Replace("$", "")) + ").Cells";
+            string strSource = strSheetName == "" ? "ActiveSheet" : "Worksheets(" + StringUtils.VbaString(strSheetName) + ")";
+            strSource += ".Range(" + StringUtils.VbaString(strRange.Replace("$", "")) + ").Cells";
 
             string strInit = "";
             strInit = strInit.AddCode("Dim cell As Range", 4);
@@ -299,7 +299,7 @@ namespace AutoMacro
                 strCode = strCode.AddCode("", 0);
                 strCode = strCode.AddCode("Dim i As Long", 4);
                 strCode = strCode.AddCode("For i = 0 To lstItem.ListCount - 1", 4);
-                strCode = strCode.AddCode("If lstItem.List(i) = " + VbaString(strDefault) + " Then", 8);
+                strCode = strCode.AddCode("If lstItem.List(i) = " + StringUtils.VbaString(strDefault) + " Then", 8);
                 strCode = strCode.AddCode("lstItem.Selected(i) = True", 12);
                 strCode = strCode.AddCode("Exit For", 12);
                 strCode = strCode.AddCode("End If", 8);
@@ -375,14 +375,6 @@ namespace AutoMacro
         }
 
         /// <summary>
-        /// A VBA string literal of free text: inner quotes doubled.
-        /// </summary>
-        private static string VbaString(string str)
-        {
-            return StringUtils.PutQuote((str ?? "").Replace("\"", "\"\""));
-        }
-
-        /// <summary>
         /// Array("a", "b") of the items; Array() when there are none.
         /// </summary>
         private static string VbaArray(List<string> lst)
@@ -392,7 +384,7 @@ namespace AutoMacro
             {
                 foreach (string item in lst)
                 {
-                    lstQuoted.Add(VbaString(item));
+                    lstQuoted.Add(StringUtils.VbaString(item));
                 }
             }
             return "Array(" + string.Join(", ", lstQuoted) + ")";

@@ -10,6 +10,16 @@ namespace AutoMacro.Forms
     public partial class FrmArrayBuilder : Form
     {
         /// <summary>
+        /// Whether a value type, given in lower case, is one of the numeric VBA types whose values
+        /// the hard-coded code writes bare.
+        /// </summary>
+        private static bool IsNumericType(string lowerCaseType)
+        {
+            return lowerCaseType == "integer" || lowerCaseType == "byte" || lowerCaseType == "long"
+                || lowerCaseType == "longlong" || lowerCaseType == "single" || lowerCaseType == "double";
+        }
+
+        /// <summary>
         /// A sheet value as the hard-coded code writes it: for a numeric type an empty cell is
         /// Empty, as the run-time read gives it; for any other type quotes are doubled inside the
         /// string literal.
@@ -124,9 +134,7 @@ namespace AutoMacro.Forms
                                 // Only these numeric type names get the value unquoted; any other
                                 // type, including one typed in a different case spelling beyond
                                 // ToLower, is written as a quoted string.
-                                bool bNumeric = valueCheck == "integer" || valueCheck == "byte" 
-                                                            || valueCheck == "long" || valueCheck == "longlong" 
-                                                            || valueCheck == "single" || valueCheck == "double";
+                                bool bNumeric = IsNumericType(valueCheck);
                                 string strAssignTemplate = bNumeric ? "{0}({1}) = {2}" : "{0}({1}) = \"{2}\"";
                                 strRow = HardCodedValue(strRow, bNumeric);
                                 strCode = StringUtils.AddCode(strCode, string.Format(strAssignTemplate, strName, i, strRow), nIndentation);
@@ -173,9 +181,7 @@ namespace AutoMacro.Forms
                                     strRow = Convert.ToString(selection.Rows[i - LB1 + 1 + nRowOffset].Columns[j - LB2 + 1 + nColOffset].Value);
 
                                     var valueCheck = strValueType.ToLower();
-                                    bool bNumeric = valueCheck == "integer" || valueCheck == "byte"
-                                                                || valueCheck == "long" || valueCheck == "longlong"
-                                                                || valueCheck == "single" || valueCheck == "double";
+                                    bool bNumeric = IsNumericType(valueCheck);
                                     string strAssignTemplate = bNumeric ? "{0}({1}, {2}) = {3}" : "{0}({1}, {2}) = \"{3}\"";
                                     strRow = HardCodedValue(strRow, bNumeric);
                                     strCode = StringUtils.AddCode(strCode, string.Format(strAssignTemplate, strName, i, j, strRow), nIndentation);

@@ -69,7 +69,7 @@ public partial class FrmArrayBuilder : Form
                                 // Only the numeric VBA types are written bare (an empty cell as
                                 // Empty); every other type, including an unset one, gets its value
                                 // wrapped in double quotes, with quotes inside doubled.
-                                bool bNumeric = t == "integer" || t == "byte" || t == "long" || t == "longlong" || t == "single" || t == "double";
+                                bool bNumeric = IsNumericType(t);
                                 string strFormat = bNumeric ? "{0}.Add {1}" : "{0}.Add \"{1}\"";
                                 value = HardCodedValue(value, bNumeric);
                                 strCode = StringUtils.AddCode(strCode, string.Format(strFormat, collName, value), indent);
@@ -85,7 +85,7 @@ public partial class FrmArrayBuilder : Form
                                     string value = Convert.ToString(obpa.Rows[row - row1 + 1 + nRowOffset].Columns[col - column1 + 1 + nColOffset].Value);
 
                                     string t = valueType.ToLower();
-                                    bool bNumeric = t == "integer" || t == "byte" || t == "long" || t == "longlong" || t == "single" || t == "double";
+                                    bool bNumeric = IsNumericType(t);
                                     string strFormat = bNumeric ? "{0}.Add {1}" : "{0}.Add \"{1}\"";
                                     value = HardCodedValue(value, bNumeric);
                                     strCode = StringUtils.AddCode(strCode, string.Format(strFormat, collName, value), indent);

@@ -85,7 +85,7 @@ namespace AutoMacro.Forms
                                     // Numeric VBA types are written unquoted, an empty cell as
                                     // Empty; any other type, including an empty one, is wrapped in
                                     // quotes with embedded quotes doubled.
-                                    bool bNumeric = strInitializeLowwerCase == "integer" || strInitializeLowwerCase == "byte" || strInitializeLowwerCase == "long" || strInitializeLowwerCase == "longlong" || strInitializeLowwerCase == "single" || strInitializeLowwerCase == "double";
+                                    bool bNumeric = IsNumericType(strInitializeLowwerCase);
                                     string strItemTemplate = bNumeric
                                         ? "{0}.Add {1}, {2}"
                                         : "{0}.Add {1}, \"{2}\"";
@@ -102,7 +102,7 @@ namespace AutoMacro.Forms
                                         strInitialize = Convert.ToString(myrange.Rows[i - k_LB1 + 1 + nRowOffset].Columns[j - k_LB2 + 1 + nColOffset].Value);
 
                                         string strInitializeLowwerCase = strValueType.ToLower();
-                                        bool bNumeric = strInitializeLowwerCase == "integer" || strInitializeLowwerCase == "byte" || strInitializeLowwerCase == "long" || strInitializeLowwerCase == "longlong" || strInitializeLowwerCase == "single" || strInitializeLowwerCase == "double";
+                                        bool bNumeric = IsNumericType(strInitializeLowwerCase);
                                         string strItemTemplate = bNumeric
                                             ? "{0}.Add {1}, {2}"
                                             : "{0}.Add {1}, \"{2}\"";

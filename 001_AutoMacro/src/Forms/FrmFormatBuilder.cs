@@ -359,7 +359,7 @@ namespace AutoMacro.Forms
         strFormat = cbxCustomFormats.Text;
       }
 
-      strFmtInQuote = StringUtils.PutQuote(strFormat.Replace("\"", "\"\""));
+      strFmtInQuote = StringUtils.VbaString(strFormat);
 
       strCode = "Format(" + strVarValue + ", " + strFmtInQuote + ")";
 

@@ -824,7 +824,7 @@ namespace AutoMacro.Forms
                 }
                 else if (Action == Action_EnterValue)
                 {
-                    strCode = StringUtils.AddCode(strCode, string.Format("objElement.Value = \"{0}\"", ActionValue.Replace("\"", "\"\"")), nSpace, 1);
+                    strCode = StringUtils.AddCode(strCode, "objElement.Value = " + StringUtils.VbaString(ActionValue), nSpace, 1);
                 }
                 else if (Action == Action_OnlyRead)
                 {

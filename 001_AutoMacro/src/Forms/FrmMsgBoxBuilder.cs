@@ -808,7 +808,7 @@ namespace AutoMacro.Forms
             // An empty title or default still emits "", which keeps the Default argument in its
             // positional slot.
             string strTemp1 = txtInputBoxTitle.Text == "" ? ", \"\"" : ", " + StringUtils.PutQuote(strTitle);
-            string strTemp2 = txtDefaultValue.Text.Trim() == "" ? ", \"\"" : ", " + StringUtils.PutQuote(txtDefaultValue.Text.Replace("\"", "\"\""));
+            string strTemp2 = txtDefaultValue.Text.Trim() == "" ? ", \"\"" : ", " + StringUtils.VbaString(txtDefaultValue.Text);
             strCode = StringUtils.AddCode(strCode, ((strInputType=="Range")? "Set " : "") + strReturnValue + " = Application.InputBox(" + AddCrlf(strMsg) + 
                 strTemp1 + strTemp2 + ", Type:=" + strTypeNo + ")", nTab, 1);
             txtInputBoxCode.Text = strCode;

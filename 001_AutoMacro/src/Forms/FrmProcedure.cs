@@ -273,7 +273,7 @@ namespace AutoMacro.Forms
 
             //Complete Msg
             if (cb_complete.Checked)
-                sb.AppendLine(String.Format("MsgBox \"{0}\"", tb_complete.Text.Trim().Replace("\"", "\"\"")));
+                sb.AppendLine("MsgBox " + StringUtils.VbaString(tb_complete.Text.Trim()));
 
             if (rb_sub.Checked)
                 sb.Append("End Sub");

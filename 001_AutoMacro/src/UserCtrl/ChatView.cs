@@ -677,7 +677,7 @@ namespace AutoMacro.UserCtrl
                         // it is complete; an inline backtick or another language's fence is plain
                         // text. After bMsg2 is set, every chunk goes straight to message2 and is no
                         // longer checked for fences, so a second code block stays as plain text.
-                        bool bFence = strBuff.Contains(bIsVBA ? "```" : "```vba") || Array.Exists(new[] { "`", "``", "```", "```v", "```vb" }, strBuff.EndsWith);
+                        bool bFence = strBuff.Contains(bIsVBA ? "```" : "```vba") || StringUtils.EndsInVbaFenceStart(strBuff);
                         if (!bFence || bMsg2)
                         {
                             buffer.Clear();

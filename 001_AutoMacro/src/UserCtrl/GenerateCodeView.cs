@@ -291,7 +291,7 @@ namespace AutoMacro.UserCtrl
 
                             // Held text that no longer ends in the start of a fence holds none (an
                             // inline backtick, or another language's fence): it is plain text.
-                            if (!Array.Exists(new[] { "`", "``", "```", "```v", "```vb" }, currentBuffer.EndsWith))
+                            if (!StringUtils.EndsInVbaFenceStart(currentBuffer))
                             {
                                 if (inVBABlock)
                                 {

@@ -36,11 +36,28 @@ namespace AutoMacro.Utils
 
         /// <summary>
         /// Wraps the text in double quotes as a VBA string literal. Quotes inside are left as they
-        /// are: callers that take free text double them first.
+        /// are: free text goes through VbaString.
         /// </summary>
         public static string PutQuote(string str)
         {
             return "\"" + str + "\"";
+        }
+
+        /// <summary>
+        /// A VBA string literal of free text: inner quotes doubled.
+        /// </summary>
+        public static string VbaString(string str)
+        {
+            return PutQuote((str ?? "").Replace("\"", "\"\""));
+        }
+
+        /// <summary>
+        /// Whether streamed text ends in the start of a "```vba" fence that the next chunk may
+        /// complete.
+        /// </summary>
+        public static bool EndsInVbaFenceStart(string str)
+        {
+            return Array.Exists(new[] { "`", "``", "```", "```v", "```vb" }, str.EndsWith);
         }
 
         /// <summary>
