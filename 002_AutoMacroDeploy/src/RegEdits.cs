@@ -138,7 +138,7 @@ namespace AutoMacro.Deploy
                 }
                 // Stored as a DWORD. Existing keys are reopened and overwritten, so running
                 // install again updates the values rather than failing.
-                aiKey.SetValue("LoadBehavior", Convert.ToInt32(3));
+                aiKey.SetValue("LoadBehavior", 3);
                 aiKey.SetValue("FriendlyName", applicationInfo.ProductName);
                 aiKey.SetValue("Description", applicationInfo.Description);
                 aiKey.Close();
@@ -155,7 +155,7 @@ namespace AutoMacro.Deploy
                 {
                     aiKey = aKey.CreateSubKey(comInfo.ProgId);
                 }
-                aiKey.SetValue("LoadBehavior", Convert.ToInt32(3));
+                aiKey.SetValue("LoadBehavior", 3);
                 aiKey.SetValue("FriendlyName", applicationInfo.ProductName);
                 aiKey.SetValue("Description", applicationInfo.Description);
                 aiKey.Close();

@@ -20,12 +20,6 @@ namespace AutoMacro.Deploy.MsBuild
             try
             {
                 var path = Path.GetDirectoryName(DLLPath);
-                var name = Path.GetFileNameWithoutExtension(DLLPath);
-                // For "bin\AutoMacro.dll" this gives "bin\AutoMacro.comhost.dll". CreateHKCU
-                // builds its own path from InstallDir and the fixed name "AutoMacro.comhost.dll",
-                // not from this one.
-                var comHostPath = Path.Combine(path, name + ".comhost.dll");
-
                 // The trailing backslash is needed because CreateHKCU concatenates the file name
                 // directly onto InstallDir.
                 var info = new ApplicationInfo(path + "\\", "AutoMacro Debug", "Debug", "0.9");
