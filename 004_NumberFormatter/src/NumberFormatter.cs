@@ -65,16 +65,13 @@ namespace NumberFormatter
                                 _format.Contains("s") || _format.Contains("t") ||
                                 _format.Contains("AM/PM") || _format.Contains("yy") ||
                                 _format.Contains("mm") || _format.Contains("dd") ||
-                                _format.Contains("yy") || _format.Contains("hh") ||
-                                _format.Contains("ss") || _format.Contains("tt") ||
-                                _format.Contains("AM/PM") || _format.Contains("AM") ||
+                                _format.Contains("hh") || _format.Contains("ss") ||
+                                _format.Contains("tt") || _format.Contains("AM") ||
                                 _format.Contains("PM") || _format.Contains("m/d") ||
                                 _format.Contains("d/m") || _format.Contains("m/y") ||
                                 _format.Contains("d/y") || _format.Contains("m-d") ||
                                 _format.Contains("d-m") || _format.Contains("m-y") ||
-                                _format.Contains("y-m") || _format.Contains("yy") ||
-                                _format.Contains("mm") || _format.Contains("dd") ||
-                                _format.Contains("yy") || _format.Contains("h:m") ||
+                                _format.Contains("y-m") || _format.Contains("h:m") ||
                                 _format.Contains("m:s"))
                                 && Regex.IsMatch(Regex.Replace(_format, "\"[^\"]*\"", ""), "[dmyhst]|AM|PM"))
                             {
