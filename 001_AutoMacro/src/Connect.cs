@@ -461,7 +461,6 @@ namespace AutoMacro
                 {
                     string defaultButtonName = "";
                     string defaultMacroName = "";
-                    string strLoop = dlgLoop.LoopString;
                     string strAct = dlgLoop.ActString;
                     string strCrit = dlgLoop.CrtString;
                     string strOutput = dlgLoop.GetOutput();
