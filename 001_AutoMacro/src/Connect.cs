@@ -239,9 +239,8 @@ namespace AutoMacro
         private void _newCustomButton_Click(CommandBarButtonClass ctrl, ref bool cancelDefault)
         {
             if (ctrl == null) return;
-            string tag = ctrl.Tag.ToLower();
 
-            OpenLoopsOrCustomProc(tag);
+            OpenLoopsOrCustomProc(ctrl.Tag.ToLower());
 
 
         }
@@ -698,11 +697,10 @@ namespace AutoMacro
             // This refreshes the active code pane before the dialog opens, presumably so the
             // procedure is inserted into the current module.
             GetActiveCodePane();
-            Enum_Form_Type FormType = Enum_Form_Type.FrmCopyPasteBuilder;
 
             CreatedlgCustomProc();
 
-            dlgCustomProc.FormType = FormType;
+            dlgCustomProc.FormType = Enum_Form_Type.FrmCopyPasteBuilder;
 
             dlgCustomProc.Code = strCode;
             dlgCustomProc.DefaultButtonName = strDefaultButtonName;
@@ -734,11 +732,10 @@ namespace AutoMacro
         {
             GetActiveCodePane();
 
-            Enum_Form_Type FormType = Enum_Form_Type.FrmFileDialogBoxBuilder;
 
             CreatedlgCustomProc();
 
-            dlgCustomProc.FormType = FormType;
+            dlgCustomProc.FormType = Enum_Form_Type.FrmFileDialogBoxBuilder;
 
 
 
@@ -775,11 +772,10 @@ namespace AutoMacro
         {
             GetActiveCodePane();
 
-            Enum_Form_Type FormType = Enum_Form_Type.FrmFileProcessWizard;
 
             CreatedlgCustomProc();
 
-            dlgCustomProc.FormType = FormType;
+            dlgCustomProc.FormType = Enum_Form_Type.FrmFileProcessWizard;
 
 
 
@@ -800,11 +796,10 @@ namespace AutoMacro
           string strInputType)
         {
             GetActiveCodePane();
-            Enum_Form_Type FormType = Enum_Form_Type.FrmSelectBoxBuilder;
 
             CreatedlgCustomProc();
 
-            dlgCustomProc.FormType = FormType;
+            dlgCustomProc.FormType = Enum_Form_Type.FrmSelectBoxBuilder;
 
             // The code shows the UserForm that OK makes from the values the builder stored
             // (CreateSelectBoxFromRegValues).
