@@ -155,9 +155,9 @@ namespace AutoMacro.Forms
 
                 foreach (GitItem item in searchResult.items)
                 {
-                    ExListBoxItem item1 = new ExListBoxItem(item.id, item.full_name, item.description, null);
-                    item1.Tag = item;
-                    lstGitName.Items.Add(item1);
+                    ExListBoxItem listItem = new ExListBoxItem(item.id, item.full_name, item.description, null);
+                    listItem.Tag = item;
+                    lstGitName.Items.Add(listItem);
                     // lstGitItem is kept in step with the list box items, and the index guard in
                     // the selection handler relies on this.
                     lstGitItem.Add(item);
@@ -211,20 +211,20 @@ namespace AutoMacro.Forms
 
             // Two passes put folders before files. Image 0 is the folder icon and image 3 is the
             // text icon in imageList1.
-            foreach (Content item2 in treeresult)
+            foreach (Content content in treeresult)
             {
-                if (item2.type == "dir")
+                if (content.type == "dir")
                 {
-                    TreeNode node = tvContent.Nodes.Add(item2.sha, item2.name, 0);
-                    node.Tag = item2;
+                    TreeNode node = tvContent.Nodes.Add(content.sha, content.name, 0);
+                    node.Tag = content;
                 }
             }
-            foreach (Content item2 in treeresult)
+            foreach (Content content in treeresult)
             {
-                if (item2.type == "file")
+                if (content.type == "file")
                 {
-                    TreeNode node = tvContent.Nodes.Add(item2.sha, item2.name, 3);
-                    node.Tag = item2;
+                    TreeNode node = tvContent.Nodes.Add(content.sha, content.name, 3);
+                    node.Tag = content;
                 }
             }
 
@@ -262,16 +262,16 @@ namespace AutoMacro.Forms
                         {
                             if (item.type == "dir")
                             {
-                                TreeNode node1 = node.Nodes.Add(item.sha, item.name, 0);
-                                node1.Tag = item;
+                                TreeNode childNode = node.Nodes.Add(item.sha, item.name, 0);
+                                childNode.Tag = item;
                             }
                         }
                         foreach (Content item in treeresult)
                         {
                             if (item.type == "file")
                             {
-                                TreeNode node1 = node.Nodes.Add(item.sha, item.name, 3);
-                                node1.Tag = item;
+                                TreeNode childNode = node.Nodes.Add(item.sha, item.name, 3);
+                                childNode.Tag = item;
                             }
                         }
                         node.Expand();
