@@ -525,11 +525,11 @@ namespace AutoMacro.Forms
             try
             {
                 xml.LoadXml(strOuter);
-                foreach (XmlAttribute name in xml.DocumentElement.Attributes)
+                foreach (XmlAttribute attribute in xml.DocumentElement.Attributes)
                 {
                     string[] strText = new string[] {
-                        name.Name,
-                        name.Value
+                        attribute.Name,
+                        attribute.Value
                     };
                     lvProperty.Items.Add(new ListViewItem(strText));
                 }
