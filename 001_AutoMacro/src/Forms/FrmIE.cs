@@ -197,9 +197,9 @@ namespace AutoMacro.Forms
 
             // Null names, IDs and tags become "", so GetCategory and the list columns always
             // receive strings.
-            string Name = element.Name == null ? "" : element.Name == null ? "" : element.Name;
-            string ID = element.Id == null ? "" : element.Id == null ? "" : element.Id;
-            string Tag = element.TagName == null ? "" : element.TagName == null ? "" : element.TagName;
+            string Name = element.Name == null ? "" : element.Name;
+            string ID = element.Id == null ? "" : element.Id;
+            string Tag = element.TagName == null ? "" : element.TagName;
 
             string strCategory = GetCategory(Tag);
             // The increment comes before the category filter, so skipped elements are counted
