@@ -799,7 +799,7 @@ namespace AutoMacro.Forms
                 // to the same collection.
                 if (SearchValue == "")
                 {
-                    strCode = StringUtils.AddCode(strCode, string.Format("Set objCollection = IE.Document.all"), nSpace, 1);
+                    strCode = StringUtils.AddCode(strCode, "Set objCollection = IE.Document.all", nSpace, 1);
                     strCode = StringUtils.AddCode(strCode, string.Format("Set objElement = objCollection({0})", ElementIndex), nSpace, 1);
                 }
                 else if (SearchType == SearchTypeByID)
