@@ -390,14 +390,12 @@ namespace AutoMacro.Forms
 
         private void BtnInsert_Click(object sender, EventArgs e)
         {
-            string strCode = txtFile.Text;
-            connect.InsertCodeFromGithub(strCode);
+            connect.InsertCodeFromGithub(txtFile.Text);
         }
 
         private void BtnInsertSelection_Click(object sender, EventArgs e)
         {
-            string strCode = txtFile.SelectedText;
-            connect.InsertCodeFromGithub(strCode);
+            connect.InsertCodeFromGithub(txtFile.SelectedText);
         }
 
         private void BtnClose_Click(object sender, EventArgs e)
