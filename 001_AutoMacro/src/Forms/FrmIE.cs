@@ -197,9 +197,9 @@ namespace AutoMacro.Forms
 
             // Null names, IDs and tags become "", so GetCategory and the list columns always
             // receive strings.
-            string Name = element.Name == null ? "" : element.Name == null ? "" : element.Name;
-            string ID = element.Id == null ? "" : element.Id == null ? "" : element.Id;
-            string Tag = element.TagName == null ? "" : element.TagName == null ? "" : element.TagName;
+            string Name = element.Name == null ? "" : element.Name;
+            string ID = element.Id == null ? "" : element.Id;
+            string Tag = element.TagName == null ? "" : element.TagName;
 
             string strCategory = GetCategory(Tag);
             // The increment comes before the category filter, so skipped elements are counted
@@ -525,11 +525,11 @@ namespace AutoMacro.Forms
             try
             {
                 xml.LoadXml(strOuter);
-                foreach (XmlAttribute name in xml.DocumentElement.Attributes)
+                foreach (XmlAttribute attribute in xml.DocumentElement.Attributes)
                 {
                     string[] strText = new string[] {
-                        name.Name,
-                        name.Value
+                        attribute.Name,
+                        attribute.Value
                     };
                     lvProperty.Items.Add(new ListViewItem(strText));
                 }
@@ -799,7 +799,7 @@ namespace AutoMacro.Forms
                 // to the same collection.
                 if (SearchValue == "")
                 {
-                    strCode = StringUtils.AddCode(strCode, string.Format("Set objCollection = IE.Document.all"), nSpace, 1);
+                    strCode = StringUtils.AddCode(strCode, "Set objCollection = IE.Document.all", nSpace, 1);
                     strCode = StringUtils.AddCode(strCode, string.Format("Set objElement = objCollection({0})", ElementIndex), nSpace, 1);
                 }
                 else if (SearchType == SearchTypeByID)
