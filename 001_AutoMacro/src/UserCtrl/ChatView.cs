@@ -62,16 +62,16 @@ namespace AutoMacro.UserCtrl
         {
             private Connect connect;
 
-            public CustomChatFactory(Connect cnt1)
+            public CustomChatFactory(Connect cnt)
             {
-                connect = cnt1;
+                connect = cnt;
             }
 
             public override BaseChatDataItem CreateDataItem(Telerik.WinControls.UI.ChatMessage message)
             {
-                if (message is CodeSnippetChatMessage codeCharMessage)
+                if (message is CodeSnippetChatMessage codeSnippetMessage)
                 {
-                    return new CodeSnippetDataItem(codeCharMessage);
+                    return new CodeSnippetDataItem(codeSnippetMessage);
                 }
                 else
                 {
@@ -237,9 +237,9 @@ namespace AutoMacro.UserCtrl
                 codeElement.SyntaxEditorElement.ShowLineNumbers = RegEdit.GetAISyntaxNumbers();
                 codeElement.Margin = new Padding(0, 0, 0, 0);
 
-                double dDouble = System.Convert.ToDouble(RegEdit.GetEditorFontSize());
-                dDouble = Math.Truncate(dDouble);
-                int nSize = System.Convert.ToInt32(dDouble.ToString());
+                double dFontSize = System.Convert.ToDouble(RegEdit.GetEditorFontSize());
+                dFontSize = Math.Truncate(dFontSize);
+                int nSize = System.Convert.ToInt32(dFontSize.ToString());
 
                 float fSizeSyn = float.Parse((nSize - 9 + 10).ToString()); //nEditorFontSize
                 Font Fsyn = new Font(@"Courier New (Western)", fSizeSyn);
@@ -349,9 +349,9 @@ namespace AutoMacro.UserCtrl
 
                 // The chat font is the setting truncated to whole points: "10.7" gives 10 pt Segoe
                 // UI.
-                double dDouble = System.Convert.ToDouble(RegEdit.GetChatFontSize());
-                dDouble = Math.Truncate(dDouble);
-                int nSize = System.Convert.ToInt32(dDouble.ToString());
+                double dFontSize = System.Convert.ToDouble(RegEdit.GetChatFontSize());
+                dFontSize = Math.Truncate(dFontSize);
+                int nSize = System.Convert.ToInt32(dFontSize.ToString());
 
                 float fSize = float.Parse(nSize.ToString());
                 Font Fchat = new Font(@"Segoe UI", fSize);
@@ -614,9 +614,9 @@ namespace AutoMacro.UserCtrl
         private void GetFontSizes()
         {
             strFontSize = RegEdit.GetChatFontSize();
-            double dDouble = System.Convert.ToDouble(strFontSize);
-            dDouble = Math.Truncate(dDouble);
-            strFontSize = dDouble.ToString();
+            double dFontSize = System.Convert.ToDouble(strFontSize);
+            dFontSize = Math.Truncate(dFontSize);
+            strFontSize = dFontSize.ToString();
             int nSize = System.Convert.ToInt32(strFontSize);
 
             float fSizeSyn = float.Parse((nSize - 9 + 10).ToString()); //nEditorFontSize

@@ -20,13 +20,13 @@ namespace AutoMacro.UserCtrl
                 // Word boundaries stop keywords matching inside longer identifiers, such as "Do"
                 // within "Double"; the leading one is "no word character before", so that #If
                 // matches too. VBA keywords are case-insensitive.
-                string re = "(?<!\\w)(" + String.Join("|", keywords) + ")\\b";
-                MatchCollection keywordMatches = Regex.Matches(rtCode.Text, re, RegexOptions.IgnoreCase);
+                string keywordPattern = "(?<!\\w)(" + String.Join("|", keywords) + ")\\b";
+                MatchCollection keywordMatches = Regex.Matches(rtCode.Text, keywordPattern, RegexOptions.IgnoreCase);
 
                 // A match runs from an apostrophe to the end of its line; Multiline makes $ match
                 // at each line end.
-                string re1 = "(\\'.+?$|\\'\\*.+?\\*\\/)";
-                MatchCollection commentMatches = Regex.Matches(rtCode.Text, re1, RegexOptions.Multiline);
+                string commentPattern = "(\\'.+?$|\\'\\*.+?\\*\\/)";
+                MatchCollection commentMatches = Regex.Matches(rtCode.Text, commentPattern, RegexOptions.Multiline);
 
                 int originalIndex = rtCode.SelectionStart;
                 int originalLength = rtCode.SelectionLength;

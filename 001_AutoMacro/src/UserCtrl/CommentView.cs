@@ -473,8 +473,8 @@ namespace AutoMacro.UserCtrl
 
                     // Each reply replaces the editor's whole document.
                     radSyntaxEditorAddCommentToCode.Document = new TextDocument(actualCode);
-                    var csharpTagger = new VisualBasicTagger(radSyntaxEditorAddCommentToCode.SyntaxEditorElement);
-                    radSyntaxEditorAddCommentToCode.TaggersRegistry.RegisterTagger<ClassificationTag>(csharpTagger);
+                    var visualBasicTagger = new VisualBasicTagger(radSyntaxEditorAddCommentToCode.SyntaxEditorElement);
+                    radSyntaxEditorAddCommentToCode.TaggersRegistry.RegisterTagger<ClassificationTag>(visualBasicTagger);
 
                     radSyntaxEditorAddCommentToCode.SyntaxEditorElement.ShowLineNumbers = RegEdit.GetAISyntaxNumbers();
 
@@ -487,10 +487,10 @@ namespace AutoMacro.UserCtrl
                     float adjustedFontSize = float.Parse(internalFontSize.ToString());
 
                     var fnt = new Font("Courier New (Western)", adjustedFontSize);
-                    var element2 = radSyntaxEditorAddCommentToCode.SyntaxEditorElement;
+                    var element = radSyntaxEditorAddCommentToCode.SyntaxEditorElement;
 
-                    element2.EditorFontSize = adjustedFontSize;
-                    element2.EditorFontFamily = new Telerik.WinControls.SyntaxEditor.UI.FontFamily("Courier New (Western)");
+                    element.EditorFontSize = adjustedFontSize;
+                    element.EditorFontFamily = new Telerik.WinControls.SyntaxEditor.UI.FontFamily("Courier New (Western)");
                 }
             }
             catch (Exception e)

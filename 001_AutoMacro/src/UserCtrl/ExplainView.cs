@@ -90,16 +90,16 @@ namespace AutoMacro.UserCtrl
             radSyntaxEditorVBACode.TaggersRegistry.RegisterTagger<ClassificationTag>(vbtagger);
             radSyntaxEditorVBACode.SyntaxEditorElement.ShowLineNumbers = RegEdit.GetAISyntaxNumbers();
 
-            double tmpFontSize = Math.Truncate((Convert.ToDouble(RegEdit.GetEditorFontSize())));
+            double editorFontSize = Math.Truncate((Convert.ToDouble(RegEdit.GetEditorFontSize())));
             // The stored editor size is truncated and then raised by one point, so a stored 11.7
             // becomes 12.
-            float FontSize = float.Parse((Convert.ToInt32(tmpFontSize.ToString()) - 9 + 10).ToString());
-            Font font = new Font("Courier New (Western)", FontSize);
+            float fontSize = float.Parse((Convert.ToInt32(editorFontSize.ToString()) - 9 + 10).ToString());
+            Font font = new Font("Courier New (Western)", fontSize);
             font.Dispose();
 
-            RadSyntaxEditorElement richTextBox1 = radSyntaxEditorVBACode.SyntaxEditorElement;
-            richTextBox1.EditorFontSize = FontSize;
-            richTextBox1.EditorFontFamily = new Telerik.WinControls.SyntaxEditor.UI.FontFamily("Courier New (Western)");
+            RadSyntaxEditorElement element = radSyntaxEditorVBACode.SyntaxEditorElement;
+            element.EditorFontSize = fontSize;
+            element.EditorFontFamily = new Telerik.WinControls.SyntaxEditor.UI.FontFamily("Courier New (Western)");
         }
 
         private void BtnSubmit_Generator_Click(object sender, EventArgs e)

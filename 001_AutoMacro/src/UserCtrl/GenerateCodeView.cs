@@ -216,14 +216,14 @@ namespace AutoMacro.UserCtrl
                     radSyntaxEditorVBACode.TaggersRegistry.RegisterTagger<ClassificationTag>(visualBasicTagger);
                     radSyntaxEditorVBACode.SyntaxEditorElement.ShowLineNumbers = RegEdit.GetAISyntaxNumbers();
 
-                    double nDblFont = Math.Truncate(Convert.ToDouble(RegEdit.GetEditorFontSize()));
+                    double editorFontSize = Math.Truncate(Convert.ToDouble(RegEdit.GetEditorFontSize()));
                     // Truncates the stored editor font size, then adds one point (-9 + 10), so a
                     // font size of 10 becomes 11.
-                    float nFont = float.Parse((Convert.ToInt32(nDblFont.ToString()) - 9 + 10).ToString());
+                    float fontSize = float.Parse((Convert.ToInt32(editorFontSize.ToString()) - 9 + 10).ToString());
 
-                    System.Drawing.Font SelectedFont = new System.Drawing.Font("Courier New (Western)", nFont);
+                    System.Drawing.Font SelectedFont = new System.Drawing.Font("Courier New (Western)", fontSize);
                     var element = radSyntaxEditorVBACode.SyntaxEditorElement;
-                    element.EditorFontSize = nFont;
+                    element.EditorFontSize = fontSize;
                     element.EditorFontFamily = new Telerik.WinControls.SyntaxEditor.UI.FontFamily("Courier New (Western)");
                     SelectedFont.Dispose();
 

@@ -493,12 +493,12 @@ namespace AutoMacro.UserCtrl
         public void HookStart()
         {
             hookProcedure = new Utils.API.HookProc(HookProc);
-            uint procId, thedId;
-            thedId = Utils.API.GetWindowThreadProcessId(Utils.API.GetParent(this.Handle), out procId);
+            uint procId, threadId;
+            threadId = Utils.API.GetWindowThreadProcessId(Utils.API.GetParent(this.Handle), out procId);
             // hHook keeps only the latest handle. Pair every HookStart with an UnHook, because a
             // second call replaces the first handle and UnHook can then release only the newer
             // hook.
-            hHook = Utils.API.SetWindowsHookEx(Utils.API.WH_GETMESSAGE, hookProcedure, IntPtr.Zero, thedId);
+            hHook = Utils.API.SetWindowsHookEx(Utils.API.WH_GETMESSAGE, hookProcedure, IntPtr.Zero, threadId);
         }
         public void UnHook()
         {

@@ -67,7 +67,7 @@ namespace AutoMacro.UserCtrl
             this.radGroupVBACode.Height = this.Size.Height - this.radGroupDescribe.Height - top;
         }
 
-        private void GenerateCodeView_SizeChanged(object sender, EventArgs e)
+        private void aiCodeFixer_SizeChanged(object sender, EventArgs e)
         {
             int top = this.radCollapsiblePanelExplanation.Height;
 
@@ -78,7 +78,7 @@ namespace AutoMacro.UserCtrl
         {
             InitializeComponent();
             InitializeLanguage();
-            this.SizeChanged += GenerateCodeView_SizeChanged;
+            this.SizeChanged += aiCodeFixer_SizeChanged;
             this.radSyntaxEditorVBACode.Enabled = true;
             this.radSyntaxEditorVBACode.Visible = true;
             vbtagger = new VisualBasicTagger(this.radSyntaxEditorVBACode.SyntaxEditorElement);
@@ -220,13 +220,13 @@ namespace AutoMacro.UserCtrl
                 // click never inserts on its own.
                 if (bAutoInsert) InsertCode();
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
                 // When no reply arrived, the code that was sent goes back into the emptied editor,
                 // so it can be sent again.
                 if (this.radSyntaxEditorVBACode.Document.CurrentSnapshot.GetText() == "")
                     this.radSyntaxEditorVBACode.Document.Insert(0, codeToFix);
-                MessageBox.Show(e1.Message, Properties.Resources._Error);
+                MessageBox.Show(ex.Message, Properties.Resources._Error);
             }
             // Runs after success and after a caught failure, so the inputs take a new request and
             // right-click context never carries into the next request.
