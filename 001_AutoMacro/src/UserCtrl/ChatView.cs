@@ -87,7 +87,7 @@ namespace AutoMacro.UserCtrl
                 {
                     var codeItem = CodeMessageItemElement.CreateWithConnect(connect);
                     codeItem.BackColor = Color.Transparent;
-                    return (codeItem);
+                    return codeItem;
                 }
                 if (item.GetType() == typeof(TextMessageDataItem))
                 {
@@ -239,9 +239,9 @@ namespace AutoMacro.UserCtrl
 
                 double dFontSize = System.Convert.ToDouble(RegEdit.GetEditorFontSize());
                 dFontSize = Math.Truncate(dFontSize);
-                int nSize = System.Convert.ToInt32(dFontSize.ToString());
+                int nSize = System.Convert.ToInt32(dFontSize);
 
-                float fSizeSyn = float.Parse((nSize - 9 + 10).ToString()); //nEditorFontSize
+                float fSizeSyn = nSize - 9 + 10; //nEditorFontSize
                 Font Fsyn = new Font(@"Courier New (Western)", fSizeSyn);
 
                 codeElement.SyntaxEditorElement.EditorFontSize = fSizeSyn;
@@ -351,9 +351,9 @@ namespace AutoMacro.UserCtrl
                 // UI.
                 double dFontSize = System.Convert.ToDouble(RegEdit.GetChatFontSize());
                 dFontSize = Math.Truncate(dFontSize);
-                int nSize = System.Convert.ToInt32(dFontSize.ToString());
+                int nSize = System.Convert.ToInt32(dFontSize);
 
-                float fSize = float.Parse(nSize.ToString());
+                float fSize = nSize;
                 Font Fchat = new Font(@"Segoe UI", fSize);
 
                 this.textBoxElement.Font = Fchat;
@@ -619,8 +619,8 @@ namespace AutoMacro.UserCtrl
             strFontSize = dFontSize.ToString();
             int nSize = System.Convert.ToInt32(strFontSize);
 
-            float fSizeSyn = float.Parse((nSize - 9 + 10).ToString()); //nEditorFontSize
-            float fSize = float.Parse(nSize.ToString());
+            float fSizeSyn = nSize - 9 + 10; //nEditorFontSize
+            float fSize = nSize;
             Fsyn = new Font(@"Courier New (Western)", fSizeSyn);
             Fchat = new Font(@"Segoe UI", fSize);
         }

@@ -479,12 +479,12 @@ namespace AutoMacro.UserCtrl
                     radSyntaxEditorAddCommentToCode.SyntaxEditorElement.ShowLineNumbers = RegEdit.GetAISyntaxNumbers();
 
                     double editorFontSize = Math.Truncate(Convert.ToDouble(RegEdit.GetEditorFontSize()));
-                    int editorFontSizeInt = Convert.ToInt32(editorFontSize.ToString());
+                    int editorFontSizeInt = Convert.ToInt32(editorFontSize);
                     int additionalFontSize = 9;
                     // The net effect is one point larger than the stored size: a stored 12 gives
                     // 12 - 9 + 10 = 13. Fractions are dropped first, so 11.7 also gives 12.
                     int internalFontSize = editorFontSizeInt - additionalFontSize + 10; // value to meet the requirements from telerik syntaxeditor
-                    float adjustedFontSize = float.Parse(internalFontSize.ToString());
+                    float adjustedFontSize = internalFontSize;
 
                     var fnt = new Font("Courier New (Western)", adjustedFontSize);
                     var element = radSyntaxEditorAddCommentToCode.SyntaxEditorElement;

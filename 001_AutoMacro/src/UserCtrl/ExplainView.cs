@@ -90,10 +90,10 @@ namespace AutoMacro.UserCtrl
             radSyntaxEditorVBACode.TaggersRegistry.RegisterTagger<ClassificationTag>(vbtagger);
             radSyntaxEditorVBACode.SyntaxEditorElement.ShowLineNumbers = RegEdit.GetAISyntaxNumbers();
 
-            double editorFontSize = Math.Truncate((Convert.ToDouble(RegEdit.GetEditorFontSize())));
+            double editorFontSize = Math.Truncate(Convert.ToDouble(RegEdit.GetEditorFontSize()));
             // The stored editor size is truncated and then raised by one point, so a stored 11.7
             // becomes 12.
-            float fontSize = float.Parse((Convert.ToInt32(editorFontSize.ToString()) - 9 + 10).ToString());
+            float fontSize = Convert.ToInt32(editorFontSize) - 9 + 10;
             Font font = new Font("Courier New (Western)", fontSize);
             font.Dispose();
 
@@ -167,7 +167,7 @@ namespace AutoMacro.UserCtrl
             {
                 if (prompt_Exp != "")
                 {
-                    chat.AppendUserInput((prompt_Exp));
+                    chat.AppendUserInput(prompt_Exp);
                     // The prompt is cleared once appended, so a later empty submission sends
                     // nothing.
                     prompt_Exp = "";

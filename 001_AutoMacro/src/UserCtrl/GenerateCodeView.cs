@@ -219,7 +219,7 @@ namespace AutoMacro.UserCtrl
                     double editorFontSize = Math.Truncate(Convert.ToDouble(RegEdit.GetEditorFontSize()));
                     // Truncates the stored editor font size, then adds one point (-9 + 10), so a
                     // font size of 10 becomes 11.
-                    float fontSize = float.Parse((Convert.ToInt32(editorFontSize.ToString()) - 9 + 10).ToString());
+                    float fontSize = Convert.ToInt32(editorFontSize) - 9 + 10;
 
                     System.Drawing.Font SelectedFont = new System.Drawing.Font("Courier New (Western)", fontSize);
                     var element = radSyntaxEditorVBACode.SyntaxEditorElement;

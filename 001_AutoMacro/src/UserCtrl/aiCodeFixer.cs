@@ -86,7 +86,7 @@ namespace AutoMacro.UserCtrl
             this.radSyntaxEditorVBACode.SyntaxEditorElement.ShowLineNumbers = RegEdit.GetAISyntaxNumbers();
             var editorFontSize = Math.Truncate(Convert.ToDouble(RegEdit.GetEditorFontSize()));
             // The truncated stored size plus one. Example: 10.7 becomes 10, so the editor uses 11.
-            var fontSize = float.Parse((Convert.ToInt32(editorFontSize.ToString()) - 9 + 10).ToString());
+            float fontSize = Convert.ToInt32(editorFontSize) - 9 + 10;
             var element = this.radSyntaxEditorVBACode.SyntaxEditorElement;
             element.EditorFontSize = fontSize; // Set the font size
             element.EditorFontFamily = new Telerik.WinControls.SyntaxEditor.UI.FontFamily("Courier New (Western)"); // Set Courier New as the font
@@ -193,7 +193,7 @@ namespace AutoMacro.UserCtrl
 
                     this.radSyntaxEditorVBACode.SyntaxEditorElement.ShowLineNumbers = RegEdit.GetAISyntaxNumbers();
                     var editorFontSize = Math.Truncate(Convert.ToDouble(RegEdit.GetEditorFontSize()));
-                    var fontSize = float.Parse((Convert.ToInt32(editorFontSize.ToString()) - 9 + 10).ToString());
+                    float fontSize = Convert.ToInt32(editorFontSize) - 9 + 10;
                     var element = this.radSyntaxEditorVBACode.SyntaxEditorElement;
                     element.EditorFontSize = fontSize; // Set the font size
                     element.EditorFontFamily = new Telerik.WinControls.SyntaxEditor.UI.FontFamily("Courier New (Western)"); // Set Courier New as the font
