@@ -463,7 +463,6 @@ namespace AutoMacro.UserCtrl
                     ChatTextMessage messageUser = null;
                     ChatTextMessage messageAI = null;
 
-                    var fileContent = File.ReadAllText(filePath);
                     var lines = File.ReadAllLines(filePath);
 
                     ChatTextMessage messageCode = null;
