@@ -99,7 +99,7 @@ namespace AutoMacro.Utils
             int dayOfWeek = (int)dt.DayOfWeek;
             // Days forward to Wednesday (3), wrapping past the week end. Example: Friday (5) gives
             // -2, plus 7 makes 5; a Wednesday input gives 0 and comes back unchanged.
-            int add = (3 - dayOfWeek);
+            int add = (int)DayOfWeek.Wednesday - dayOfWeek;
             dt = dt.AddDays(add + (add < 0 ? 7 : 0));
             return dt;
         }
@@ -108,7 +108,7 @@ namespace AutoMacro.Utils
             int dayOfWeek = (int)dt.DayOfWeek;
             // Same rule with Friday (5): Saturday (6) gives -1, plus 7 makes 6; a Friday input
             // comes back unchanged. The time of day is kept.
-            int add = (5 - dayOfWeek);
+            int add = (int)DayOfWeek.Friday - dayOfWeek;
             dt = dt.AddDays(add + (add < 0 ? 7 : 0));
             return dt;
         }
