@@ -13,7 +13,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using AutoMacro.Utils;
 
-using Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Interop.Access;
 using Microsoft.Office.Interop.PowerPoint;
 using Microsoft.Office.Interop.Word;
