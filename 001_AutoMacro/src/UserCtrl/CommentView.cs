@@ -473,24 +473,24 @@ namespace AutoMacro.UserCtrl
 
                     // Each reply replaces the editor's whole document.
                     radSyntaxEditorAddCommentToCode.Document = new TextDocument(actualCode);
-                    var csharpTagger = new VisualBasicTagger(radSyntaxEditorAddCommentToCode.SyntaxEditorElement);
-                    radSyntaxEditorAddCommentToCode.TaggersRegistry.RegisterTagger<ClassificationTag>(csharpTagger);
+                    var visualBasicTagger = new VisualBasicTagger(radSyntaxEditorAddCommentToCode.SyntaxEditorElement);
+                    radSyntaxEditorAddCommentToCode.TaggersRegistry.RegisterTagger<ClassificationTag>(visualBasicTagger);
 
                     radSyntaxEditorAddCommentToCode.SyntaxEditorElement.ShowLineNumbers = RegEdit.GetAISyntaxNumbers();
 
                     double editorFontSize = Math.Truncate(Convert.ToDouble(RegEdit.GetEditorFontSize()));
-                    int editorFontSizeInt = Convert.ToInt32(editorFontSize.ToString());
+                    int editorFontSizeInt = Convert.ToInt32(editorFontSize);
                     int additionalFontSize = 9;
                     // The net effect is one point larger than the stored size: a stored 12 gives
                     // 12 - 9 + 10 = 13. Fractions are dropped first, so 11.7 also gives 12.
                     int internalFontSize = editorFontSizeInt - additionalFontSize + 10; // value to meet the requirements from telerik syntaxeditor
-                    float adjustedFontSize = float.Parse(internalFontSize.ToString());
+                    float adjustedFontSize = internalFontSize;
 
                     var fnt = new Font("Courier New (Western)", adjustedFontSize);
-                    var element2 = radSyntaxEditorAddCommentToCode.SyntaxEditorElement;
+                    var element = radSyntaxEditorAddCommentToCode.SyntaxEditorElement;
 
-                    element2.EditorFontSize = adjustedFontSize;
-                    element2.EditorFontFamily = new Telerik.WinControls.SyntaxEditor.UI.FontFamily("Courier New (Western)");
+                    element.EditorFontSize = adjustedFontSize;
+                    element.EditorFontFamily = new Telerik.WinControls.SyntaxEditor.UI.FontFamily("Courier New (Western)");
                 }
             }
             catch (Exception e)

@@ -90,16 +90,16 @@ namespace AutoMacro.UserCtrl
             radSyntaxEditorVBACode.TaggersRegistry.RegisterTagger<ClassificationTag>(vbtagger);
             radSyntaxEditorVBACode.SyntaxEditorElement.ShowLineNumbers = RegEdit.GetAISyntaxNumbers();
 
-            double tmpFontSize = Math.Truncate((Convert.ToDouble(RegEdit.GetEditorFontSize())));
+            double editorFontSize = Math.Truncate(Convert.ToDouble(RegEdit.GetEditorFontSize()));
             // The stored editor size is truncated and then raised by one point, so a stored 11.7
             // becomes 12.
-            float FontSize = float.Parse((Convert.ToInt32(tmpFontSize.ToString()) - 9 + 10).ToString());
-            Font font = new Font("Courier New (Western)", FontSize);
+            float fontSize = Convert.ToInt32(editorFontSize) - 9 + 10;
+            Font font = new Font("Courier New (Western)", fontSize);
             font.Dispose();
 
-            RadSyntaxEditorElement richTextBox1 = radSyntaxEditorVBACode.SyntaxEditorElement;
-            richTextBox1.EditorFontSize = FontSize;
-            richTextBox1.EditorFontFamily = new Telerik.WinControls.SyntaxEditor.UI.FontFamily("Courier New (Western)");
+            RadSyntaxEditorElement element = radSyntaxEditorVBACode.SyntaxEditorElement;
+            element.EditorFontSize = fontSize;
+            element.EditorFontFamily = new Telerik.WinControls.SyntaxEditor.UI.FontFamily("Courier New (Western)");
         }
 
         private void BtnSubmit_Generator_Click(object sender, EventArgs e)
@@ -167,7 +167,7 @@ namespace AutoMacro.UserCtrl
             {
                 if (prompt_Exp != "")
                 {
-                    chat.AppendUserInput((prompt_Exp));
+                    chat.AppendUserInput(prompt_Exp);
                     // The prompt is cleared once appended, so a later empty submission sends
                     // nothing.
                     prompt_Exp = "";
