@@ -235,16 +235,16 @@ namespace AutoMacro.Forms
             lstComponent.AddRange(lstTemp.ToArray());
 
             //Refresh UserForm Name
-            int i2 = 1;
+            int nUserFormNumber = 1;
             // Picks the first UserFormN not already in the project. If UserForm1 and UserForm2
             // exist, it proposes UserForm3. The loop ends because the component list is finite.
             while (true) {
-                string strTemp = string.Format("UserForm{0}", i2);
-                if (!lstComponent.Contains(strTemp)) {
-                    txtUserFormName.Text = strTemp;
+                string strUserFormName = string.Format("UserForm{0}", nUserFormNumber);
+                if (!lstComponent.Contains(strUserFormName)) {
+                    txtUserFormName.Text = strUserFormName;
                     break;
                 }
-                i2++;
+                nUserFormNumber++;
             }
             // The selection is read only while no range is held, so later shows keep a range the
             // user picked or typed.
@@ -704,9 +704,9 @@ namespace AutoMacro.Forms
             strMsg = strMsg.Replace("\"", "\"\"");
             // Emptiness is tested on the raw title. An empty title drops the Title argument
             // entirely.
-            string strTemp = txtMsgBoxTitle.Text == "" ? "" : ", " + StringUtils.PutQuote(strTitle);
+            string strTitleArg = txtMsgBoxTitle.Text == "" ? "" : ", " + StringUtils.PutQuote(strTitle);
             strCode = StringUtils.AddCode(strCode, strReturnValue + " = MsgBox(" + AddCrlf(strMsg) + 
-                ", " + strStyle + strTemp + ")", nTab, (strMsgStyle=="vbOKOnly")? 0 : 2);
+                ", " + strStyle + strTitleArg + ")", nTab, (strMsgStyle=="vbOKOnly")? 0 : 2);
 
             if (strMsgStyle != "vbOKOnly") {
                 strCode = StringUtils.AddCode(strCode, "Select Case " + strReturnValue, nTab, 1);
@@ -807,10 +807,10 @@ namespace AutoMacro.Forms
             strMsg = strMsg.Replace("\"", "\"\"");
             // An empty title or default still emits "", which keeps the Default argument in its
             // positional slot.
-            string strTemp1 = txtInputBoxTitle.Text == "" ? ", \"\"" : ", " + StringUtils.PutQuote(strTitle);
-            string strTemp2 = txtDefaultValue.Text.Trim() == "" ? ", \"\"" : ", " + StringUtils.VbaString(txtDefaultValue.Text);
+            string strTitleArg = txtInputBoxTitle.Text == "" ? ", \"\"" : ", " + StringUtils.PutQuote(strTitle);
+            string strDefaultArg = txtDefaultValue.Text.Trim() == "" ? ", \"\"" : ", " + StringUtils.VbaString(txtDefaultValue.Text);
             strCode = StringUtils.AddCode(strCode, ((strInputType=="Range")? "Set " : "") + strReturnValue + " = Application.InputBox(" + AddCrlf(strMsg) + 
-                strTemp1 + strTemp2 + ", Type:=" + strTypeNo + ")", nTab, 1);
+                strTitleArg + strDefaultArg + ", Type:=" + strTypeNo + ")", nTab, 1);
             txtInputBoxCode.Text = strCode;
         }
         /// <summary>
