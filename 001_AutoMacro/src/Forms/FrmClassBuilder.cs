@@ -150,21 +150,21 @@ namespace AutoMacro.Forms
 		private void BtnCreate_Click(object sender, EventArgs e)
 		{
 			string className = txtClassName.Text.Trim().Replace(" ", "");
-			List<string> aResult = connect.GetComponentsOnActiveProject();
-			bool bProceed = false;
+			List<string> lstComponent = connect.GetComponentsOnActiveProject();
+			bool bNameExists = false;
 
-			foreach (string aName in aResult)
+			foreach (string strComponentName in lstComponent)
 			{
 				// Component names are compared case-insensitively, after spaces are stripped from
 				// the class name.
-				if (aName.ToLower() == className.ToLower())
+				if (strComponentName.ToLower() == className.ToLower())
 				{
-					bProceed = true;
+					bNameExists = true;
 					break;
 				}
 			}
 
-			if (bProceed)
+			if (bNameExists)
 			{
 				MessageBox.Show(Resources.A_component_with_the_same_name, Resources.Warning);
 				txtClassName.SelectAll();
