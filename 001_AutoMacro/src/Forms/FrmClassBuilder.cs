@@ -103,7 +103,6 @@ namespace AutoMacro.Forms
 				e.CellStyle.SelectionBackColor = Color.White;
 				e.CellStyle.SelectionForeColor = Color.White;
 
-				DataGridViewButtonCell btnCell = (DataGridViewButtonCell)e.Value;
 				return;
 			}
 			e.CellStyle.SelectionBackColor = e.CellStyle.BackColor;

@@ -623,13 +623,12 @@ namespace AutoMacro.Forms
         /// </summary>
         private void SetBackgroundImage(Button btn, Bitmap bmp, int gap)
         {
-            int X = gap;
             int W = btn.Width;
             int H = btn.Height;
             var newBmp = new Bitmap(W, H);
             using var g = Graphics.FromImage(newBmp);
             g.FillRectangle(Brushes.Black, 0, 0, W, H);
-            g.DrawImage(bmp, X, X, W - X * 2, H - X * 2);
+            g.DrawImage(bmp, gap, gap, W - gap * 2, H - gap * 2);
             btn.BackgroundImage?.Dispose();
             btn.BackgroundImage = newBmp;
         }
@@ -984,10 +983,7 @@ namespace AutoMacro.Forms
                 }
 
                 Visible = false;
-                // This local deliberately shadows the strCode field and holds the current
-                // GeneratedCode.
-                string strCode = GeneratedCode;
-                connect.ShowCustomProcForFileDialogBoxBuilder(connect, strCode, strTitle, strKind);
+                connect.ShowCustomProcForFileDialogBoxBuilder(connect, GeneratedCode, strTitle, strKind);
             }
         }
 
@@ -1140,8 +1136,7 @@ namespace AutoMacro.Forms
 
         private void RadInputButton_Click(object sender, EventArgs e)
         {
-            string strType = ((RadioButton)sender).Name.Substring(3);
-            strInputType = strType;
+            strInputType = ((RadioButton)sender).Name.Substring(3);
             GenerateInputBoxCode();
         }
 
@@ -1314,7 +1309,6 @@ namespace AutoMacro.Forms
         {
             Visible = false;
             string wb = cbxWorksheet0.Text;
-            string r = txtRange.Text.Trim();
             Range? newRange = connect.SelectRange(workbook, wb, rngSelection);
             if(newRange != null)
             {
@@ -1437,8 +1431,7 @@ namespace AutoMacro.Forms
             lblButtonName.Enabled = txtButtonName.Enabled = (bIsFolder | bIsSaveAs);
             ChkAddFilter_CheckedChanged(null, null);
 
-            bool bIsOpenFile = (nDialogType != Enum_FileDialogBox_Type.SaveAs);
-            chkAllowMultipleSelections2.Enabled = bIsOpenFile;
+            chkAllowMultipleSelections2.Enabled = !bIsSaveAs;
 
             GenerateFileDialogBoxCode();
         }

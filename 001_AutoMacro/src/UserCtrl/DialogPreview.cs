@@ -160,7 +160,7 @@ namespace AutoMacro.UserCtrl
         /// </summary>
         protected void DrawComboBox(Graphics g, Rectangle rc, string text)
         {
-            DrawTextBox(g, new Rectangle(rc.X, rc.Y, rc.Width, rc.Height), text);
+            DrawTextBox(g, rc, text);
             int cx = rc.Right - 10;
             int cy = rc.Y + rc.Height / 2;
             using (Brush br = new SolidBrush(clrText))
