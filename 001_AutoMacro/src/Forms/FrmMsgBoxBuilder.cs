@@ -61,8 +61,8 @@ namespace AutoMacro.Forms
         #region "Constant Variable"
 
         /// <summary>
-        /// Page indexes of tabMain. Several handlers compare SelectedIndex with the literals 0 to 3
-        /// instead of these names, so the tab order must not change.
+        /// Page indexes of tabMain. Handlers compare SelectedIndex with these names, so the tab
+        /// order must not change.
         /// </summary>
         const int CI_MessageBox = 0;
         const int CI_InputBox = 1;
@@ -177,7 +177,7 @@ namespace AutoMacro.Forms
             connect = cnt;
             tabMain.SelectedIndex = TabControlIndex;
             // Copy is hidden on the select-box tab, which builds a user form instead of code text.
-            btnCopy.Visible = (TabControlIndex != 2);
+            btnCopy.Visible = (TabControlIndex != CI_SelectBox);
 
             fileDialogBoxPreview.SetIcon(connect.MainAppType);
 
@@ -214,14 +214,14 @@ namespace AutoMacro.Forms
             for (int i = 0; i < nSize; i++) {
                 cbxActionForNamedRange.Items.Add(Enum_Definition.GetActionName((Enum_Actions_SelectNamedRange)i));
             }
-            cbxActionForNamedRange.SelectedIndex = 1;
+            cbxActionForNamedRange.SelectedIndex = (int)Enum_Actions_SelectNamedRange.Select;
 
             cbxActionForWorksheet.Items.Clear();
             nSize = Enum.GetNames(typeof(Enum_Actions_Sheet_ForSelectBox)).Length;
             for (int i = 0; i < nSize; i++) {
                 cbxActionForWorksheet.Items.Add(Enum_Definition.GetActionName((Enum_Actions_Sheet_ForSelectBox)i));
             }
-            cbxActionForWorksheet.SelectedIndex = 1;
+            cbxActionForWorksheet.SelectedIndex = (int)Enum_Actions_Sheet_ForSelectBox.Activate;
 
             if (strOldName != "") {
                 if (cbxWorksheet0.Text != strOldName) {
@@ -374,10 +374,10 @@ namespace AutoMacro.Forms
         /// <summary>
         /// 0 focuses the message-box title. Any other value focuses the input-box title.
         /// </summary>
-        private void InitCursor(int nTabIndex = 0)
+        private void InitCursor(int nTabIndex = CI_MessageBox)
         {
             TextBox? txt = null;
-            if (nTabIndex == 0) {
+            if (nTabIndex == CI_MessageBox) {
                 txt = txtMsgBoxTitle;
             } else {
                 txt = txtInputBoxTitle;
@@ -950,7 +950,7 @@ namespace AutoMacro.Forms
         /// </summary>
         private void BtnInsertAsMacro_Click(object sender, EventArgs e)
         {
-            if (tabMain.SelectedIndex == 2) {
+            if (tabMain.SelectedIndex == CI_SelectBox) {
                 Visible = false;
                 CreateRegValuesForSelectBox();
 
@@ -966,18 +966,18 @@ namespace AutoMacro.Forms
             } else {
                 //Save to Registories
                 string strTitle = "", strKind = "";
-                if (tabMain.SelectedIndex == 0) {
+                if (tabMain.SelectedIndex == CI_MessageBox) {
                     strTitle = "Open MessageBox"; strKind = "MsgBox_Open";
-                } else if (tabMain.SelectedIndex == 1) {
+                } else if (tabMain.SelectedIndex == CI_InputBox) {
                     strTitle = "Open InputBox"; strKind = "InputBox_Open";
-                } else if (tabMain.SelectedIndex == 3) {
-                    if (cbxFileDialogBoxType.SelectedIndex == 0) {
+                } else if (tabMain.SelectedIndex == CI_FileBox) {
+                    if (cbxFileDialogBoxType.SelectedIndex == (int)Enum_FileDialogBox_Type.FilePicker) {
                         strTitle = "Pick File(s)"; strKind = "PickFile";
-                    } else if (cbxFileDialogBoxType.SelectedIndex == 1) {
+                    } else if (cbxFileDialogBoxType.SelectedIndex == (int)Enum_FileDialogBox_Type.FolderPicker) {
                         strTitle = "Pick Folder"; strKind = "PickFolder";
-                    } else if (cbxFileDialogBoxType.SelectedIndex == 2) {
+                    } else if (cbxFileDialogBoxType.SelectedIndex == (int)Enum_FileDialogBox_Type.OpenFiles) {
                         strTitle = "Open Files"; strKind = "OpenFiles";
-                    } else if (cbxFileDialogBoxType.SelectedIndex == 3) {
+                    } else if (cbxFileDialogBoxType.SelectedIndex == (int)Enum_FileDialogBox_Type.SaveAs) {
                         strTitle = "Save As"; strKind = "SaveAs";
                     }
                 }
@@ -993,7 +993,7 @@ namespace AutoMacro.Forms
         /// </summary>
         private void BtnInsert_Click(object sender, EventArgs e)
         {
-            if (tabMain.SelectedIndex == 2)
+            if (tabMain.SelectedIndex == CI_SelectBox)
             {
                 string strSelectBoxTitle    = txtSelectBoxTitle.Text;
                 string strPromptText        = txtSelectBoxText.Text;
@@ -1157,17 +1157,17 @@ namespace AutoMacro.Forms
         private void TabMain_SelectedIndexChanged(object sender, EventArgs e)
         {
             int n = tabMain.SelectedIndex;
-            btnCopy.Visible = (n != 2);
+            btnCopy.Visible = (n != CI_SelectBox);
             switch (n) {
-                case 0:
+                case CI_MessageBox:
                     strCode = txtMsgBoxCode.Text;
                     txtMsgBoxCode.CodeBeautify();
                     break;
-                case 1:
+                case CI_InputBox:
                     strCode = txtInputBoxCode.Text;
                     txtInputBoxCode.CodeBeautify();
                     break;
-                case 3:
+                case CI_FileBox:
                     strCode = txtFileDialogBoxCode.Text;
                     txtFileDialogBoxCode.CodeBeautify();
                     break;
@@ -1220,7 +1220,7 @@ namespace AutoMacro.Forms
         {
             if (optFromRange.Checked)
             {
-                tabOptions.SelectedIndex = 0;
+                tabOptions.SelectedIndex = CI_FromRange;
                 chkExcludeList.Enabled = true;
                 nSelectBoxIndex = CI_FromRange;
 
@@ -1228,20 +1228,20 @@ namespace AutoMacro.Forms
             }
             else if (optCommaSeparatedList.Checked)
             {
-                tabOptions.SelectedIndex = 1;
+                tabOptions.SelectedIndex = CI_SepList;
                 chkExcludeList.Enabled = false;
                 nSelectBoxIndex = CI_SepList;
             }
             else if (optListWorksheets.Checked)
             {
-                tabOptions.SelectedIndex = 2;
+                tabOptions.SelectedIndex = CI_Worksheets;
                 chkExcludeList.Enabled = true;
                 nSelectBoxIndex = CI_Worksheets;
                 SetListToExclude(cbxDefaultWorksheet, CI_Worksheets);
             }
             else if (optListNameRanges.Checked)
             {
-                tabOptions.SelectedIndex = 3;
+                tabOptions.SelectedIndex = CI_NamedRange;
                 chkExcludeList.Enabled = true;
                 nSelectBoxIndex = CI_NamedRange;
                 SetListToExclude(cbxDefaultNamedRange, CI_NamedRange);
@@ -1259,7 +1259,7 @@ namespace AutoMacro.Forms
         /// First drops exclusions that are no longer among the candidates, such as a deleted sheet.
         /// Then it lists the remaining candidates minus the exclusions.
         /// </summary>
-        private void SetListToExclude(ComboBox cbx, int index=0)
+        private void SetListToExclude(ComboBox cbx, int index=CI_FromRange)
         {
             lstSelectBox.Items.Clear();
             lstExcludeList.Items.Clear();
@@ -1272,11 +1272,11 @@ namespace AutoMacro.Forms
 
             // index must be 0, 2 or 3. Any other value leaves lstExclude null.
             List<string> lstExclude = null;
-            if (index == 0) {
+            if (index == CI_FromRange) {
                 lstExclude = lstExcludeRange;
-            } else if (index == 2) { 
+            } else if (index == CI_Worksheets) { 
                 lstExclude= lstExcludeSheet;
-            } else if (index == 3) {
+            } else if (index == CI_NamedRange) {
                 lstExclude = lstExcludeNamedRange;
             }
 
@@ -1738,7 +1738,7 @@ namespace AutoMacro.Forms
         public void PrepScreenShot4()
         {
             txtFileDialogBoxTitle.Text = "Save Monthly Reports";
-            cbxFileDialogBoxType.SelectedIndex = 3;
+            cbxFileDialogBoxType.SelectedIndex = (int)Enum_FileDialogBox_Type.SaveAs;
             txtInitialFolder.Text = @"C:\Reports";
             txtInitialFile.Text = "sales_2025_04";
             txtButtonName.Text = "Save";
@@ -1746,7 +1746,7 @@ namespace AutoMacro.Forms
         public void PrepScreenShot5()
         {
             txtFileDialogBoxTitle.Text = "Open Monthly Sales Reports";
-            cbxFileDialogBoxType.SelectedIndex = 2;
+            cbxFileDialogBoxType.SelectedIndex = (int)Enum_FileDialogBox_Type.OpenFiles;
             txtInitialFolder.Text = @"C:\Reports";
             txtInitialFile.Text = "sales_2025_04";
             txtButtonName.Text = "Open";
@@ -1772,7 +1772,7 @@ namespace AutoMacro.Forms
         public void PrepScreenShot6()
         {
             txtFileDialogBoxTitle.Text = "Select File";
-            cbxFileDialogBoxType.SelectedIndex = 0;
+            cbxFileDialogBoxType.SelectedIndex = (int)Enum_FileDialogBox_Type.FilePicker;
             txtInitialFolder.Text = @"C:\Reports";
             txtInitialFile.Text = "sales_2025_04";
             txtButtonName.Text = "Select";
@@ -1780,7 +1780,7 @@ namespace AutoMacro.Forms
         public void PrepScreenShot7()
         {
             txtFileDialogBoxTitle.Text = "Select Folder";
-            cbxFileDialogBoxType.SelectedIndex = 1;
+            cbxFileDialogBoxType.SelectedIndex = (int)Enum_FileDialogBox_Type.FolderPicker;
             txtInitialFolder.Text = @"C:\Reports";
             txtButtonName.Text = "Select";
         }
