@@ -1080,8 +1080,8 @@ namespace AutoMacro.Forms
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "strSheet", cbxWorksheet0.Text, true);
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "strRange", txtRange.Text, true);
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "strDefault", strDefault, true);
-                string arr = string.Join("|", lstExcludeRange);
-                RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "exclude", arr, true);
+                string strExclude = string.Join("|", lstExcludeRange);
+                RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "exclude", strExclude, true);
             }
             else if (optCommaSeparatedList.Checked)
             {
@@ -1096,8 +1096,8 @@ namespace AutoMacro.Forms
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "opt", "optListWorksheets", true);
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "action", cbxActionForWorksheet.SelectedIndex.ToString(), true);
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "strDefault", strDefault, true);
-                string arr = string.Join("|", lstExcludeSheet);
-                RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "exclude", arr, true);
+                string strExclude = string.Join("|", lstExcludeSheet);
+                RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "exclude", strExclude, true);
             }
             else if (optListNameRanges.Checked)
             {
@@ -1105,8 +1105,8 @@ namespace AutoMacro.Forms
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "opt", "optListNameRanges", true);
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "nAction", cbxActionForNamedRange.SelectedIndex.ToString(), true);
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "strDefault", strDefault, true);
-                string arr = string.Join("|", lstExcludeNamedRange);
-                RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "exclude", arr, true);
+                string strExclude = string.Join("|", lstExcludeNamedRange);
+                RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "exclude", strExclude, true);
             }
         }
 
@@ -1308,8 +1308,8 @@ namespace AutoMacro.Forms
         private void BtnSelectRange_Click(object sender, EventArgs e)
         {
             Visible = false;
-            string wb = cbxWorksheet0.Text;
-            Range? newRange = connect.SelectRange(workbook, wb, rngSelection);
+            string strSheetName = cbxWorksheet0.Text;
+            Range? newRange = connect.SelectRange(workbook, strSheetName, rngSelection);
             if(newRange != null)
             {
                 string from = newRange.get_AddressLocal();
@@ -1342,16 +1342,16 @@ namespace AutoMacro.Forms
         /// </summary>
         private void CheckRange()
         {
-            string wb = cbxWorksheet0.Text;
+            string strSheetName = cbxWorksheet0.Text;
             string r = txtRange.Text.Trim();
             if (StringUtils.IsRange(r) || StringUtils.IsCell(r))
             {
-                var newRange = wb == "" ? workbook?.ActiveSheet.Range[r] : workbook?.Worksheets[wb].Range[r];
+                var newRange = strSheetName == "" ? workbook?.ActiveSheet.Range[r] : workbook?.Worksheets[strSheetName].Range[r];
                 rngSelection = newRange;
             }
             if(rngSelection != null)
             {
-                string v = cbxDefault0.Text;
+                string strOldDefault = cbxDefault0.Text;
                 cbxDefault0.Items.Clear();
                 // Enumerating a Range visits each cell row by row: A1:B2 yields A1, B1, A2, B2. An
                 // empty cell becomes "".
@@ -1360,7 +1360,7 @@ namespace AutoMacro.Forms
                     string s = rng.Value == null ? "" : Convert.ToString(rng.Value);
                     cbxDefault0.Items.Add(s);
                 }
-                cbxDefault0.Text = v;
+                cbxDefault0.Text = strOldDefault;
 
                 RefreshExcludeList();
             }
