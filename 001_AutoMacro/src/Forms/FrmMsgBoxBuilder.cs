@@ -61,8 +61,8 @@ namespace AutoMacro.Forms
         #region "Constant Variable"
 
         /// <summary>
-        /// Page indexes of tabMain. Several handlers compare SelectedIndex with the literals 0 to 3
-        /// instead of these names, so the tab order must not change.
+        /// Page indexes of tabMain. Handlers compare SelectedIndex with these names, so the tab
+        /// order must not change.
         /// </summary>
         const int CI_MessageBox = 0;
         const int CI_InputBox = 1;
@@ -177,7 +177,7 @@ namespace AutoMacro.Forms
             connect = cnt;
             tabMain.SelectedIndex = TabControlIndex;
             // Copy is hidden on the select-box tab, which builds a user form instead of code text.
-            btnCopy.Visible = (TabControlIndex != 2);
+            btnCopy.Visible = (TabControlIndex != CI_SelectBox);
 
             fileDialogBoxPreview.SetIcon(connect.MainAppType);
 
@@ -214,14 +214,14 @@ namespace AutoMacro.Forms
             for (int i = 0; i < nSize; i++) {
                 cbxActionForNamedRange.Items.Add(Enum_Definition.GetActionName((Enum_Actions_SelectNamedRange)i));
             }
-            cbxActionForNamedRange.SelectedIndex = 1;
+            cbxActionForNamedRange.SelectedIndex = (int)Enum_Actions_SelectNamedRange.Select;
 
             cbxActionForWorksheet.Items.Clear();
             nSize = Enum.GetNames(typeof(Enum_Actions_Sheet_ForSelectBox)).Length;
             for (int i = 0; i < nSize; i++) {
                 cbxActionForWorksheet.Items.Add(Enum_Definition.GetActionName((Enum_Actions_Sheet_ForSelectBox)i));
             }
-            cbxActionForWorksheet.SelectedIndex = 1;
+            cbxActionForWorksheet.SelectedIndex = (int)Enum_Actions_Sheet_ForSelectBox.Activate;
 
             if (strOldName != "") {
                 if (cbxWorksheet0.Text != strOldName) {
@@ -235,16 +235,16 @@ namespace AutoMacro.Forms
             lstComponent.AddRange(lstTemp.ToArray());
 
             //Refresh UserForm Name
-            int i2 = 1;
+            int nUserFormNumber = 1;
             // Picks the first UserFormN not already in the project. If UserForm1 and UserForm2
             // exist, it proposes UserForm3. The loop ends because the component list is finite.
             while (true) {
-                string strTemp = string.Format("UserForm{0}", i2);
-                if (!lstComponent.Contains(strTemp)) {
-                    txtUserFormName.Text = strTemp;
+                string strUserFormName = string.Format("UserForm{0}", nUserFormNumber);
+                if (!lstComponent.Contains(strUserFormName)) {
+                    txtUserFormName.Text = strUserFormName;
                     break;
                 }
-                i2++;
+                nUserFormNumber++;
             }
             // The selection is read only while no range is held, so later shows keep a range the
             // user picked or typed.
@@ -374,10 +374,10 @@ namespace AutoMacro.Forms
         /// <summary>
         /// 0 focuses the message-box title. Any other value focuses the input-box title.
         /// </summary>
-        private void InitCursor(int nTabIndex = 0)
+        private void InitCursor(int nTabIndex = CI_MessageBox)
         {
             TextBox? txt = null;
-            if (nTabIndex == 0) {
+            if (nTabIndex == CI_MessageBox) {
                 txt = txtMsgBoxTitle;
             } else {
                 txt = txtInputBoxTitle;
@@ -623,13 +623,12 @@ namespace AutoMacro.Forms
         /// </summary>
         private void SetBackgroundImage(Button btn, Bitmap bmp, int gap)
         {
-            int X = gap;
             int W = btn.Width;
             int H = btn.Height;
             var newBmp = new Bitmap(W, H);
             using var g = Graphics.FromImage(newBmp);
             g.FillRectangle(Brushes.Black, 0, 0, W, H);
-            g.DrawImage(bmp, X, X, W - X * 2, H - X * 2);
+            g.DrawImage(bmp, gap, gap, W - gap * 2, H - gap * 2);
             btn.BackgroundImage?.Dispose();
             btn.BackgroundImage = newBmp;
         }
@@ -704,9 +703,9 @@ namespace AutoMacro.Forms
             strMsg = strMsg.Replace("\"", "\"\"");
             // Emptiness is tested on the raw title. An empty title drops the Title argument
             // entirely.
-            string strTemp = txtMsgBoxTitle.Text == "" ? "" : ", " + StringUtils.PutQuote(strTitle);
+            string strTitleArg = txtMsgBoxTitle.Text == "" ? "" : ", " + StringUtils.PutQuote(strTitle);
             strCode = StringUtils.AddCode(strCode, strReturnValue + " = MsgBox(" + AddCrlf(strMsg) + 
-                ", " + strStyle + strTemp + ")", nTab, (strMsgStyle=="vbOKOnly")? 0 : 2);
+                ", " + strStyle + strTitleArg + ")", nTab, (strMsgStyle=="vbOKOnly")? 0 : 2);
 
             if (strMsgStyle != "vbOKOnly") {
                 strCode = StringUtils.AddCode(strCode, "Select Case " + strReturnValue, nTab, 1);
@@ -807,10 +806,10 @@ namespace AutoMacro.Forms
             strMsg = strMsg.Replace("\"", "\"\"");
             // An empty title or default still emits "", which keeps the Default argument in its
             // positional slot.
-            string strTemp1 = txtInputBoxTitle.Text == "" ? ", \"\"" : ", " + StringUtils.PutQuote(strTitle);
-            string strTemp2 = txtDefaultValue.Text.Trim() == "" ? ", \"\"" : ", " + StringUtils.VbaString(txtDefaultValue.Text);
+            string strTitleArg = txtInputBoxTitle.Text == "" ? ", \"\"" : ", " + StringUtils.PutQuote(strTitle);
+            string strDefaultArg = txtDefaultValue.Text.Trim() == "" ? ", \"\"" : ", " + StringUtils.VbaString(txtDefaultValue.Text);
             strCode = StringUtils.AddCode(strCode, ((strInputType=="Range")? "Set " : "") + strReturnValue + " = Application.InputBox(" + AddCrlf(strMsg) + 
-                strTemp1 + strTemp2 + ", Type:=" + strTypeNo + ")", nTab, 1);
+                strTitleArg + strDefaultArg + ", Type:=" + strTypeNo + ")", nTab, 1);
             txtInputBoxCode.Text = strCode;
         }
         /// <summary>
@@ -951,7 +950,7 @@ namespace AutoMacro.Forms
         /// </summary>
         private void BtnInsertAsMacro_Click(object sender, EventArgs e)
         {
-            if (tabMain.SelectedIndex == 2) {
+            if (tabMain.SelectedIndex == CI_SelectBox) {
                 Visible = false;
                 CreateRegValuesForSelectBox();
 
@@ -967,27 +966,24 @@ namespace AutoMacro.Forms
             } else {
                 //Save to Registories
                 string strTitle = "", strKind = "";
-                if (tabMain.SelectedIndex == 0) {
+                if (tabMain.SelectedIndex == CI_MessageBox) {
                     strTitle = "Open MessageBox"; strKind = "MsgBox_Open";
-                } else if (tabMain.SelectedIndex == 1) {
+                } else if (tabMain.SelectedIndex == CI_InputBox) {
                     strTitle = "Open InputBox"; strKind = "InputBox_Open";
-                } else if (tabMain.SelectedIndex == 3) {
-                    if (cbxFileDialogBoxType.SelectedIndex == 0) {
+                } else if (tabMain.SelectedIndex == CI_FileBox) {
+                    if (cbxFileDialogBoxType.SelectedIndex == (int)Enum_FileDialogBox_Type.FilePicker) {
                         strTitle = "Pick File(s)"; strKind = "PickFile";
-                    } else if (cbxFileDialogBoxType.SelectedIndex == 1) {
+                    } else if (cbxFileDialogBoxType.SelectedIndex == (int)Enum_FileDialogBox_Type.FolderPicker) {
                         strTitle = "Pick Folder"; strKind = "PickFolder";
-                    } else if (cbxFileDialogBoxType.SelectedIndex == 2) {
+                    } else if (cbxFileDialogBoxType.SelectedIndex == (int)Enum_FileDialogBox_Type.OpenFiles) {
                         strTitle = "Open Files"; strKind = "OpenFiles";
-                    } else if (cbxFileDialogBoxType.SelectedIndex == 3) {
+                    } else if (cbxFileDialogBoxType.SelectedIndex == (int)Enum_FileDialogBox_Type.SaveAs) {
                         strTitle = "Save As"; strKind = "SaveAs";
                     }
                 }
 
                 Visible = false;
-                // This local deliberately shadows the strCode field and holds the current
-                // GeneratedCode.
-                string strCode = GeneratedCode;
-                connect.ShowCustomProcForFileDialogBoxBuilder(connect, strCode, strTitle, strKind);
+                connect.ShowCustomProcForFileDialogBoxBuilder(connect, GeneratedCode, strTitle, strKind);
             }
         }
 
@@ -997,7 +993,7 @@ namespace AutoMacro.Forms
         /// </summary>
         private void BtnInsert_Click(object sender, EventArgs e)
         {
-            if (tabMain.SelectedIndex == 2)
+            if (tabMain.SelectedIndex == CI_SelectBox)
             {
                 string strSelectBoxTitle    = txtSelectBoxTitle.Text;
                 string strPromptText        = txtSelectBoxText.Text;
@@ -1084,8 +1080,8 @@ namespace AutoMacro.Forms
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "strSheet", cbxWorksheet0.Text, true);
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "strRange", txtRange.Text, true);
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "strDefault", strDefault, true);
-                string arr = string.Join("|", lstExcludeRange);
-                RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "exclude", arr, true);
+                string strExclude = string.Join("|", lstExcludeRange);
+                RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "exclude", strExclude, true);
             }
             else if (optCommaSeparatedList.Checked)
             {
@@ -1100,8 +1096,8 @@ namespace AutoMacro.Forms
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "opt", "optListWorksheets", true);
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "action", cbxActionForWorksheet.SelectedIndex.ToString(), true);
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "strDefault", strDefault, true);
-                string arr = string.Join("|", lstExcludeSheet);
-                RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "exclude", arr, true);
+                string strExclude = string.Join("|", lstExcludeSheet);
+                RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "exclude", strExclude, true);
             }
             else if (optListNameRanges.Checked)
             {
@@ -1109,8 +1105,8 @@ namespace AutoMacro.Forms
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "opt", "optListNameRanges", true);
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "nAction", cbxActionForNamedRange.SelectedIndex.ToString(), true);
                 RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "strDefault", strDefault, true);
-                string arr = string.Join("|", lstExcludeNamedRange);
-                RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "exclude", arr, true);
+                string strExclude = string.Join("|", lstExcludeNamedRange);
+                RegEdit.SetValue(RegEdit.RegPathName_RibtoAM_SelectBox, "exclude", strExclude, true);
             }
         }
 
@@ -1140,8 +1136,7 @@ namespace AutoMacro.Forms
 
         private void RadInputButton_Click(object sender, EventArgs e)
         {
-            string strType = ((RadioButton)sender).Name.Substring(3);
-            strInputType = strType;
+            strInputType = ((RadioButton)sender).Name.Substring(3);
             GenerateInputBoxCode();
         }
 
@@ -1162,17 +1157,17 @@ namespace AutoMacro.Forms
         private void TabMain_SelectedIndexChanged(object sender, EventArgs e)
         {
             int n = tabMain.SelectedIndex;
-            btnCopy.Visible = (n != 2);
+            btnCopy.Visible = (n != CI_SelectBox);
             switch (n) {
-                case 0:
+                case CI_MessageBox:
                     strCode = txtMsgBoxCode.Text;
                     txtMsgBoxCode.CodeBeautify();
                     break;
-                case 1:
+                case CI_InputBox:
                     strCode = txtInputBoxCode.Text;
                     txtInputBoxCode.CodeBeautify();
                     break;
-                case 3:
+                case CI_FileBox:
                     strCode = txtFileDialogBoxCode.Text;
                     txtFileDialogBoxCode.CodeBeautify();
                     break;
@@ -1225,7 +1220,7 @@ namespace AutoMacro.Forms
         {
             if (optFromRange.Checked)
             {
-                tabOptions.SelectedIndex = 0;
+                tabOptions.SelectedIndex = CI_FromRange;
                 chkExcludeList.Enabled = true;
                 nSelectBoxIndex = CI_FromRange;
 
@@ -1233,20 +1228,20 @@ namespace AutoMacro.Forms
             }
             else if (optCommaSeparatedList.Checked)
             {
-                tabOptions.SelectedIndex = 1;
+                tabOptions.SelectedIndex = CI_SepList;
                 chkExcludeList.Enabled = false;
                 nSelectBoxIndex = CI_SepList;
             }
             else if (optListWorksheets.Checked)
             {
-                tabOptions.SelectedIndex = 2;
+                tabOptions.SelectedIndex = CI_Worksheets;
                 chkExcludeList.Enabled = true;
                 nSelectBoxIndex = CI_Worksheets;
                 SetListToExclude(cbxDefaultWorksheet, CI_Worksheets);
             }
             else if (optListNameRanges.Checked)
             {
-                tabOptions.SelectedIndex = 3;
+                tabOptions.SelectedIndex = CI_NamedRange;
                 chkExcludeList.Enabled = true;
                 nSelectBoxIndex = CI_NamedRange;
                 SetListToExclude(cbxDefaultNamedRange, CI_NamedRange);
@@ -1264,7 +1259,7 @@ namespace AutoMacro.Forms
         /// First drops exclusions that are no longer among the candidates, such as a deleted sheet.
         /// Then it lists the remaining candidates minus the exclusions.
         /// </summary>
-        private void SetListToExclude(ComboBox cbx, int index=0)
+        private void SetListToExclude(ComboBox cbx, int index=CI_FromRange)
         {
             lstSelectBox.Items.Clear();
             lstExcludeList.Items.Clear();
@@ -1277,11 +1272,11 @@ namespace AutoMacro.Forms
 
             // index must be 0, 2 or 3. Any other value leaves lstExclude null.
             List<string> lstExclude = null;
-            if (index == 0) {
+            if (index == CI_FromRange) {
                 lstExclude = lstExcludeRange;
-            } else if (index == 2) { 
+            } else if (index == CI_Worksheets) { 
                 lstExclude= lstExcludeSheet;
-            } else if (index == 3) {
+            } else if (index == CI_NamedRange) {
                 lstExclude = lstExcludeNamedRange;
             }
 
@@ -1313,9 +1308,8 @@ namespace AutoMacro.Forms
         private void BtnSelectRange_Click(object sender, EventArgs e)
         {
             Visible = false;
-            string wb = cbxWorksheet0.Text;
-            string r = txtRange.Text.Trim();
-            Range? newRange = connect.SelectRange(workbook, wb, rngSelection);
+            string strSheetName = cbxWorksheet0.Text;
+            Range? newRange = connect.SelectRange(workbook, strSheetName, rngSelection);
             if(newRange != null)
             {
                 string from = newRange.get_AddressLocal();
@@ -1348,16 +1342,16 @@ namespace AutoMacro.Forms
         /// </summary>
         private void CheckRange()
         {
-            string wb = cbxWorksheet0.Text;
+            string strSheetName = cbxWorksheet0.Text;
             string r = txtRange.Text.Trim();
             if (StringUtils.IsRange(r) || StringUtils.IsCell(r))
             {
-                var newRange = wb == "" ? workbook?.ActiveSheet.Range[r] : workbook?.Worksheets[wb].Range[r];
+                var newRange = strSheetName == "" ? workbook?.ActiveSheet.Range[r] : workbook?.Worksheets[strSheetName].Range[r];
                 rngSelection = newRange;
             }
             if(rngSelection != null)
             {
-                string v = cbxDefault0.Text;
+                string strOldDefault = cbxDefault0.Text;
                 cbxDefault0.Items.Clear();
                 // Enumerating a Range visits each cell row by row: A1:B2 yields A1, B1, A2, B2. An
                 // empty cell becomes "".
@@ -1366,7 +1360,7 @@ namespace AutoMacro.Forms
                     string s = rng.Value == null ? "" : Convert.ToString(rng.Value);
                     cbxDefault0.Items.Add(s);
                 }
-                cbxDefault0.Text = v;
+                cbxDefault0.Text = strOldDefault;
 
                 RefreshExcludeList();
             }
@@ -1437,8 +1431,7 @@ namespace AutoMacro.Forms
             lblButtonName.Enabled = txtButtonName.Enabled = (bIsFolder | bIsSaveAs);
             ChkAddFilter_CheckedChanged(null, null);
 
-            bool bIsOpenFile = (nDialogType != Enum_FileDialogBox_Type.SaveAs);
-            chkAllowMultipleSelections2.Enabled = bIsOpenFile;
+            chkAllowMultipleSelections2.Enabled = !bIsSaveAs;
 
             GenerateFileDialogBoxCode();
         }
@@ -1745,7 +1738,7 @@ namespace AutoMacro.Forms
         public void PrepScreenShot4()
         {
             txtFileDialogBoxTitle.Text = "Save Monthly Reports";
-            cbxFileDialogBoxType.SelectedIndex = 3;
+            cbxFileDialogBoxType.SelectedIndex = (int)Enum_FileDialogBox_Type.SaveAs;
             txtInitialFolder.Text = @"C:\Reports";
             txtInitialFile.Text = "sales_2025_04";
             txtButtonName.Text = "Save";
@@ -1753,7 +1746,7 @@ namespace AutoMacro.Forms
         public void PrepScreenShot5()
         {
             txtFileDialogBoxTitle.Text = "Open Monthly Sales Reports";
-            cbxFileDialogBoxType.SelectedIndex = 2;
+            cbxFileDialogBoxType.SelectedIndex = (int)Enum_FileDialogBox_Type.OpenFiles;
             txtInitialFolder.Text = @"C:\Reports";
             txtInitialFile.Text = "sales_2025_04";
             txtButtonName.Text = "Open";
@@ -1779,7 +1772,7 @@ namespace AutoMacro.Forms
         public void PrepScreenShot6()
         {
             txtFileDialogBoxTitle.Text = "Select File";
-            cbxFileDialogBoxType.SelectedIndex = 0;
+            cbxFileDialogBoxType.SelectedIndex = (int)Enum_FileDialogBox_Type.FilePicker;
             txtInitialFolder.Text = @"C:\Reports";
             txtInitialFile.Text = "sales_2025_04";
             txtButtonName.Text = "Select";
@@ -1787,7 +1780,7 @@ namespace AutoMacro.Forms
         public void PrepScreenShot7()
         {
             txtFileDialogBoxTitle.Text = "Select Folder";
-            cbxFileDialogBoxType.SelectedIndex = 1;
+            cbxFileDialogBoxType.SelectedIndex = (int)Enum_FileDialogBox_Type.FolderPicker;
             txtInitialFolder.Text = @"C:\Reports";
             txtButtonName.Text = "Select";
         }
