@@ -82,7 +82,7 @@ namespace AutoMacro.Forms
             }
 
             string strRange = txtRange.Text.Trim();
-            string strRow;
+            string strCellValue;
 
             if (cbxDimension.Text.Trim().Substring(0,1) == "1")
             {
@@ -109,9 +109,9 @@ namespace AutoMacro.Forms
                         // The active sheet is typed dynamic so Rows and Columns resolve at run
                         // time; any non-worksheet sheet type is skipped and only the declaration
                         // is produced.
-                        dynamic selection = ((Microsoft.Office.Interop.Excel._Workbook)wb).ActiveSheet;
+                        dynamic activeSheet = ((Microsoft.Office.Interop.Excel._Workbook)wb).ActiveSheet;
 
-                        if (selection != null && (selection is Excel.Worksheet))
+                        if (activeSheet != null && (activeSheet is Excel.Worksheet))
                         {
                             int rowStart = LB2;
 
@@ -123,11 +123,11 @@ namespace AutoMacro.Forms
                                     // column when bIsRow is false) to read from, while i walks along it
                                     // from the lower bound, shifted by the offset; with nColOffset=2
                                     // the first value comes from column 3 whatever LB1 is.
-                                    strRow = Convert.ToString(selection.Rows[rowStart + nRowOffset].Columns[i - LB1 + 1 + nColOffset].Value);
+                                    strCellValue = Convert.ToString(activeSheet.Rows[rowStart + nRowOffset].Columns[i - LB1 + 1 + nColOffset].Value);
                                 }
                                 else
                                 {
-                                    strRow = Convert.ToString(selection.Rows[i - LB1 + 1 + nRowOffset].Columns[rowStart + nColOffset].Value);
+                                    strCellValue = Convert.ToString(activeSheet.Rows[i - LB1 + 1 + nRowOffset].Columns[rowStart + nColOffset].Value);
                                 }
 
                                 var valueCheck = strValueType.ToLower();
@@ -136,8 +136,8 @@ namespace AutoMacro.Forms
                                 // ToLower, is written as a quoted string.
                                 bool bNumeric = IsNumericType(valueCheck);
                                 string strAssignTemplate = bNumeric ? "{0}({1}) = {2}" : "{0}({1}) = \"{2}\"";
-                                strRow = HardCodedValue(strRow, bNumeric);
-                                strCode = StringUtils.AddCode(strCode, string.Format(strAssignTemplate, strName, i, strRow), nIndentation);
+                                strCellValue = HardCodedValue(strCellValue, bNumeric);
+                                strCode = StringUtils.AddCode(strCode, string.Format(strAssignTemplate, strName, i, strCellValue), nIndentation);
                             }
                         }
                     }
@@ -167,9 +167,9 @@ namespace AutoMacro.Forms
                 {
                     if (wb != null)
                     {
-                        dynamic selection = ((Microsoft.Office.Interop.Excel._Workbook)wb).ActiveSheet;
+                        dynamic activeSheet = ((Microsoft.Office.Interop.Excel._Workbook)wb).ActiveSheet;
 
-                        if (selection != null && (selection is Excel.Worksheet))
+                        if (activeSheet != null && (activeSheet is Excel.Worksheet))
                         {
                             for (int i = LB1; i <= UB1; i++)
                             {
@@ -178,13 +178,13 @@ namespace AutoMacro.Forms
                                     // Each literal comes from the sheet cell at the array index,
                                     // counted from its lower bound, plus the row and column offsets,
                                     // so the first element gets the range's top-left cell.
-                                    strRow = Convert.ToString(selection.Rows[i - LB1 + 1 + nRowOffset].Columns[j - LB2 + 1 + nColOffset].Value);
+                                    strCellValue = Convert.ToString(activeSheet.Rows[i - LB1 + 1 + nRowOffset].Columns[j - LB2 + 1 + nColOffset].Value);
 
                                     var valueCheck = strValueType.ToLower();
                                     bool bNumeric = IsNumericType(valueCheck);
                                     string strAssignTemplate = bNumeric ? "{0}({1}, {2}) = {3}" : "{0}({1}, {2}) = \"{3}\"";
-                                    strRow = HardCodedValue(strRow, bNumeric);
-                                    strCode = StringUtils.AddCode(strCode, string.Format(strAssignTemplate, strName, i, j, strRow), nIndentation);
+                                    strCellValue = HardCodedValue(strCellValue, bNumeric);
+                                    strCode = StringUtils.AddCode(strCode, string.Format(strAssignTemplate, strName, i, j, strCellValue), nIndentation);
                                 }
                             }
                         }

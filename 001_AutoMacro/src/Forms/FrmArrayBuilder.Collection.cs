@@ -42,9 +42,9 @@ public partial class FrmArrayBuilder : Form
             {
                 if (wb != null)
                 {
-                    dynamic obpa = wb.ActiveSheet;
+                    dynamic activeSheet = wb.ActiveSheet;
 
-                    if (obpa != null && obpa is Worksheet)
+                    if (activeSheet != null && activeSheet is Worksheet)
                     {
                         // Only the first character of the dimension choice is checked, so "1"
                         // means one-dimensional and anything else reads the whole row1..row2 by
@@ -61,9 +61,9 @@ public partial class FrmArrayBuilder : Form
                                 // row loop walks across columns, so one sheet row becomes the
                                 // list.
                                 if (bIsRow)
-                                    value = Convert.ToString(obpa.Rows[col + nRowOffset].Columns[row - row1 + 1 + nColOffset].Value);
+                                    value = Convert.ToString(activeSheet.Rows[col + nRowOffset].Columns[row - row1 + 1 + nColOffset].Value);
                                 else
-                                    value = Convert.ToString(obpa.Rows[row - row1 + 1 + nRowOffset].Columns[col + nColOffset].Value);
+                                    value = Convert.ToString(activeSheet.Rows[row - row1 + 1 + nRowOffset].Columns[col + nColOffset].Value);
 
                                 string t = valueType.ToLower();
                                 // Only the numeric VBA types are written bare (an empty cell as
@@ -82,7 +82,7 @@ public partial class FrmArrayBuilder : Form
                             {
                                 for (int col = column1; col <= column2; col++)
                                 {
-                                    string value = Convert.ToString(obpa.Rows[row - row1 + 1 + nRowOffset].Columns[col - column1 + 1 + nColOffset].Value);
+                                    string value = Convert.ToString(activeSheet.Rows[row - row1 + 1 + nRowOffset].Columns[col - column1 + 1 + nColOffset].Value);
 
                                     string t = valueType.ToLower();
                                     bool bNumeric = IsNumericType(t);

@@ -57,12 +57,12 @@ namespace AutoMacro.Forms
                 {
                     if (wb != null)
                     {
-                        dynamic myrange = wb.ActiveSheet;
+                        dynamic activeSheet = wb.ActiveSheet;
                         // The block runs only when the active sheet is a worksheet; when it is not,
                         // no entries are written and only the Dim line is produced. Each value gets
                         // a counting key from 1, as the run-time branch gives it.
                         int nKey = 0;
-                        if (myrange != null && myrange is Worksheet)
+                        if (activeSheet != null && activeSheet is Worksheet)
                         {
                             // Only the first character of the dimension choice is checked; an
                             // empty selection makes Substring throw.
@@ -77,9 +77,9 @@ namespace AutoMacro.Forms
                                     // read a row or a column. The offsets shift both indices, e.g.
                                     // i=1 with nRowOffset=2 reads row 3.
                                     if (bIsRow)
-                                        strInitialize = Convert.ToString(myrange.Rows[j + nRowOffset].Columns[i - k_LB1 + 1 + nColOffset].Value);
+                                        strInitialize = Convert.ToString(activeSheet.Rows[j + nRowOffset].Columns[i - k_LB1 + 1 + nColOffset].Value);
                                     else
-                                        strInitialize = Convert.ToString(myrange.Rows[i - k_LB1 + 1 + nRowOffset].Columns[j + nColOffset].Value);
+                                        strInitialize = Convert.ToString(activeSheet.Rows[i - k_LB1 + 1 + nRowOffset].Columns[j + nColOffset].Value);
 
                                     string strInitializeLowwerCase = strValueType.ToLower();
                                     // Numeric VBA types are written unquoted, an empty cell as
@@ -99,7 +99,7 @@ namespace AutoMacro.Forms
                                 {
                                     for (j = k_LB2; j <= k_UB2; j++)
                                     {
-                                        strInitialize = Convert.ToString(myrange.Rows[i - k_LB1 + 1 + nRowOffset].Columns[j - k_LB2 + 1 + nColOffset].Value);
+                                        strInitialize = Convert.ToString(activeSheet.Rows[i - k_LB1 + 1 + nRowOffset].Columns[j - k_LB2 + 1 + nColOffset].Value);
 
                                         string strInitializeLowwerCase = strValueType.ToLower();
                                         bool bNumeric = IsNumericType(strInitializeLowwerCase);

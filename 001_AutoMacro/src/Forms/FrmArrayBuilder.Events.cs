@@ -174,27 +174,27 @@ namespace AutoMacro.Forms
             while (line.IndexOf(" ") != -1)
                 line = line.Replace(" ", "");
 
-            Regex reg = new Regex(@"([a-zA-Z]+)(\d+)", RegexOptions.IgnoreCase);
-            var match = reg.Match(line);
-            var str1 = match.Value;
+            Regex regCell = new Regex(@"([a-zA-Z]+)(\d+)", RegexOptions.IgnoreCase);
+            var cellMatch = regCell.Match(line);
+            var strCell = cellMatch.Value;
 
-            Regex reg1 = new Regex(@"([a-zA-Z]+)(\d+):([a-zA-Z]+)(\d+)", RegexOptions.IgnoreCase);
-            var match1 = reg1.Match(line);
-            var rng = match1.Value;
+            Regex regRange = new Regex(@"([a-zA-Z]+)(\d+):([a-zA-Z]+)(\d+)", RegexOptions.IgnoreCase);
+            var rangeMatch = regRange.Match(line);
+            var strRange = rangeMatch.Value;
 
             // The text is only used when the match starts at position 0, so leading garbage is
             // ignored rather than partly parsed. If neither pattern matches at the start, the
             // bound boxes and offsets are left unchanged.
-            bool b1 = str1 != "" && line.IndexOf(str1) == 0;
-            bool b2 = rng != "" && line.IndexOf(rng) == 0;
+            bool bCellAtStart = strCell != "" && line.IndexOf(strCell) == 0;
+            bool bRangeAtStart = strRange != "" && line.IndexOf(strRange) == 0;
 
 
             var str = "";
-            if (b1)
+            if (bCellAtStart)
             {
-                if (b2)
+                if (bRangeAtStart)
                 {
-                    str = rng;
+                    str = strRange;
                     var items = str.Split(':');
                     int row1, col1, row2, col2;
                     GetRowAndCol(items[0], out row1, out col1);
@@ -290,7 +290,7 @@ namespace AutoMacro.Forms
                     // A lone cell such as "B3" with no ':' sets both bounds to 1..1, but it does
                     // not change the dimension combo, bIsRow or the visibility of the second bound
                     // boxes.
-                    str = str1;
+                    str = strCell;
 
                     int row1, col1;
                     GetRowAndCol(str, out row1, out col1);
