@@ -109,7 +109,7 @@ namespace AutoMacro.Forms
                         // The active sheet is typed dynamic so Rows and Columns resolve at run
                         // time; any non-worksheet sheet type is skipped and only the declaration
                         // is produced.
-                        dynamic activeSheet = ((Microsoft.Office.Interop.Excel._Workbook)wb).ActiveSheet;
+                        dynamic activeSheet = wb.ActiveSheet;
 
                         if (activeSheet != null && (activeSheet is Excel.Worksheet))
                         {
@@ -167,7 +167,7 @@ namespace AutoMacro.Forms
                 {
                     if (wb != null)
                     {
-                        dynamic activeSheet = ((Microsoft.Office.Interop.Excel._Workbook)wb).ActiveSheet;
+                        dynamic activeSheet = wb.ActiveSheet;
 
                         if (activeSheet != null && (activeSheet is Excel.Worksheet))
                         {

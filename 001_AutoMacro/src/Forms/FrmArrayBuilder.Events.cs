@@ -125,7 +125,7 @@ namespace AutoMacro.Forms
             {
                 // Subtracting 64 maps 'A' to 1 and 'Z' to 26. Characters outside A-Z are not
                 // rejected and give out-of-range digits.
-                var c = Convert.ToInt32(strCol.Substring(i, 1).ToCharArray()[0]) - 64;
+                var c = strCol[i] - 64;
                 nSum += (int)(Math.Pow(26, nPower) * c);
                 nPower++;
             }
@@ -320,7 +320,7 @@ namespace AutoMacro.Forms
 
         string GetCharFromIndex(int idx)
         {
-            char c = (char)(((int)'A') + idx);
+            char c = (char)('A' + idx);
             return c.ToString();
         }
 
