@@ -130,11 +130,10 @@ namespace AutoMacro.Forms
                                     strCellValue = Convert.ToString(activeSheet.Rows[i - LB1 + 1 + nRowOffset].Columns[rowStart + nColOffset].Value);
                                 }
 
-                                var valueCheck = strValueType.ToLower();
                                 // Only these numeric type names get the value unquoted; any other
                                 // type, including one typed in a different case spelling beyond
                                 // ToLower, is written as a quoted string.
-                                bool bNumeric = IsNumericType(valueCheck);
+                                bool bNumeric = IsNumericType(strValueType.ToLower());
                                 string strAssignTemplate = bNumeric ? "{0}({1}) = {2}" : "{0}({1}) = \"{2}\"";
                                 strCellValue = HardCodedValue(strCellValue, bNumeric);
                                 strCode = StringUtils.AddCode(strCode, string.Format(strAssignTemplate, strName, i, strCellValue), nIndentation);
@@ -180,8 +179,7 @@ namespace AutoMacro.Forms
                                     // so the first element gets the range's top-left cell.
                                     strCellValue = Convert.ToString(activeSheet.Rows[i - LB1 + 1 + nRowOffset].Columns[j - LB2 + 1 + nColOffset].Value);
 
-                                    var valueCheck = strValueType.ToLower();
-                                    bool bNumeric = IsNumericType(valueCheck);
+                                    bool bNumeric = IsNumericType(strValueType.ToLower());
                                     string strAssignTemplate = bNumeric ? "{0}({1}, {2}) = {3}" : "{0}({1}, {2}) = \"{3}\"";
                                     strCellValue = HardCodedValue(strCellValue, bNumeric);
                                     strCode = StringUtils.AddCode(strCode, string.Format(strAssignTemplate, strName, i, j, strCellValue), nIndentation);

@@ -65,11 +65,10 @@ public partial class FrmArrayBuilder : Form
                                 else
                                     value = Convert.ToString(activeSheet.Rows[row - row1 + 1 + nRowOffset].Columns[col + nColOffset].Value);
 
-                                string t = valueType.ToLower();
                                 // Only the numeric VBA types are written bare (an empty cell as
                                 // Empty); every other type, including an unset one, gets its value
                                 // wrapped in double quotes, with quotes inside doubled.
-                                bool bNumeric = IsNumericType(t);
+                                bool bNumeric = IsNumericType(valueType.ToLower());
                                 string strFormat = bNumeric ? "{0}.Add {1}" : "{0}.Add \"{1}\"";
                                 value = HardCodedValue(value, bNumeric);
                                 strCode = StringUtils.AddCode(strCode, string.Format(strFormat, collName, value), indent);
@@ -84,8 +83,7 @@ public partial class FrmArrayBuilder : Form
                                 {
                                     string value = Convert.ToString(activeSheet.Rows[row - row1 + 1 + nRowOffset].Columns[col - column1 + 1 + nColOffset].Value);
 
-                                    string t = valueType.ToLower();
-                                    bool bNumeric = IsNumericType(t);
+                                    bool bNumeric = IsNumericType(valueType.ToLower());
                                     string strFormat = bNumeric ? "{0}.Add {1}" : "{0}.Add \"{1}\"";
                                     value = HardCodedValue(value, bNumeric);
                                     strCode = StringUtils.AddCode(strCode, string.Format(strFormat, collName, value), indent);

@@ -81,11 +81,10 @@ namespace AutoMacro.Forms
                                     else
                                         strInitialize = Convert.ToString(activeSheet.Rows[i - k_LB1 + 1 + nRowOffset].Columns[j + nColOffset].Value);
 
-                                    string strInitializeLowwerCase = strValueType.ToLower();
                                     // Numeric VBA types are written unquoted, an empty cell as
                                     // Empty; any other type, including an empty one, is wrapped in
                                     // quotes with embedded quotes doubled.
-                                    bool bNumeric = IsNumericType(strInitializeLowwerCase);
+                                    bool bNumeric = IsNumericType(strValueType.ToLower());
                                     string strItemTemplate = bNumeric
                                         ? "{0}.Add {1}, {2}"
                                         : "{0}.Add {1}, \"{2}\"";
@@ -101,8 +100,7 @@ namespace AutoMacro.Forms
                                     {
                                         strInitialize = Convert.ToString(activeSheet.Rows[i - k_LB1 + 1 + nRowOffset].Columns[j - k_LB2 + 1 + nColOffset].Value);
 
-                                        string strInitializeLowwerCase = strValueType.ToLower();
-                                        bool bNumeric = IsNumericType(strInitializeLowwerCase);
+                                        bool bNumeric = IsNumericType(strValueType.ToLower());
                                         string strItemTemplate = bNumeric
                                             ? "{0}.Add {1}, {2}"
                                             : "{0}.Add {1}, \"{2}\"";

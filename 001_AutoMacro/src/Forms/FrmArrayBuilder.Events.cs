@@ -51,10 +51,9 @@ namespace AutoMacro.Forms
                 txtName.SelectionStart = txtName.Text.Length + 1;
             }
 
-            var nIdx = tabCtrl.SelectedIndex;
             // The name is stored per tab, so each of the array, collection and dictionary tabs
             // keeps its own variable name. Spaces are removed as well as trimmed.
-            lstVarName[nIdx] = txtName.Text.Trim().Replace(" ", "");
+            lstVarName[tabCtrl.SelectedIndex] = txtName.Text.Trim().Replace(" ", "");
             GenerateCode();
         }
 
@@ -189,13 +188,11 @@ namespace AutoMacro.Forms
             bool bRangeAtStart = strRange != "" && line.IndexOf(strRange) == 0;
 
 
-            var str = "";
             if (bCellAtStart)
             {
                 if (bRangeAtStart)
                 {
-                    str = strRange;
-                    var items = str.Split(':');
+                    var items = strRange.Split(':');
                     int row1, col1, row2, col2;
                     GetRowAndCol(items[0], out row1, out col1);
                     GetRowAndCol(items[1], out row2, out col2);
@@ -290,10 +287,8 @@ namespace AutoMacro.Forms
                     // A lone cell such as "B3" with no ':' sets both bounds to 1..1, but it does
                     // not change the dimension combo, bIsRow or the visibility of the second bound
                     // boxes.
-                    str = strCell;
-
                     int row1, col1;
-                    GetRowAndCol(str, out row1, out col1);
+                    GetRowAndCol(strCell, out row1, out col1);
                     nRowOffset = row1 - 1;
                     var _row = row1 - nRowOffset;
                     txtLB1.Text = _row.ToString();
@@ -313,7 +308,6 @@ namespace AutoMacro.Forms
 
         private void TxtRange_TextChanged(object sender, EventArgs e)
         {
-            var nIdx = tabCtrl.SelectedIndex;
             ResetArrayBoundByRangeText();
             GenerateCode();
         }
@@ -647,7 +641,6 @@ namespace AutoMacro.Forms
         /// </summary>
         private void BtnSpecialCode_MouseHover(object sender, EventArgs e)
         {
-            var btn = (System.Windows.Forms.Button)sender;
             GenerateSpecialCode(sender);
             txtSpecialCode.Text = strSpecialCode;
             txtSpecialCode.Visible = true;
