@@ -634,7 +634,7 @@ namespace AutoMacro.UserCtrl
         private bool IsCriteriaType()
         {
             // Only Shapes at position 1 selects the shape-type list, which hides the value field.
-            if ((LoopType == Enum_Loops.Shapes && cbxCriteria.SelectedIndex == 1) || (LoopType == Enum_Loops.Shapes && cbxCriteria.SelectedIndex == 1))
+            if ((LoopType == Enum_Loops.Shapes && cbxCriteria.SelectedIndex == 1))
                 return true;
             else
                 return false;

@@ -335,7 +335,7 @@ namespace AutoMacro.Utils {
 
                     // A step with no fractional part counts as an integer. A step of 2.0 keeps n
                     // as Long, while 0.5 makes n a Double.
-                    if (nStep == (int)nStep || nStep == (int)nStep || nStep == (int)nStep) {
+                    if (nStep == (int)nStep) {
                         nIsInteger = true;
                     } else {
                         nIsInteger = false;
