@@ -319,7 +319,7 @@ namespace AutoMacro.Utils {
                     double nStartNumber = 1;
                     double nEndNumber = 10;
                     double nStep = 1;
-                    bool nIsInteger = true;
+                    bool bIsInteger = true;
 
                     // Text that does not parse falls back to 1, 10 and 1, so the default loop is
                     // For n = 1 To 10.
@@ -336,15 +336,15 @@ namespace AutoMacro.Utils {
                     // A step with no fractional part counts as an integer. A step of 2.0 keeps n
                     // as Long, while 0.5 makes n a Double.
                     if (nStep == (int)nStep) {
-                        nIsInteger = true;
+                        bIsInteger = true;
                     } else {
-                        nIsInteger = false;
+                        bIsInteger = false;
                     }
 
                     string strStart = "For n = " + nStartNumber.ToString(CultureInfo.InvariantCulture) + " To " + nEndNumber.ToString(CultureInfo.InvariantCulture); 
                     // The Step clause is left out for an integer step of 1, which is VBA's
                     // default. A step of 2 gives " Step 2" and a step of 0.5 gives " Step 0.5".
-                    string strStep = (nIsInteger && nStep == 1) ? "" : " Step " + (nIsInteger ? ((int)nStep).ToString(CultureInfo.InvariantCulture) : nStep.ToString(CultureInfo.InvariantCulture));
+                    string strStep = (bIsInteger && nStep == 1) ? "" : " Step " + (bIsInteger ? ((int)nStep).ToString(CultureInfo.InvariantCulture) : nStep.ToString(CultureInfo.InvariantCulture));
 
                     // Step 1 - Declare required variables
                     bool bCounter = action.ActIndex == 1; // "number" + Count
@@ -355,7 +355,7 @@ namespace AutoMacro.Utils {
                     if (bCounter) {
                         strCounter += ", m" + action.No + " As Long";
                     }
-                    strCode = strCode.AddCode("Dim n As " + (nIsInteger ? "Long" : "Double") + strCounter, nSpace, 2);
+                    strCode = strCode.AddCode("Dim n As " + (bIsInteger ? "Long" : "Double") + strCounter, nSpace, 2);
 
                     if (bCounter) {
                         strCode = strCode.AddCode("m" + action.No + " = 0", nSpace);
