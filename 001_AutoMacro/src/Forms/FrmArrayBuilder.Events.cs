@@ -489,7 +489,7 @@ namespace AutoMacro.Forms
 
             cbxValueType.Text = "Variant";
             Show2DElements(cbxDimension.SelectedIndex == 1);
-            tabCtrl.SelectedIndex = 0;
+            tabCtrl.SelectedIndex = (int)ArrayType.Array;
 
             // Reading from a range only makes sense when the host is Excel. Other hosts are forced
             // to leave the array unpopulated, and both read options are disabled.

@@ -196,7 +196,7 @@ namespace AutoMacro.Forms
             // Switching the tab and then pumping messages lets the page lay out before
             // PointToScreen is read. Without DoEvents the coordinates could come from the previous
             // tab.
-            tabCtrl.SelectedIndex = 1;
+            tabCtrl.SelectedIndex = (int)ArrayType.Collection;
             Application.DoEvents();
             Point pointLocation = lblName.PointToScreen(Point.Empty);
             x = pointLocation.X;
@@ -223,7 +223,7 @@ namespace AutoMacro.Forms
         public void prepScreenShot7(out int x, out int y, out int w, out int h)
         {
             // Same as the tab switch above, for the third page, before groupBox1 is measured.
-            tabCtrl.SelectedIndex = 2;
+            tabCtrl.SelectedIndex = (int)ArrayType.Dictionary;
             Application.DoEvents();
             Point pointLocation = groupBox1.PointToScreen(Point.Empty);
             x = pointLocation.X;

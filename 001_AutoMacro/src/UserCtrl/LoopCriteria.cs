@@ -612,7 +612,7 @@ namespace AutoMacro.UserCtrl
         private bool IsCriteriaNumber()
         {
             // Only Sheets at position 1 gets the numeric operator list.
-            if ((LoopType == Enum_Loops.Sheets && cbxCriteria.SelectedIndex == 1))
+            if ((LoopType == Enum_Loops.Sheets && cbxCriteria.SelectedIndex == (int)Enum_Criteria_Item_Sheet.SheetByPosition))
                 return true;
             else
                 return false;
@@ -622,7 +622,7 @@ namespace AutoMacro.UserCtrl
         {
             // NamedRanges counts as string criteria at any index, including -1. For Cells,
             // position 10 counts as string criteria.
-            if ((LoopType == Enum_Loops.Cells && cbxCriteria.SelectedIndex == 10) | (LoopType == Enum_Loops.Workbooks && cbxCriteria.SelectedIndex == 0) |
+            if ((LoopType == Enum_Loops.Cells && cbxCriteria.SelectedIndex == (int)Enum_Criteria_Item_Cell.Style) | (LoopType == Enum_Loops.Workbooks && cbxCriteria.SelectedIndex == 0) |
                 (LoopType == Enum_Loops.Sheets && cbxCriteria.SelectedIndex == 0) | (LoopType == Enum_Loops.Shapes && cbxCriteria.SelectedIndex == 0) |
                 (LoopType == Enum_Loops.Charts && cbxCriteria.SelectedIndex == 0) | (LoopType == Enum_Loops.PivotTables && cbxCriteria.SelectedIndex == 0) |
                 (LoopType == Enum_Loops.NamedRanges) | (LoopType == Enum_Loops.ExternalLinks) | (LoopType == Enum_Loops.Tables && cbxCriteria.SelectedIndex == 0))
@@ -634,7 +634,7 @@ namespace AutoMacro.UserCtrl
         private bool IsCriteriaType()
         {
             // Only Shapes at position 1 selects the shape-type list, which hides the value field.
-            if ((LoopType == Enum_Loops.Shapes && cbxCriteria.SelectedIndex == 1))
+            if ((LoopType == Enum_Loops.Shapes && cbxCriteria.SelectedIndex == (int)Enum_Criteria_Item_Shape.Type))
                 return true;
             else
                 return false;
@@ -733,7 +733,7 @@ namespace AutoMacro.UserCtrl
                 if (LoopType == Enum_Loops.Sheets)
                     cbxComparison.SelectedIndex = 0;
                 else
-                    cbxComparison.SelectedIndex = 6;
+                    cbxComparison.SelectedIndex = (int)Enum_Comparison_Name.Contains;
             }
             else if (bTyp)
             {
@@ -789,7 +789,7 @@ namespace AutoMacro.UserCtrl
                     txtValue.Visible = true;
                     cbxComparison.Enabled = true;
                 }
-                else if ((cbxCriteria.SelectedIndex == 3))
+                else if ((cbxCriteria.SelectedIndex == (int)Enum_Criteria_Item_Cell.nth))
                 {
                     lblNth.Visible = true;
                     txtNth.Visible = true;
@@ -829,7 +829,7 @@ namespace AutoMacro.UserCtrl
                     cbxComparison.Visible = true;
                     txtValue.Visible = true;
                 }
-                else if ((cbxCriteria.SelectedIndex == 4))
+                else if ((cbxCriteria.SelectedIndex == (int)Enum_Criteria_Item_RowsAndColumns.nth))
                 {
                     lblNth.Visible = true;
                     txtNth.Visible = true;

@@ -347,7 +347,7 @@ namespace AutoMacro.Utils {
                     string strStep = (bIsInteger && nStep == 1) ? "" : " Step " + (bIsInteger ? ((int)nStep).ToString(CultureInfo.InvariantCulture) : nStep.ToString(CultureInfo.InvariantCulture));
 
                     // Step 1 - Declare required variables
-                    bool bCounter = action.ActIndex == 1; // "number" + Count
+                    bool bCounter = action.ActIndex == (int)Enum_Actions_Number.Count; // "number" + Count
                     string strCounter = "";
 
                     // The counter variable is declared and zeroed only when the chosen action is
@@ -436,7 +436,7 @@ namespace AutoMacro.Utils {
 
         private static int CheckActionIndex(LoopThrough through, AutoMacro.UserCtrl.LoopAction action) {
             // "cell" and ("delete row/column")
-            if (through.CbxLoopsSelectedIndex == 0) {
+            if (through.CbxLoopsSelectedIndex == (int)Enum_Loops.Cells) {
                 if (action.ActIndex == (int)Enum_Actions_Cell.RowDelete_Loop || action.ActIndex == (int)Enum_Actions_Cell.ColumnDelete_Loop) {
                     return action.ActIndex;
                 }
