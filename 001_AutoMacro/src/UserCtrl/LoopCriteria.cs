@@ -225,7 +225,6 @@ namespace AutoMacro.UserCtrl
             }
             return s;
         }
-        #region "600s"
         /// <summary>
         /// Arrow keys do not raise KeyPress, so the list can still be changed from the keyboard.
         /// </summary>
@@ -234,7 +233,6 @@ namespace AutoMacro.UserCtrl
             // remove whatever char was typed
             e.Handled = true;
         }
-        #endregion
         public string GetComparisonName(Enum_Comparison_Type value)
         {
             string s = "";
@@ -589,15 +587,11 @@ namespace AutoMacro.UserCtrl
         }
         #endregion
 
-        #region "600s"
-
         private void CbxCriteria_KeyPress(object sender, KeyPressEventArgs e)
         {
             // remove whatever char was typed
             e.Handled = true;
         }
-        #endregion
-        #region "2400s"
         private bool IsCriteriaValue()
         {
             // Position 0 is the value criterion for Cells, Rows, Columns, Numbers and ArrayItems.
@@ -639,7 +633,6 @@ namespace AutoMacro.UserCtrl
             else
                 return false;
         }
-        #endregion
 
         public void RefreshCriteria()
         {
