@@ -47,8 +47,8 @@ namespace AutoMacro.Forms
 
                     strCode = StringUtils.AddCode(strCode, $"For Each cell In {strSource}.Cells", nDictionaryIndentation, 1);
                     // The post-assignment form indents the loop body four spaces and leaves the
-                    // new width for the next line; line 52 undoes it so Next lines up with For
-                    // Each.
+                    // new width for the next line; the Next Cell line undoes it so Next lines up
+                    // with For Each.
                     strCode = StringUtils.AddCode(strCode, "key = key + 1", nDictionaryIndentation += 4, 1);
                     strCode = StringUtils.AddCode(strCode, $"{strDictionaryName}.Add key, cell.Value", nDictionaryIndentation, 1);
                     strCode = StringUtils.AddCode(strCode, "Next Cell", nDictionaryIndentation -= 4, 1);
