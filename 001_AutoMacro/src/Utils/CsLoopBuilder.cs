@@ -1211,7 +1211,6 @@ namespace AutoMacro.Utils {
             string crtValue = criteria.CrtValue;
             if (criteria.CrtIndex == (int)Enum_Criteria_Item_Shape.Name) { // Name
                 crtPartial = "shp.Name";
-                crtValue = criteria.CrtValue;
                 switch ((Enum_Comparison_Name)criteria.CmpIndex) {
                     case Enum_Comparison_Name.Equals: // Equals
                         crtCode = crtPartial + " = " + StringUtils.PutQuote(crtValue);
