@@ -146,8 +146,7 @@ namespace AutoMacro.Utils {
                     // Step 4 - Check Criterias
                     string strCrtCode = MakeCrtCodeForCell(criteria, nSpace).Replace("{myRange}", "ws.Range(" + cellRange + ")");
                     // Step 5 - Add the actions to the code 
-                    DelegateAddCodeForAction AddCodeForAction = AddCodeForCellAction;
-                    GenerateCrtCode(strCrtCode, through, action, nSpace, AddCodeForAction);
+                    GenerateCrtCode(strCrtCode, through, action, nSpace, AddCodeForCellAction);
 
                     if (nActIndex == (int)Enum_Actions_Cell.RowDelete_Loop) { // Cell + Row + Delete + Loop
                         // The Next lines close the loops in the reverse of their opening order.
@@ -207,9 +206,8 @@ namespace AutoMacro.Utils {
 
                     strCode = strCode.AddCode("For Each ws In Worksheets", nSpace);
                     string strCrtCode01 = MakeCrtCodeForSheet(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction01 = AddCodeForSheetAction;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode01, through, action, nSpace, AddCodeForAction01);
+                    GenerateCrtCode(strCrtCode01, through, action, nSpace, AddCodeForSheetAction);
                     strCode = strCode.AddCode("Next ws", nSpace -= 4);
                     break;
                 case Enum_Loops.Workbooks:
@@ -217,9 +215,8 @@ namespace AutoMacro.Utils {
 
                     strCode = strCode.AddCode("For Each wb In Workbooks", nSpace);
                     string strCrtCode03 = MakeCrtCodeForWorkbook(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction03 = AddCodeForWorkbookAction;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode03, through, action, nSpace, AddCodeForAction03);
+                    GenerateCrtCode(strCrtCode03, through, action, nSpace, AddCodeForWorkbookAction);
                     strCode = strCode.AddCode("Next wb", nSpace -= 4);
                     break;
                 case Enum_Loops.Shapes:
@@ -236,9 +233,8 @@ namespace AutoMacro.Utils {
 
                     strCode = strCode.AddCode("For Each shp In ws.Shapes", nSpace);
                     string strCrtCode04 = MakeCrtCodeForShape(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction04 = AddCodeForShapeAction;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode04, through, action, nSpace, AddCodeForAction04);
+                    GenerateCrtCode(strCrtCode04, through, action, nSpace, AddCodeForShapeAction);
                     strCode = strCode.AddCode("Next shp", nSpace -= 4);
 
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
@@ -260,9 +256,8 @@ namespace AutoMacro.Utils {
 
                     strCode = strCode.AddCode("For Each cht In ws.ChartObjects", nSpace);
                     string strCrtCode05 = MakeCrtCodeForChart(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction05 = AddCodeForChartAction;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode05, through, action, nSpace, AddCodeForAction05);
+                    GenerateCrtCode(strCrtCode05, through, action, nSpace, AddCodeForChartAction);
                     strCode = strCode.AddCode("Next cht", nSpace -= 4);
 
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
@@ -283,9 +278,8 @@ namespace AutoMacro.Utils {
 
                     strCode = strCode.AddCode("For Each pvt In ws.PivotTables", nSpace);
                     string strCrtCode06 = MakeCrtCodeForPivotTable(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction06 = AddCodeForPivotTableAction;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode06, through, action, nSpace, AddCodeForAction06);
+                    GenerateCrtCode(strCrtCode06, through, action, nSpace, AddCodeForPivotTableAction);
                     strCode = strCode.AddCode("Next pvt", nSpace -= 4);
 
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
@@ -306,9 +300,8 @@ namespace AutoMacro.Utils {
 
                     strCode = strCode.AddCode("For Each tbl In ws.ListObjects", nSpace);
                     string strCrtCode07 = MakeCrtCodeForTable(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction07 = AddCodeForTableAction;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode07, through, action, nSpace, AddCodeForAction07);
+                    GenerateCrtCode(strCrtCode07, through, action, nSpace, AddCodeForTableAction);
                     strCode = strCode.AddCode("Next tbl", nSpace -= 4);
 
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
@@ -366,9 +359,8 @@ namespace AutoMacro.Utils {
                     // Step 2 - Prepare Criteria Checking code
                     string strCrtCode11 = MakeCrtCodeForNumber(criteria, nSpace);
                     // Step 3 - Add the actions to the code 
-                    DelegateAddCodeForAction AddCodeForAction11 = AddCodeForNumberAction;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode11, through, action, nSpace, AddCodeForAction11);
+                    GenerateCrtCode(strCrtCode11, through, action, nSpace, AddCodeForNumberAction);
                     strCode = strCode.AddCode("Next n", nSpace -= 4);
                     break;
                 case Enum_Loops.ArrayItems:
@@ -379,9 +371,8 @@ namespace AutoMacro.Utils {
                     strCode = strCode.AddCode("For x = LBound(MyArray) To UBound(MyArray)", nSpace);
                     string strCrtCode12 = MakeCrtCodeForArrayItem(criteria, nSpace);
                     // Step 3 - Add the actions to the code 
-                    DelegateAddCodeForAction AddCodeForAction12 = AddCodeForArrayItemAction;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode12, through, action, nSpace, AddCodeForAction12);
+                    GenerateCrtCode(strCrtCode12, through, action, nSpace, AddCodeForArrayItemAction);
                     strCode = strCode.AddCode("Next x", nSpace -= 4);
                     break;
                 case Enum_Loops.ExternalLinks:
@@ -398,9 +389,8 @@ namespace AutoMacro.Utils {
                     // Step 2 - Prepare Criteria Checking code
                     string strCrtCode13 = MakeCrtCodeForExternalLink(criteria, nSpace);
                     // Step 3 - Add the actions to the code 
-                    DelegateAddCodeForAction AddCodeForAction13 = AddCodeForExternalLinks;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode13, through, action, nSpace, AddCodeForAction13);
+                    GenerateCrtCode(strCrtCode13, through, action, nSpace, AddCodeForExternalLinks);
                     strCode = strCode.AddCode("Next i", nSpace -= 4);
                     break;
                 case Enum_Loops.NamedRanges:
@@ -421,9 +411,8 @@ namespace AutoMacro.Utils {
                     // Step 3 - Check Criterias
                     string strCrtCode14 = MakeCrtCodeForNamedRange(criteria, nSpace);
                     // Step 4 - Add the actions to the code 
-                    DelegateAddCodeForAction AddCodeForAction14 = AddCodeForNamedRangesAction;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode14, through, action, nSpace, AddCodeForAction14);
+                    GenerateCrtCode(strCrtCode14, through, action, nSpace, AddCodeForNamedRangesAction);
                     // Step 5 - Complete the code
                     if (through.CbxSheetSelectedIndex != 2) {
                         strCode = strCode.AddCode("End If", nSpace -= 4);
