@@ -193,9 +193,9 @@ namespace AutoMacro.Utils {
                     strCode = strCode.AddCode("For i = rng." + strItems + ".Count To 1 Step -1", nSpace);
                     nSpace += 4;
                     strCode = strCode.AddCode("Set " + strItem + " = rng." + strItems + "(i)", nSpace);
-                    string strCrtCode02 = bIsRow ? MakeCrtCodeForRow(criteria, nSpace) : MakeCrtCodeForCol(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction02 = bIsRow ? new DelegateAddCodeForAction(AddCodeForRowAction) : new DelegateAddCodeForAction(AddCodeForColumnAction);
-                    GenerateCrtCode(strCrtCode02, through, action, nSpace, AddCodeForAction02);
+                    string strRowOrColumnCrtCode = bIsRow ? MakeCrtCodeForRow(criteria, nSpace) : MakeCrtCodeForCol(criteria, nSpace);
+                    DelegateAddCodeForAction AddCodeForRowOrColumnAction = bIsRow ? new DelegateAddCodeForAction(AddCodeForRowAction) : new DelegateAddCodeForAction(AddCodeForColumnAction);
+                    GenerateCrtCode(strRowOrColumnCrtCode, through, action, nSpace, AddCodeForRowOrColumnAction);
                     strCode = strCode.AddCode("Next i", nSpace -= 4);
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
                         strCode = strCode.AddCode("Next ws", nSpace -= 4);
@@ -205,18 +205,18 @@ namespace AutoMacro.Utils {
                     strCode = strCode.AddCode("Dim ws As Worksheet", nSpace, 2);
 
                     strCode = strCode.AddCode("For Each ws In Worksheets", nSpace);
-                    string strCrtCode01 = MakeCrtCodeForSheet(criteria, nSpace);
+                    string strSheetCrtCode = MakeCrtCodeForSheet(criteria, nSpace);
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode01, through, action, nSpace, AddCodeForSheetAction);
+                    GenerateCrtCode(strSheetCrtCode, through, action, nSpace, AddCodeForSheetAction);
                     strCode = strCode.AddCode("Next ws", nSpace -= 4);
                     break;
                 case Enum_Loops.Workbooks:
                     strCode = strCode.AddCode("Dim wb As Workbook", nSpace, 2);
 
                     strCode = strCode.AddCode("For Each wb In Workbooks", nSpace);
-                    string strCrtCode03 = MakeCrtCodeForWorkbook(criteria, nSpace);
+                    string strWorkbookCrtCode = MakeCrtCodeForWorkbook(criteria, nSpace);
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode03, through, action, nSpace, AddCodeForWorkbookAction);
+                    GenerateCrtCode(strWorkbookCrtCode, through, action, nSpace, AddCodeForWorkbookAction);
                     strCode = strCode.AddCode("Next wb", nSpace -= 4);
                     break;
                 case Enum_Loops.Shapes:
@@ -232,9 +232,9 @@ namespace AutoMacro.Utils {
                     }
 
                     strCode = strCode.AddCode("For Each shp In ws.Shapes", nSpace);
-                    string strCrtCode04 = MakeCrtCodeForShape(criteria, nSpace);
+                    string strShapeCrtCode = MakeCrtCodeForShape(criteria, nSpace);
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode04, through, action, nSpace, AddCodeForShapeAction);
+                    GenerateCrtCode(strShapeCrtCode, through, action, nSpace, AddCodeForShapeAction);
                     strCode = strCode.AddCode("Next shp", nSpace -= 4);
 
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
@@ -255,9 +255,9 @@ namespace AutoMacro.Utils {
                     }
 
                     strCode = strCode.AddCode("For Each cht In ws.ChartObjects", nSpace);
-                    string strCrtCode05 = MakeCrtCodeForChart(criteria, nSpace);
+                    string strChartCrtCode = MakeCrtCodeForChart(criteria, nSpace);
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode05, through, action, nSpace, AddCodeForChartAction);
+                    GenerateCrtCode(strChartCrtCode, through, action, nSpace, AddCodeForChartAction);
                     strCode = strCode.AddCode("Next cht", nSpace -= 4);
 
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
@@ -277,9 +277,9 @@ namespace AutoMacro.Utils {
                     }
 
                     strCode = strCode.AddCode("For Each pvt In ws.PivotTables", nSpace);
-                    string strCrtCode06 = MakeCrtCodeForPivotTable(criteria, nSpace);
+                    string strPivotTableCrtCode = MakeCrtCodeForPivotTable(criteria, nSpace);
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode06, through, action, nSpace, AddCodeForPivotTableAction);
+                    GenerateCrtCode(strPivotTableCrtCode, through, action, nSpace, AddCodeForPivotTableAction);
                     strCode = strCode.AddCode("Next pvt", nSpace -= 4);
 
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
@@ -299,9 +299,9 @@ namespace AutoMacro.Utils {
                     }
 
                     strCode = strCode.AddCode("For Each tbl In ws.ListObjects", nSpace);
-                    string strCrtCode07 = MakeCrtCodeForTable(criteria, nSpace);
+                    string strTableCrtCode = MakeCrtCodeForTable(criteria, nSpace);
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode07, through, action, nSpace, AddCodeForTableAction);
+                    GenerateCrtCode(strTableCrtCode, through, action, nSpace, AddCodeForTableAction);
                     strCode = strCode.AddCode("Next tbl", nSpace -= 4);
 
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
@@ -357,10 +357,10 @@ namespace AutoMacro.Utils {
                     
                     strCode = strCode.AddCode(strStart + strStep, nSpace);
                     // Step 2 - Prepare Criteria Checking code
-                    string strCrtCode11 = MakeCrtCodeForNumber(criteria, nSpace);
+                    string strNumberCrtCode = MakeCrtCodeForNumber(criteria, nSpace);
                     // Step 3 - Add the actions to the code 
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode11, through, action, nSpace, AddCodeForNumberAction);
+                    GenerateCrtCode(strNumberCrtCode, through, action, nSpace, AddCodeForNumberAction);
                     strCode = strCode.AddCode("Next n", nSpace -= 4);
                     break;
                 case Enum_Loops.ArrayItems:
@@ -369,10 +369,10 @@ namespace AutoMacro.Utils {
 
                     // Step 2 - Prepare Criteria Checking code
                     strCode = strCode.AddCode("For x = LBound(MyArray) To UBound(MyArray)", nSpace);
-                    string strCrtCode12 = MakeCrtCodeForArrayItem(criteria, nSpace);
+                    string strArrayItemCrtCode = MakeCrtCodeForArrayItem(criteria, nSpace);
                     // Step 3 - Add the actions to the code 
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode12, through, action, nSpace, AddCodeForArrayItemAction);
+                    GenerateCrtCode(strArrayItemCrtCode, through, action, nSpace, AddCodeForArrayItemAction);
                     strCode = strCode.AddCode("Next x", nSpace -= 4);
                     break;
                 case Enum_Loops.ExternalLinks:
@@ -387,10 +387,10 @@ namespace AutoMacro.Utils {
                     strCode = strCode.AddCode("On Error Resume Next", nSpace, 2);
                     strCode = strCode.AddCode("For i = 1 to UBound(ar)", nSpace += 4);
                     // Step 2 - Prepare Criteria Checking code
-                    string strCrtCode13 = MakeCrtCodeForExternalLink(criteria, nSpace);
+                    string strExternalLinkCrtCode = MakeCrtCodeForExternalLink(criteria, nSpace);
                     // Step 3 - Add the actions to the code 
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode13, through, action, nSpace, AddCodeForExternalLinks);
+                    GenerateCrtCode(strExternalLinkCrtCode, through, action, nSpace, AddCodeForExternalLinks);
                     strCode = strCode.AddCode("Next i", nSpace -= 4);
                     break;
                 case Enum_Loops.NamedRanges:
@@ -409,10 +409,10 @@ namespace AutoMacro.Utils {
                     }
 
                     // Step 3 - Check Criterias
-                    string strCrtCode14 = MakeCrtCodeForNamedRange(criteria, nSpace);
+                    string strNamedRangeCrtCode = MakeCrtCodeForNamedRange(criteria, nSpace);
                     // Step 4 - Add the actions to the code 
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode14, through, action, nSpace, AddCodeForNamedRangesAction);
+                    GenerateCrtCode(strNamedRangeCrtCode, through, action, nSpace, AddCodeForNamedRangesAction);
                     // Step 5 - Complete the code
                     if (through.CbxSheetSelectedIndex != 2) {
                         strCode = strCode.AddCode("End If", nSpace -= 4);
