@@ -146,8 +146,7 @@ namespace AutoMacro.Utils {
                     // Step 4 - Check Criterias
                     string strCrtCode = MakeCrtCodeForCell(criteria, nSpace).Replace("{myRange}", "ws.Range(" + cellRange + ")");
                     // Step 5 - Add the actions to the code 
-                    DelegateAddCodeForAction AddCodeForAction = AddCodeForCellAction;
-                    GenerateCrtCode(strCrtCode, through, action, nSpace, AddCodeForAction);
+                    GenerateCrtCode(strCrtCode, through, action, nSpace, AddCodeForCellAction);
 
                     if (nActIndex == (int)Enum_Actions_Cell.RowDelete_Loop) { // Cell + Row + Delete + Loop
                         // The Next lines close the loops in the reverse of their opening order.
@@ -194,9 +193,9 @@ namespace AutoMacro.Utils {
                     strCode = strCode.AddCode("For i = rng." + strItems + ".Count To 1 Step -1", nSpace);
                     nSpace += 4;
                     strCode = strCode.AddCode("Set " + strItem + " = rng." + strItems + "(i)", nSpace);
-                    string strCrtCode02 = bIsRow ? MakeCrtCodeForRow(criteria, nSpace) : MakeCrtCodeForCol(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction02 = bIsRow ? new DelegateAddCodeForAction(AddCodeForRowAction) : new DelegateAddCodeForAction(AddCodeForColumnAction);
-                    GenerateCrtCode(strCrtCode02, through, action, nSpace, AddCodeForAction02);
+                    string strRowOrColumnCrtCode = bIsRow ? MakeCrtCodeForRow(criteria, nSpace) : MakeCrtCodeForCol(criteria, nSpace);
+                    DelegateAddCodeForAction AddCodeForRowOrColumnAction = bIsRow ? new DelegateAddCodeForAction(AddCodeForRowAction) : new DelegateAddCodeForAction(AddCodeForColumnAction);
+                    GenerateCrtCode(strRowOrColumnCrtCode, through, action, nSpace, AddCodeForRowOrColumnAction);
                     strCode = strCode.AddCode("Next i", nSpace -= 4);
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
                         strCode = strCode.AddCode("Next ws", nSpace -= 4);
@@ -206,20 +205,18 @@ namespace AutoMacro.Utils {
                     strCode = strCode.AddCode("Dim ws As Worksheet", nSpace, 2);
 
                     strCode = strCode.AddCode("For Each ws In Worksheets", nSpace);
-                    string strCrtCode01 = MakeCrtCodeForSheet(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction01 = AddCodeForSheetAction;
+                    string strSheetCrtCode = MakeCrtCodeForSheet(criteria, nSpace);
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode01, through, action, nSpace, AddCodeForAction01);
+                    GenerateCrtCode(strSheetCrtCode, through, action, nSpace, AddCodeForSheetAction);
                     strCode = strCode.AddCode("Next ws", nSpace -= 4);
                     break;
                 case Enum_Loops.Workbooks:
                     strCode = strCode.AddCode("Dim wb As Workbook", nSpace, 2);
 
                     strCode = strCode.AddCode("For Each wb In Workbooks", nSpace);
-                    string strCrtCode03 = MakeCrtCodeForWorkbook(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction03 = AddCodeForWorkbookAction;
+                    string strWorkbookCrtCode = MakeCrtCodeForWorkbook(criteria, nSpace);
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode03, through, action, nSpace, AddCodeForAction03);
+                    GenerateCrtCode(strWorkbookCrtCode, through, action, nSpace, AddCodeForWorkbookAction);
                     strCode = strCode.AddCode("Next wb", nSpace -= 4);
                     break;
                 case Enum_Loops.Shapes:
@@ -235,10 +232,9 @@ namespace AutoMacro.Utils {
                     }
 
                     strCode = strCode.AddCode("For Each shp In ws.Shapes", nSpace);
-                    string strCrtCode04 = MakeCrtCodeForShape(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction04 = AddCodeForShapeAction;
+                    string strShapeCrtCode = MakeCrtCodeForShape(criteria, nSpace);
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode04, through, action, nSpace, AddCodeForAction04);
+                    GenerateCrtCode(strShapeCrtCode, through, action, nSpace, AddCodeForShapeAction);
                     strCode = strCode.AddCode("Next shp", nSpace -= 4);
 
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
@@ -259,10 +255,9 @@ namespace AutoMacro.Utils {
                     }
 
                     strCode = strCode.AddCode("For Each cht In ws.ChartObjects", nSpace);
-                    string strCrtCode05 = MakeCrtCodeForChart(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction05 = AddCodeForChartAction;
+                    string strChartCrtCode = MakeCrtCodeForChart(criteria, nSpace);
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode05, through, action, nSpace, AddCodeForAction05);
+                    GenerateCrtCode(strChartCrtCode, through, action, nSpace, AddCodeForChartAction);
                     strCode = strCode.AddCode("Next cht", nSpace -= 4);
 
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
@@ -282,10 +277,9 @@ namespace AutoMacro.Utils {
                     }
 
                     strCode = strCode.AddCode("For Each pvt In ws.PivotTables", nSpace);
-                    string strCrtCode06 = MakeCrtCodeForPivotTable(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction06 = AddCodeForPivotTableAction;
+                    string strPivotTableCrtCode = MakeCrtCodeForPivotTable(criteria, nSpace);
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode06, through, action, nSpace, AddCodeForAction06);
+                    GenerateCrtCode(strPivotTableCrtCode, through, action, nSpace, AddCodeForPivotTableAction);
                     strCode = strCode.AddCode("Next pvt", nSpace -= 4);
 
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
@@ -305,10 +299,9 @@ namespace AutoMacro.Utils {
                     }
 
                     strCode = strCode.AddCode("For Each tbl In ws.ListObjects", nSpace);
-                    string strCrtCode07 = MakeCrtCodeForTable(criteria, nSpace);
-                    DelegateAddCodeForAction AddCodeForAction07 = AddCodeForTableAction;
+                    string strTableCrtCode = MakeCrtCodeForTable(criteria, nSpace);
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode07, through, action, nSpace, AddCodeForAction07);
+                    GenerateCrtCode(strTableCrtCode, through, action, nSpace, AddCodeForTableAction);
                     strCode = strCode.AddCode("Next tbl", nSpace -= 4);
 
                     if (through.CbxSheetSelectedIndex == 1) { // All Worksheets
@@ -319,7 +312,7 @@ namespace AutoMacro.Utils {
                     double nStartNumber = 1;
                     double nEndNumber = 10;
                     double nStep = 1;
-                    bool nIsInteger = true;
+                    bool bIsInteger = true;
 
                     // Text that does not parse falls back to 1, 10 and 1, so the default loop is
                     // For n = 1 To 10.
@@ -335,19 +328,19 @@ namespace AutoMacro.Utils {
 
                     // A step with no fractional part counts as an integer. A step of 2.0 keeps n
                     // as Long, while 0.5 makes n a Double.
-                    if (nStep == (int)nStep || nStep == (int)nStep || nStep == (int)nStep) {
-                        nIsInteger = true;
+                    if (nStep == (int)nStep) {
+                        bIsInteger = true;
                     } else {
-                        nIsInteger = false;
+                        bIsInteger = false;
                     }
 
                     string strStart = "For n = " + nStartNumber.ToString(CultureInfo.InvariantCulture) + " To " + nEndNumber.ToString(CultureInfo.InvariantCulture); 
                     // The Step clause is left out for an integer step of 1, which is VBA's
                     // default. A step of 2 gives " Step 2" and a step of 0.5 gives " Step 0.5".
-                    string strStep = (nIsInteger && nStep == 1) ? "" : " Step " + (nIsInteger ? ((int)nStep).ToString(CultureInfo.InvariantCulture) : nStep.ToString(CultureInfo.InvariantCulture));
+                    string strStep = (bIsInteger && nStep == 1) ? "" : " Step " + (bIsInteger ? ((int)nStep).ToString(CultureInfo.InvariantCulture) : nStep.ToString(CultureInfo.InvariantCulture));
 
                     // Step 1 - Declare required variables
-                    bool bCounter = action.ActIndex == 1; // "number" + Count
+                    bool bCounter = action.ActIndex == (int)Enum_Actions_Number.Count; // "number" + Count
                     string strCounter = "";
 
                     // The counter variable is declared and zeroed only when the chosen action is
@@ -355,7 +348,7 @@ namespace AutoMacro.Utils {
                     if (bCounter) {
                         strCounter += ", m" + action.No + " As Long";
                     }
-                    strCode = strCode.AddCode("Dim n As " + (nIsInteger ? "Long" : "Double") + strCounter, nSpace, 2);
+                    strCode = strCode.AddCode("Dim n As " + (bIsInteger ? "Long" : "Double") + strCounter, nSpace, 2);
 
                     if (bCounter) {
                         strCode = strCode.AddCode("m" + action.No + " = 0", nSpace);
@@ -364,11 +357,10 @@ namespace AutoMacro.Utils {
                     
                     strCode = strCode.AddCode(strStart + strStep, nSpace);
                     // Step 2 - Prepare Criteria Checking code
-                    string strCrtCode11 = MakeCrtCodeForNumber(criteria, nSpace);
+                    string strNumberCrtCode = MakeCrtCodeForNumber(criteria, nSpace);
                     // Step 3 - Add the actions to the code 
-                    DelegateAddCodeForAction AddCodeForAction11 = AddCodeForNumberAction;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode11, through, action, nSpace, AddCodeForAction11);
+                    GenerateCrtCode(strNumberCrtCode, through, action, nSpace, AddCodeForNumberAction);
                     strCode = strCode.AddCode("Next n", nSpace -= 4);
                     break;
                 case Enum_Loops.ArrayItems:
@@ -377,11 +369,10 @@ namespace AutoMacro.Utils {
 
                     // Step 2 - Prepare Criteria Checking code
                     strCode = strCode.AddCode("For x = LBound(MyArray) To UBound(MyArray)", nSpace);
-                    string strCrtCode12 = MakeCrtCodeForArrayItem(criteria, nSpace);
+                    string strArrayItemCrtCode = MakeCrtCodeForArrayItem(criteria, nSpace);
                     // Step 3 - Add the actions to the code 
-                    DelegateAddCodeForAction AddCodeForAction12 = AddCodeForArrayItemAction;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode12, through, action, nSpace, AddCodeForAction12);
+                    GenerateCrtCode(strArrayItemCrtCode, through, action, nSpace, AddCodeForArrayItemAction);
                     strCode = strCode.AddCode("Next x", nSpace -= 4);
                     break;
                 case Enum_Loops.ExternalLinks:
@@ -396,11 +387,10 @@ namespace AutoMacro.Utils {
                     strCode = strCode.AddCode("On Error Resume Next", nSpace, 2);
                     strCode = strCode.AddCode("For i = 1 to UBound(ar)", nSpace += 4);
                     // Step 2 - Prepare Criteria Checking code
-                    string strCrtCode13 = MakeCrtCodeForExternalLink(criteria, nSpace);
+                    string strExternalLinkCrtCode = MakeCrtCodeForExternalLink(criteria, nSpace);
                     // Step 3 - Add the actions to the code 
-                    DelegateAddCodeForAction AddCodeForAction13 = AddCodeForExternalLinks;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode13, through, action, nSpace, AddCodeForAction13);
+                    GenerateCrtCode(strExternalLinkCrtCode, through, action, nSpace, AddCodeForExternalLinks);
                     strCode = strCode.AddCode("Next i", nSpace -= 4);
                     break;
                 case Enum_Loops.NamedRanges:
@@ -419,11 +409,10 @@ namespace AutoMacro.Utils {
                     }
 
                     // Step 3 - Check Criterias
-                    string strCrtCode14 = MakeCrtCodeForNamedRange(criteria, nSpace);
+                    string strNamedRangeCrtCode = MakeCrtCodeForNamedRange(criteria, nSpace);
                     // Step 4 - Add the actions to the code 
-                    DelegateAddCodeForAction AddCodeForAction14 = AddCodeForNamedRangesAction;
                     nSpace += 4;
-                    GenerateCrtCode(strCrtCode14, through, action, nSpace, AddCodeForAction14);
+                    GenerateCrtCode(strNamedRangeCrtCode, through, action, nSpace, AddCodeForNamedRangesAction);
                     // Step 5 - Complete the code
                     if (through.CbxSheetSelectedIndex != 2) {
                         strCode = strCode.AddCode("End If", nSpace -= 4);
@@ -436,7 +425,7 @@ namespace AutoMacro.Utils {
 
         private static int CheckActionIndex(LoopThrough through, AutoMacro.UserCtrl.LoopAction action) {
             // "cell" and ("delete row/column")
-            if (through.CbxLoopsSelectedIndex == 0) {
+            if (through.CbxLoopsSelectedIndex == (int)Enum_Loops.Cells) {
                 if (action.ActIndex == (int)Enum_Actions_Cell.RowDelete_Loop || action.ActIndex == (int)Enum_Actions_Cell.ColumnDelete_Loop) {
                     return action.ActIndex;
                 }
@@ -1211,7 +1200,6 @@ namespace AutoMacro.Utils {
             string crtValue = criteria.CrtValue;
             if (criteria.CrtIndex == (int)Enum_Criteria_Item_Shape.Name) { // Name
                 crtPartial = "shp.Name";
-                crtValue = criteria.CrtValue;
                 switch ((Enum_Comparison_Name)criteria.CmpIndex) {
                     case Enum_Comparison_Name.Equals: // Equals
                         crtCode = crtPartial + " = " + StringUtils.PutQuote(crtValue);

@@ -51,10 +51,9 @@ namespace AutoMacro.Forms
                 txtName.SelectionStart = txtName.Text.Length + 1;
             }
 
-            var nIdx = tabCtrl.SelectedIndex;
             // The name is stored per tab, so each of the array, collection and dictionary tabs
             // keeps its own variable name. Spaces are removed as well as trimmed.
-            lstVarName[nIdx] = txtName.Text.Trim().Replace(" ", "");
+            lstVarName[tabCtrl.SelectedIndex] = txtName.Text.Trim().Replace(" ", "");
             GenerateCode();
         }
 
@@ -125,7 +124,7 @@ namespace AutoMacro.Forms
             {
                 // Subtracting 64 maps 'A' to 1 and 'Z' to 26. Characters outside A-Z are not
                 // rejected and give out-of-range digits.
-                var c = Convert.ToInt32(strCol.Substring(i, 1).ToCharArray()[0]) - 64;
+                var c = strCol[i] - 64;
                 nSum += (int)(Math.Pow(26, nPower) * c);
                 nPower++;
             }
@@ -174,28 +173,26 @@ namespace AutoMacro.Forms
             while (line.IndexOf(" ") != -1)
                 line = line.Replace(" ", "");
 
-            Regex reg = new Regex(@"([a-zA-Z]+)(\d+)", RegexOptions.IgnoreCase);
-            var match = reg.Match(line);
-            var str1 = match.Value;
+            Regex regCell = new Regex(@"([a-zA-Z]+)(\d+)", RegexOptions.IgnoreCase);
+            var cellMatch = regCell.Match(line);
+            var strCell = cellMatch.Value;
 
-            Regex reg1 = new Regex(@"([a-zA-Z]+)(\d+):([a-zA-Z]+)(\d+)", RegexOptions.IgnoreCase);
-            var match1 = reg1.Match(line);
-            var rng = match1.Value;
+            Regex regRange = new Regex(@"([a-zA-Z]+)(\d+):([a-zA-Z]+)(\d+)", RegexOptions.IgnoreCase);
+            var rangeMatch = regRange.Match(line);
+            var strRange = rangeMatch.Value;
 
             // The text is only used when the match starts at position 0, so leading garbage is
             // ignored rather than partly parsed. If neither pattern matches at the start, the
             // bound boxes and offsets are left unchanged.
-            bool b1 = str1 != "" && line.IndexOf(str1) == 0;
-            bool b2 = rng != "" && line.IndexOf(rng) == 0;
+            bool bCellAtStart = strCell != "" && line.IndexOf(strCell) == 0;
+            bool bRangeAtStart = strRange != "" && line.IndexOf(strRange) == 0;
 
 
-            var str = "";
-            if (b1)
+            if (bCellAtStart)
             {
-                if (b2)
+                if (bRangeAtStart)
                 {
-                    str = rng;
-                    var items = str.Split(':');
+                    var items = strRange.Split(':');
                     int row1, col1, row2, col2;
                     GetRowAndCol(items[0], out row1, out col1);
                     GetRowAndCol(items[1], out row2, out col2);
@@ -290,10 +287,8 @@ namespace AutoMacro.Forms
                     // A lone cell such as "B3" with no ':' sets both bounds to 1..1, but it does
                     // not change the dimension combo, bIsRow or the visibility of the second bound
                     // boxes.
-                    str = str1;
-
                     int row1, col1;
-                    GetRowAndCol(str, out row1, out col1);
+                    GetRowAndCol(strCell, out row1, out col1);
                     nRowOffset = row1 - 1;
                     var _row = row1 - nRowOffset;
                     txtLB1.Text = _row.ToString();
@@ -313,14 +308,13 @@ namespace AutoMacro.Forms
 
         private void TxtRange_TextChanged(object sender, EventArgs e)
         {
-            var nIdx = tabCtrl.SelectedIndex;
             ResetArrayBoundByRangeText();
             GenerateCode();
         }
 
         string GetCharFromIndex(int idx)
         {
-            char c = (char)(((int)'A') + idx);
+            char c = (char)('A' + idx);
             return c.ToString();
         }
 
@@ -495,7 +489,7 @@ namespace AutoMacro.Forms
 
             cbxValueType.Text = "Variant";
             Show2DElements(cbxDimension.SelectedIndex == 1);
-            tabCtrl.SelectedIndex = 0;
+            tabCtrl.SelectedIndex = (int)ArrayType.Array;
 
             // Reading from a range only makes sense when the host is Excel. Other hosts are forced
             // to leave the array unpopulated, and both read options are disabled.
@@ -647,7 +641,6 @@ namespace AutoMacro.Forms
         /// </summary>
         private void BtnSpecialCode_MouseHover(object sender, EventArgs e)
         {
-            var btn = (System.Windows.Forms.Button)sender;
             GenerateSpecialCode(sender);
             txtSpecialCode.Text = strSpecialCode;
             txtSpecialCode.Visible = true;
