@@ -41,6 +41,10 @@ public class DeployTests
         Assert.Equal(dir + "AutoMacro.comhost.dll", Value(ConnectClsid, ""));
         Assert.Equal("Maker, AutoMacro 2.1", Value(AddinKey, "Description"));
         Assert.Equal(3, Value(AddinKey, "LoadBehavior"));
+        // The add-in opens its AI pane by the pane's ProgId, which has to lead to the pane's class.
+        var aiPane = typeof(AutoMacro.UserCtrl.OpenAI_cs);
+        var progId = (System.Runtime.InteropServices.ProgIdAttribute)System.Attribute.GetCustomAttribute(aiPane, typeof(System.Runtime.InteropServices.ProgIdAttribute));
+        Assert.Equal("{" + aiPane.GUID.ToString().ToUpper() + "}", Value($@"Software\Classes\{progId.Value}\CLSID", ""));
 
         Assert.Equal(ActionResult.Success, CustomActions.DeleteHKCU(session));
         Assert.Null(Registry.CurrentUser.OpenSubKey(ConnectClsid));

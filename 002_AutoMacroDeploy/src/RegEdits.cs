@@ -34,7 +34,7 @@ namespace AutoMacro.Deploy
                 // Only the first class gets applicationInfo, so only "AutoMacro.Connect" is listed
                 // as an add-in. The others are registered just as COM classes.
                 CreateRegistryKeys(new ComInfo { Path = comHostPath, ProgId = "AutoMacro.Connect", UUID = "{20638EF1-9FCB-4BCF-9FDE-200255394785}" }, applicationInfo);
-                CreateRegistryKeys(new ComInfo { Path = comHostPath, ProgId = "AutoMacro.UserCtrl.OpenAI", UUID = "{A95A1BB4-AC59-40A4-B17B-CB400FB9AFAE}" });
+                CreateRegistryKeys(new ComInfo { Path = comHostPath, ProgId = "AutoMacro.UserCtrl.OpenAI_cs", UUID = "{A95A1BB4-AC59-40A4-B17B-CB400FB9AFAE}" });
                 CreateRegistryKeys(new ComInfo { Path = comHostPath, ProgId = "AutoMacro.UserCtrl.UserControlCodeExplorer", UUID = "{218922DE-C9F6-44B7-9F7E-5D80F9DE6937}" });
                 CreateRegistryKeys(new ComInfo { Path = comHostPath, ProgId = "AutoMacro.UserCtrl.UserControlFindResults", UUID = "{226667DC-02EB-4066-A6E0-1D33F5228F92}" });
                 CreateRegistryKeys(new ComInfo { Path = comHostPath, ProgId = "AutoMacro.UserCtrl.zTest", UUID = "{251FEE12-0313-4E24-8523-D27EF4545162}" });
@@ -63,7 +63,7 @@ namespace AutoMacro.Deploy
                 log($"{name} removing regsitry keys");
                 // This list has to match CreateHKCU entry for entry, or keys will be left behind.
                 DeleteRegistryKeys(new ComInfo { Path = comHostPath, ProgId = "AutoMacro.Connect", UUID = "{20638EF1-9FCB-4BCF-9FDE-200255394785}" }, applicationInfo);
-                DeleteRegistryKeys(new ComInfo { Path = comHostPath, ProgId = "AutoMacro.UserCtrl.OpenAI", UUID = "{A95A1BB4-AC59-40A4-B17B-CB400FB9AFAE}" });
+                DeleteRegistryKeys(new ComInfo { Path = comHostPath, ProgId = "AutoMacro.UserCtrl.OpenAI_cs", UUID = "{A95A1BB4-AC59-40A4-B17B-CB400FB9AFAE}" });
                 DeleteRegistryKeys(new ComInfo { Path = comHostPath, ProgId = "AutoMacro.UserCtrl.UserControlCodeExplorer", UUID = "{218922DE-C9F6-44B7-9F7E-5D80F9DE6937}" });
                 DeleteRegistryKeys(new ComInfo { Path = comHostPath, ProgId = "AutoMacro.UserCtrl.UserControlFindResults", UUID = "{226667DC-02EB-4066-A6E0-1D33F5228F92}" });
                 DeleteRegistryKeys(new ComInfo { Path = comHostPath, ProgId = "AutoMacro.UserCtrl.zTest", UUID = "{251FEE12-0313-4E24-8523-D27EF4545162}" });
