@@ -250,7 +250,7 @@ namespace AutoMacro.Utils
         /// </summary>
         public static int ColorToInt(System.Drawing.Color color)
         {
-            return (int)color.R + (((int)color.G) + ((int)color.B) * 256) * 256;
+            return color.R + (color.G + color.B * 256) * 256;
         }
     }
 }
