@@ -4,6 +4,7 @@ using Microsoft.Build.Framework;
 using Microsoft.Win32;
 using System.Collections;
 using System.IO;
+using System.Runtime.InteropServices;
 using WixToolset.Dtf.WindowsInstaller;
 using Xunit;
 
@@ -43,7 +44,7 @@ public class DeployTests
         Assert.Equal(3, Value(AddinKey, "LoadBehavior"));
         // The add-in opens its AI pane by the pane's ProgId, which has to lead to the pane's class.
         var aiPane = typeof(AutoMacro.UserCtrl.OpenAI_cs);
-        var progId = (System.Runtime.InteropServices.ProgIdAttribute)System.Attribute.GetCustomAttribute(aiPane, typeof(System.Runtime.InteropServices.ProgIdAttribute));
+        var progId = (ProgIdAttribute)System.Attribute.GetCustomAttribute(aiPane, typeof(ProgIdAttribute));
         Assert.Equal("{" + aiPane.GUID.ToString().ToUpper() + "}", Value($@"Software\Classes\{progId.Value}\CLSID", ""));
 
         Assert.Equal(ActionResult.Success, CustomActions.DeleteHKCU(session));
